@@ -60,8 +60,8 @@ public static class ReliableSubMessageReflection {
     // ten content fields share one case property.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { global::SubMessageCommandReflection.Descriptor, global::SubMessageAutopilotStateReflection.Descriptor, global::SubMessageAutopilotNavigationDataReflection.Descriptor, global::SubMessageDatasetTransferReflection.Descriptor, global::SubMessageDatasetTransferQueryReflection.Descriptor, global::SubMessageFileTransferReflection.Descriptor, global::SubMessageFileTransferQueryReflection.Descriptor, global::SubMessageMAVLinkMessageReflection.Descriptor, },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::ReliableSubMessage), global::ReliableSubMessage.Parser, new[]{ "FirstSentRefID", "UniqueId", "SubMsgCmd", "SubMsgAPNavData", "SubMsgAPRadioNavData", "SubMsgDataTransfer", "SubMsgDataTransferQuery", "SubMsgFileTransfer", "SubMsgFileTransferQuery", "SubMsgMAVLinkMessage" }, new[]{ "ContentOneOf" }, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::ReliableSubMessage), global::ReliableSubMessage.Parser, new[]{ "FirstSentRefID", "UniqueId", "SubMsgCmd", "SubMsgAPNavData", "SubMsgAPRadioNavData", "SubMsgDataTransfer", "SubMsgDataTransferQuery", "SubMsgFileTransfer", "SubMsgFileTransferQuery", "SubMsgMAVLinkMessage" }, new[]{ "ContentOneOf" }, null, null)
         }));
   }
   #endregion

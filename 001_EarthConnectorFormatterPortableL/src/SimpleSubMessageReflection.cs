@@ -46,8 +46,8 @@ public static class SimpleSubMessageReflection {
     // one is set.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { global::SubMessageSensorFeedReflection.Descriptor, global::SubMessageAutopilotStateReflection.Descriptor, global::SubMessageHeaderReflection.Descriptor, global::SubMessageLocationOnlyFeedReflection.Descriptor, global::SubMessageTestContainerReflection.Descriptor, },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SimpleSubMessage), global::SimpleSubMessage.Parser, new[]{ "SubMsgHeader", "SubMsgFeed", "SubMsgLocationOnlyFeed", "SubMsgAPState", "SubMsgTestContainer" }, new[]{ "ContentOneOf" }, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SimpleSubMessage), global::SimpleSubMessage.Parser, new[]{ "SubMsgHeader", "SubMsgFeed", "SubMsgLocationOnlyFeed", "SubMsgAPState", "SubMsgTestContainer" }, new[]{ "ContentOneOf" }, null, null)
         }));
   }
   #endregion

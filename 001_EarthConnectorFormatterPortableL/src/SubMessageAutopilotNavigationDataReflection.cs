@@ -38,9 +38,9 @@ public static class SubMessageAutopilotNavigationDataReflection {
     // fixes the MessageTypes indices used by each message's Descriptor.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageAutopilotNavigationData), global::SubMessageAutopilotNavigationData.Parser, new[]{ "OriginLongitude", "OriginLatitude", "DestinationLongitude", "DestinationLatitude", "DestinationAltitude", "CruiseAltitude", "CruiseSpeed", "TurnRate", "WaypointsLongitude", "WaypointsLatitude" }, null, null, null),
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageAutopilotRadioNavigationData), global::SubMessageAutopilotRadioNavigationData.Parser, new[]{ "StationLongitude", "StationLatitude", "StationAltitude", "Course", "IsILS", "CaptureDistance", "CaptureAltitude", "RemoveTunedRadio" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageAutopilotNavigationData), global::SubMessageAutopilotNavigationData.Parser, new[]{ "OriginLongitude", "OriginLatitude", "DestinationLongitude", "DestinationLatitude", "DestinationAltitude", "CruiseAltitude", "CruiseSpeed", "TurnRate", "WaypointsLongitude", "WaypointsLatitude" }, null, null, null),
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageAutopilotRadioNavigationData), global::SubMessageAutopilotRadioNavigationData.Parser, new[]{ "StationLongitude", "StationLatitude", "StationAltitude", "Course", "IsILS", "CaptureDistance", "CaptureAltitude", "RemoveTunedRadio" }, null, null, null)
         }));
   }
   #endregion

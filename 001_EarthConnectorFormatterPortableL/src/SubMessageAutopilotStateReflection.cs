@@ -33,8 +33,8 @@ public static class SubMessageAutopilotStateReflection {
     // match them to fields by position.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageAutopilotState), global::SubMessageAutopilotState.Parser, new[]{ "IsOn", "SpeedMode", "LateralMode", "LateralArmedMode", "VerticalMode", "VerticalArmedMode", "VerticalFailedMode", "ArmedLNAVWaypointIndex", "SpeedTarget", "DirectionalTarget", "AltitudeTarget", "VSTarget", "FPATarget" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageAutopilotState), global::SubMessageAutopilotState.Parser, new[]{ "IsOn", "SpeedMode", "LateralMode", "LateralArmedMode", "VerticalMode", "VerticalArmedMode", "VerticalFailedMode", "ArmedLNAVWaypointIndex", "SpeedTarget", "DirectionalTarget", "AltitudeTarget", "VSTarget", "FPATarget" }, null, null, null)
         }));
   }
   #endregion

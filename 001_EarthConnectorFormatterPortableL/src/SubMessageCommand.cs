@@ -63,8 +63,8 @@ public static class SubMessageCommandReflection {
           "VGVzdE51bGxDb21tYW5kEJYDYgZwcm90bzM="));
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageCommand), global::SubMessageCommand.Parser, new[]{ "Cmd", "Int32Value" }, null, new[]{ typeof(global::SubMessageCommand.Types.ECommand) }, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageCommand), global::SubMessageCommand.Parser, new[]{ "Cmd", "Int32Value" }, null, new[]{ typeof(global::SubMessageCommand.Types.ECommand) }, null)
         }));
   }
   #endregion

@@ -56,7 +56,7 @@ public sealed partial class SubMessageFileTransferQuery : pb::IMessage<SubMessag
   public string FileName {
     get { return fileName_; }
     set {
-      fileName_ = pb::Preconditions.CheckNotNull(value, "value");
+      fileName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
     }
   }
 

@@ -37,8 +37,8 @@ public static partial class SubMessageHeaderReflection {
           "YXNrEP7/AxIaChRJbnRlcmZhY2VTdWJ0eXBlTWFzaxCP/gNiBnByb3RvMw=="));
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageHeader), global::SubMessageHeader.Parser, new[]{ "CurrentPhaseStartTime", "ClientID", "RunningReference", "ResponseToRunningReference", "SystemState", "IsFromRennorexs", "ContainedSubMessages", "CollectedRxMsgRefIDsSinceLastSend", "LowestYetToBeConfirmedPosition" }, null, new[]{ typeof(global::SubMessageHeader.Types.ESystemStates), typeof(global::SubMessageHeader.Types.EStateInverseMasks) }, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageHeader), global::SubMessageHeader.Parser, new[]{ "CurrentPhaseStartTime", "ClientID", "RunningReference", "ResponseToRunningReference", "SystemState", "IsFromRennorexs", "ContainedSubMessages", "CollectedRxMsgRefIDsSinceLastSend", "LowestYetToBeConfirmedPosition" }, null, new[]{ typeof(global::SubMessageHeader.Types.ESystemStates), typeof(global::SubMessageHeader.Types.EStateInverseMasks) }, null)
         }));
   }
   #endregion
@@ -137,7 +137,7 @@ public sealed partial class SubMessageHeader : pb::IMessage<SubMessageHeader> {
   public string ClientID {
     get { return clientID_; }
     set {
-      clientID_ = pb::Preconditions.CheckNotNull(value, "value");
+      clientID_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
     }
   }
 

@@ -26,8 +26,8 @@ public static class SubMessageLocationOnlyFeedReflection {
     // The empty dependency array means this schema imports no other files.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageLocationOnlyFeed), global::SubMessageLocationOnlyFeed.Parser, new[]{ "TimeStampGeoLocation", "Long", "Lat", "Alt", "AccuracyH", "AccuracyV" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageLocationOnlyFeed), global::SubMessageLocationOnlyFeed.Parser, new[]{ "TimeStampGeoLocation", "Long", "Lat", "Alt", "AccuracyH", "AccuracyV" }, null, null, null)
         }));
   }
   #endregion

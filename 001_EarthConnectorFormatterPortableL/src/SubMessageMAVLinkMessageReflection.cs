@@ -23,8 +23,8 @@ public static partial class SubMessageMAVLinkMessageReflection {
           "IAEoDWIGcHJvdG8z"));
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageMAVLinkMessage), global::SubMessageMAVLinkMessage.Parser, new[]{ "RawMsg", "Severity" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageMAVLinkMessage), global::SubMessageMAVLinkMessage.Parser, new[]{ "RawMsg", "Severity" }, null, null, null)
         }));
   }
   #endregion

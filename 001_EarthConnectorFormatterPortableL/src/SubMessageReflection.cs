@@ -37,8 +37,8 @@ public static class SubMessageReflection {
           "DhISCg5NQVZMaW5rTWVzc2FnZRAPEgwKCFRlc3Rsb2FkEBASEQoNVGVzdENv",
           "bnRhaW5lchARYgZwcm90bzM=")),
         new pbr::FileDescriptor[] { global::SimpleSubMessageReflection.Descriptor, global::ReliableSubMessageReflection.Descriptor },
-        new pbr::GeneratedCodeInfo(new[] {typeof(global::ESubMsgType), }, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessage), global::SubMessage.Parser, new[]{ "Type", "SimpleSubMsg", "ReliableSubMsg" }, new[]{ "ServiceLevelOneOf" }, null, null)
+        new pbr::GeneratedClrTypeInfo(new[] {typeof(global::ESubMsgType), }, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessage), global::SubMessage.Parser, new[]{ "Type", "SimpleSubMsg", "ReliableSubMsg" }, new[]{ "ServiceLevelOneOf" }, null, null)
         }));
   }
   #endregion

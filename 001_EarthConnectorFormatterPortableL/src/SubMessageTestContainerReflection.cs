@@ -31,8 +31,8 @@ public static partial class SubMessageTestContainerReflection {
     // with the fields in the embedded schema.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageTestContainer), global::SubMessageTestContainer.Parser, new[]{ "RennorexsTxTS", "RelayServerRxTS", "RelayServerTxTS" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageTestContainer), global::SubMessageTestContainer.Parser, new[]{ "RennorexsTxTS", "RelayServerRxTS", "RelayServerTxTS" }, null, null, null)
         }));
   }
   #endregion
