@@ -6,338 +6,7 @@ using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 #region Messages
-/// <summary>
-/// A single string pair carried in SubMessageDatasetTransfer.Records. Both fields default to empty
-/// and never hold null.
-/// </summary>
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-public sealed class KeyValue : pb::IMessage<KeyValue> {
-  private static readonly pb::MessageParser<KeyValue> _parser = new pb::MessageParser<KeyValue>(() => new KeyValue());
-
-  public const int KeyFieldNumber = 1;
-  private string key_ = "";
-
-  public const int ValueFieldNumber = 2;
-  private string value_ = "";
-
-  public static pb::MessageParser<KeyValue> Parser { get { return _parser; } }
-
-  public static pbr::MessageDescriptor Descriptor {
-    // Index 0 is this message's position among the messages of its .proto file. Reordering them
-    // there shifts the index.
-    get { return global::SubMessageDatasetTransferReflection.Descriptor.MessageTypes[0]; }
-  }
-
-  pbr::MessageDescriptor pb::IMessage.Descriptor {
-    get { return Descriptor; }
-  }
-
-  public KeyValue() {
-  }
-
-  public KeyValue(KeyValue other) : this() {
-    key_ = other.key_;
-    value_ = other.value_;
-  }
-
-  public KeyValue Clone() {
-    return new KeyValue(this);
-  }
-
-  public string Key {
-    get { return key_; }
-    set {
-      // CheckNotNull throws ArgumentNullException on null, so the field is never null. The Length
-      // checks in WriteTo, CalculateSize and GetHashCode depend on this.
-      key_ = pb::Preconditions.CheckNotNull(value, "value");
-    }
-  }
-
-  public string Value {
-    get { return value_; }
-    set {
-      value_ = pb::Preconditions.CheckNotNull(value, "value");
-    }
-  }
-
-  public override bool Equals(object other) {
-    return Equals(other as KeyValue);
-  }
-
-  public bool Equals(KeyValue other) {
-    if (ReferenceEquals(other, null)) {
-      return false;
-    }
-    if (ReferenceEquals(other, this)) {
-      return true;
-    }
-    if (Key != other.Key) return false;
-    if (Value != other.Value) return false;
-    return true;
-  }
-
-  public override int GetHashCode() {
-    // Starts at 1 and XORs in only the non-default fields, so equal messages always hash equal.
-    int hash = 1;
-    if (Key.Length != 0) hash ^= Key.GetHashCode();
-    if (Value.Length != 0) hash ^= Value.GetHashCode();
-    return hash;
-  }
-
-  public override string ToString() {
-    return pb::JsonFormatter.ToDiagnosticString(this);
-  }
-
-  public void WriteTo(pb::CodedOutputStream output) {
-    // Proto3 omits fields that hold their default. An empty string is never written and reads back
-    // the same as an absent field.
-    if (Key.Length != 0) {
-      output.WriteRawTag(10);
-      output.WriteString(Key);
-    }
-    if (Value.Length != 0) {
-      output.WriteRawTag(18);
-      output.WriteString(Value);
-    }
-  }
-
-  public int CalculateSize() {
-    int size = 0;
-    if (Key.Length != 0) {
-      // One tag byte is enough for field numbers below 16. ComputeStringSize includes the length
-      // prefix, so "abc" costs 1 + 1 + 3 = 5 bytes.
-      size += 1 + pb::CodedOutputStream.ComputeStringSize(Key);
-    }
-    if (Value.Length != 0) {
-      size += 1 + pb::CodedOutputStream.ComputeStringSize(Value);
-    }
-    return size;
-  }
-
-  public void MergeFrom(KeyValue other) {
-    if (other == null) {
-      return;
-    }
-    // Empty strings count as unset, so a merge can never clear a field back to empty.
-    if (other.Key.Length != 0) {
-      Key = other.Key;
-    }
-    if (other.Value.Length != 0) {
-      Value = other.Value;
-    }
-  }
-
-  public void MergeFrom(pb::CodedInputStream input) {
-    uint tag;
-    // A tag is the field number shifted left by 3, ORed with the wire type. 10 is field 1
-    // length-delimited and 18 is field 2 length-delimited. ReadTag returns 0 at the end of input,
-    // which ends the loop.
-    while ((tag = input.ReadTag()) != 0) {
-      switch (tag) {
-        default:
-          // Unknown fields are skipped instead of rejected, so messages carrying extra fields
-          // still parse.
-          input.SkipLastField();
-          break;
-        case 10: {
-          Key = input.ReadString();
-          break;
-        }
-        case 18: {
-          Value = input.ReadString();
-          break;
-        }
-      }
-    }
-  }
-
-}
-
-/// <summary>
-/// Dataset reply made up of a type, a file name and a list of key-value records. DataQueryFailed in
-/// the type marks a failed query.
-/// </summary>
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-public sealed class SubMessageDatasetTransfer : pb::IMessage<SubMessageDatasetTransfer> {
-  private static readonly pb::MessageParser<SubMessageDatasetTransfer> _parser = new pb::MessageParser<SubMessageDatasetTransfer>(() => new SubMessageDatasetTransfer());
-
-  public const int DataTransferTypeFieldNumber = 1;
-  private global::EDataTransferType dataTransferType_ = global::EDataTransferType.DataUnknown;
-
-  public const int FileNameFieldNumber = 2;
-  private string fileName_ = "";
-
-  public const int RecordsFieldNumber = 3;
-  private static readonly pb::FieldCodec<global::KeyValue> _repeated_records_codec
-      = pb::FieldCodec.ForMessage(26, global::KeyValue.Parser);
-  private readonly pbc::RepeatedField<global::KeyValue> records_ = new pbc::RepeatedField<global::KeyValue>();
-
-  public const int FirstInSeriesFieldNumber = 4;
-  private bool firstInSeries_;
-
-  public static pb::MessageParser<SubMessageDatasetTransfer> Parser { get { return _parser; } }
-
-  public static pbr::MessageDescriptor Descriptor {
-    // Position 1 in the same file descriptor as KeyValue.
-    get { return global::SubMessageDatasetTransferReflection.Descriptor.MessageTypes[1]; }
-  }
-
-  pbr::MessageDescriptor pb::IMessage.Descriptor {
-    get { return Descriptor; }
-  }
-  public SubMessageDatasetTransfer() {
-  }
-
-  public SubMessageDatasetTransfer(SubMessageDatasetTransfer other) : this() {
-    dataTransferType_ = other.dataTransferType_;
-    fileName_ = other.fileName_;
-    // The records list is cloned element by element, so edits to the copy's records do not reach
-    // the original.
-    records_ = other.records_.Clone();
-    firstInSeries_ = other.firstInSeries_;
-  }
-
-  public SubMessageDatasetTransfer Clone() {
-    return new SubMessageDatasetTransfer(this);
-  }
-
-  public global::EDataTransferType DataTransferType {
-    get { return dataTransferType_; }
-    set {
-      dataTransferType_ = value;
-    }
-  }
-
-  public string FileName {
-    get { return fileName_; }
-    set {
-      fileName_ = pb::Preconditions.CheckNotNull(value, "value");
-    }
-  }
-
-  public pbc::RepeatedField<global::KeyValue> Records {
-    get { return records_; }
-  }
-
-  public bool FirstInSeries {
-    get { return firstInSeries_; }
-    set {
-      firstInSeries_ = value;
-    }
-  }
-
-  public override bool Equals(object other) {
-    return Equals(other as SubMessageDatasetTransfer);
-  }
-
-  public bool Equals(SubMessageDatasetTransfer other) {
-    if (ReferenceEquals(other, null)) {
-      return false;
-    }
-    if (ReferenceEquals(other, this)) {
-      return true;
-    }
-    if (DataTransferType != other.DataTransferType) return false;
-    if (FileName != other.FileName) return false;
-    if(!records_.Equals(other.records_)) return false;
-    if (FirstInSeries != other.FirstInSeries) return false;
-    return true;
-  }
-
-  public override int GetHashCode() {
-    int hash = 1;
-    if (DataTransferType != global::EDataTransferType.DataUnknown) hash ^= DataTransferType.GetHashCode();
-    if (FileName.Length != 0) hash ^= FileName.GetHashCode();
-    hash ^= records_.GetHashCode();
-    if (FirstInSeries != false) hash ^= FirstInSeries.GetHashCode();
-    return hash;
-  }
-
-  public override string ToString() {
-    return pb::JsonFormatter.ToDiagnosticString(this);
-  }
-
-  public void WriteTo(pb::CodedOutputStream output) {
-    // Tag 8 is field 1 with varint wire type. DataUnknown is the default and is not sent.
-    if (DataTransferType != global::EDataTransferType.DataUnknown) {
-      output.WriteRawTag(8);
-      output.WriteEnum((int) DataTransferType);
-    }
-    if (FileName.Length != 0) {
-      output.WriteRawTag(18);
-      output.WriteString(FileName);
-    }
-    records_.WriteTo(output, _repeated_records_codec);
-    // Only true is written, since false is the default.
-    if (FirstInSeries != false) {
-      output.WriteRawTag(32);
-      output.WriteBool(FirstInSeries);
-    }
-  }
-
-  public int CalculateSize() {
-    int size = 0;
-    if (DataTransferType != global::EDataTransferType.DataUnknown) {
-      size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DataTransferType);
-    }
-    if (FileName.Length != 0) {
-      size += 1 + pb::CodedOutputStream.ComputeStringSize(FileName);
-    }
-    size += records_.CalculateSize(_repeated_records_codec);
-    if (FirstInSeries != false) {
-      // One tag byte plus one byte for the bool value.
-      size += 1 + 1;
-    }
-    return size;
-  }
-
-  public void MergeFrom(SubMessageDatasetTransfer other) {
-    if (other == null) {
-      return;
-    }
-    if (other.DataTransferType != global::EDataTransferType.DataUnknown) {
-      DataTransferType = other.DataTransferType;
-    }
-    if (other.FileName.Length != 0) {
-      FileName = other.FileName;
-    }
-    // Repeated fields concatenate on merge, with the other message's records appended after this
-    // one's. Scalar fields are overwritten only when the other value is non-default.
-    records_.Add(other.records_);
-    if (other.FirstInSeries != false) {
-      FirstInSeries = other.FirstInSeries;
-    }
-  }
-
-  public void MergeFrom(pb::CodedInputStream input) {
-    uint tag;
-    while ((tag = input.ReadTag()) != 0) {
-      switch (tag) {
-        default:
-          input.SkipLastField();
-          break;
-        case 8: {
-          // The raw number is cast without a range check, so a value EDataTransferType does not
-          // name is kept as is.
-          dataTransferType_ = (global::EDataTransferType) input.ReadEnum();
-          break;
-        }
-        case 18: {
-          FileName = input.ReadString();
-          break;
-        }
-        case 26: {
-          records_.AddEntriesFrom(input, _repeated_records_codec);
-          break;
-        }
-        case 32: {
-          FirstInSeries = input.ReadBool();
-          break;
-        }
-      }
-    }
-  }
-
+public sealed partial class SubMessageDatasetTransfer : pb::IMessage<SubMessageDatasetTransfer> {
     /// <summary>
     /// Appends to Records without clearing them, so two calls give both lists back to back. A null
     /// key or value throws from the KeyValue setter partway through. The pairs before it stay added
@@ -393,7 +62,7 @@ public sealed class SubMessageDatasetTransfer : pb::IMessage<SubMessageDatasetTr
 
 /// <summary>
 /// Request for a dataset or file by name. QueryType and DataTransferType go on the wire only when
-/// they are not their Unknown defaults.
+/// they are not their value-0 defaults (NoDataTansferQuery, NoDataTransfer).
 /// </summary>
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageDatasetTransferQuery> {
@@ -403,10 +72,10 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
   private string queriedFileName_ = "";
 
   public const int QueryTypeFieldNumber = 2;
-  private global::EDataTransferQueryType queryType_ = global::EDataTransferQueryType.Unknown;
+  private global::EDataTransferQueryType queryType_ = global::EDataTransferQueryType.NoDataTansferQuery;
 
   public const int DataTransferTypeFieldNumber = 3;
-  private global::EDataTransferType dataTransferType_ = global::EDataTransferType.DataUnknown;
+  private global::EDataTransferType dataTransferType_ = global::EDataTransferType.NoDataTransfer;
 
   public static pb::MessageParser<SubMessageDatasetTransferQuery> Parser { get { return _parser; } }
 
@@ -433,7 +102,7 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
   public string QueriedFileName {
     get { return queriedFileName_; }
     set {
-      queriedFileName_ = pb::Preconditions.CheckNotNull(value, "value");
+      queriedFileName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
     }
   }
 
@@ -471,8 +140,8 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
   public override int GetHashCode() {
     int hash = 1;
     if (QueriedFileName.Length != 0) hash ^= QueriedFileName.GetHashCode();
-    if (QueryType != global::EDataTransferQueryType.Unknown) hash ^= QueryType.GetHashCode();
-    if (DataTransferType != global::EDataTransferType.DataUnknown) hash ^= DataTransferType.GetHashCode();
+    if (QueryType != global::EDataTransferQueryType.NoDataTansferQuery) hash ^= QueryType.GetHashCode();
+    if (DataTransferType != global::EDataTransferType.NoDataTransfer) hash ^= DataTransferType.GetHashCode();
     return hash;
   }
 
@@ -485,11 +154,11 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
       output.WriteRawTag(10);
       output.WriteString(QueriedFileName);
     }
-    if (QueryType != global::EDataTransferQueryType.Unknown) {
+    if (QueryType != global::EDataTransferQueryType.NoDataTansferQuery) {
       output.WriteRawTag(16);
       output.WriteEnum((int) QueryType);
     }
-    if (DataTransferType != global::EDataTransferType.DataUnknown) {
+    if (DataTransferType != global::EDataTransferType.NoDataTransfer) {
       output.WriteRawTag(24);
       output.WriteEnum((int) DataTransferType);
     }
@@ -500,10 +169,10 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
     if (QueriedFileName.Length != 0) {
       size += 1 + pb::CodedOutputStream.ComputeStringSize(QueriedFileName);
     }
-    if (QueryType != global::EDataTransferQueryType.Unknown) {
+    if (QueryType != global::EDataTransferQueryType.NoDataTansferQuery) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) QueryType);
     }
-    if (DataTransferType != global::EDataTransferType.DataUnknown) {
+    if (DataTransferType != global::EDataTransferType.NoDataTransfer) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DataTransferType);
     }
     return size;
@@ -516,10 +185,10 @@ public sealed class SubMessageDatasetTransferQuery : pb::IMessage<SubMessageData
     if (other.QueriedFileName.Length != 0) {
       QueriedFileName = other.QueriedFileName;
     }
-    if (other.QueryType != global::EDataTransferQueryType.Unknown) {
+    if (other.QueryType != global::EDataTransferQueryType.NoDataTansferQuery) {
       QueryType = other.QueryType;
     }
-    if (other.DataTransferType != global::EDataTransferType.DataUnknown) {
+    if (other.DataTransferType != global::EDataTransferType.NoDataTransfer) {
       DataTransferType = other.DataTransferType;
     }
   }
@@ -558,7 +227,7 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
   private static readonly pb::MessageParser<SubMessageFileTransfer> _parser = new pb::MessageParser<SubMessageFileTransfer>(() => new SubMessageFileTransfer());
 
   public const int FileTransferTypeFieldNumber = 1;
-  private global::EFileTransferType fileTransferType_ = global::EFileTransferType.None;
+  private global::EFileTransferType fileTransferType_ = global::EFileTransferType.NoFileTransfer;
 
   public const int FileNameFieldNumber = 2;
   private string fileName_ = "" ;
@@ -618,14 +287,14 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
   public string FileName {
     get { return fileName_; }
     set {
-      fileName_ = pb::Preconditions.CheckNotNull(value, "value");
+      fileName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
     }
   }
 
   public pb::ByteString Chunk {
     get { return chunk_; }
     set {
-      chunk_ = pb::Preconditions.CheckNotNull(value, "value");
+      chunk_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
     }
   }
 
@@ -665,7 +334,7 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
 
   public override int GetHashCode() {
     int hash = 1;
-    if (FileTransferType != global::EFileTransferType.None) hash ^= FileTransferType.GetHashCode();
+    if (FileTransferType != global::EFileTransferType.NoFileTransfer) hash ^= FileTransferType.GetHashCode();
     if (FileName.Length != 0) hash ^= FileName.GetHashCode();
     if (Chunk.Length != 0) hash ^= Chunk.GetHashCode();
     if (ChunkIndex != 0) hash ^= ChunkIndex.GetHashCode();
@@ -678,7 +347,7 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
   }
 
   public void WriteTo(pb::CodedOutputStream output) {
-    if (FileTransferType != global::EFileTransferType.None) {
+    if (FileTransferType != global::EFileTransferType.NoFileTransfer) {
       output.WriteRawTag(8);
       output.WriteEnum((int) FileTransferType);
     }
@@ -706,7 +375,7 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
 
   public int CalculateSize() {
     int size = 0;
-    if (FileTransferType != global::EFileTransferType.None) {
+    if (FileTransferType != global::EFileTransferType.NoFileTransfer) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) FileTransferType);
     }
     if (FileName.Length != 0) {
@@ -728,7 +397,7 @@ public sealed class SubMessageFileTransfer : pb::IMessage<SubMessageFileTransfer
     if (other == null) {
       return;
     }
-    if (other.FileTransferType != global::EFileTransferType.None) {
+    if (other.FileTransferType != global::EFileTransferType.NoFileTransfer) {
       FileTransferType = other.FileTransferType;
     }
     if (other.FileName.Length != 0) {

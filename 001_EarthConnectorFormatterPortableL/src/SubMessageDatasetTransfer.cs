@@ -34,32 +34,14 @@ public static class SubMessageDatasetTransferReflection {
     // EDataTransferType is registered as a file-level enum.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
-        new pbr::GeneratedCodeInfo(new[] {typeof(global::EDataTransferType), }, new pbr::GeneratedCodeInfo[] {
-          new pbr::GeneratedCodeInfo(typeof(global::KeyValue), global::KeyValue.Parser, new[]{ "Key", "Value" }, null, null, null),
-          new pbr::GeneratedCodeInfo(typeof(global::SubMessageDatasetTransfer), global::SubMessageDatasetTransfer.Parser, new[]{ "DataTransferType", "FileName", "Records", "FirstInSeries" }, null, null, null)
+        new pbr::GeneratedClrTypeInfo(new[] {typeof(global::EDataTransferType), }, new pbr::GeneratedClrTypeInfo[] {
+          new pbr::GeneratedClrTypeInfo(typeof(global::KeyValue), global::KeyValue.Parser, new[]{ "Key", "Value" }, null, null, null),
+          new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageDatasetTransfer), global::SubMessageDatasetTransfer.Parser, new[]{ "DataTransferType", "FileName", "Records", "FirstInSeries" }, null, null, null)
         }));
   }
   #endregion
 
 }
-#region Enums
-/// <summary>
-/// Only the number is sent. NoDataTransfer (0) is never written, so an unset type and
-/// NoDataTransfer read the same.
-/// </summary>
-public enum EDataTransferType {
-  NoDataTransfer = 0,
-  DataQueryFailed = 1,
-  FlightplanToStorage = 2,
-  FlightplanFromStorage = 3,
-  NavaidsFromStorage = 4,
-  AirportsFromStorage = 5,
-  AircraftSettings = 7,
-  AltitudeCorrectionParameter = 8,
-}
-
-#endregion
-
 #region Messages
 /// <summary>
 /// One string pair held in SubMessageDatasetTransfer.Records. Both strings start as "" and can
@@ -205,7 +187,7 @@ public sealed class KeyValue : pb::IMessage<KeyValue> {
 /// records list is a reference-type collection, so it needs special handling in copy and merge.
 /// </summary>
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-public sealed class SubMessageDatasetTransfer : pb::IMessage<SubMessageDatasetTransfer> {
+public sealed partial class SubMessageDatasetTransfer : pb::IMessage<SubMessageDatasetTransfer> {
   private static readonly pb::MessageParser<SubMessageDatasetTransfer> _parser = new pb::MessageParser<SubMessageDatasetTransfer>(() => new SubMessageDatasetTransfer());
   public static pb::MessageParser<SubMessageDatasetTransfer> Parser { get { return _parser; } }
 

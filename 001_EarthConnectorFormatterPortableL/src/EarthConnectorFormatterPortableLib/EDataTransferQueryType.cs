@@ -1,5 +1,3 @@
-namespace EarthConnectorFormatterPortableLib
-{
 	/// <summary>
 	/// Which data clients should ask.
 	/// </summary>
@@ -18,4 +16,3 @@ namespace EarthConnectorFormatterPortableLib
 		/// </summary>
 		Dataset = 2
 	}
-}

@@ -1,5 +1,3 @@
-namespace EarthConnectorFormatterPortableLib
-{
 	/// <summary>
 	/// Type of data transfer, like flight plan or user configuration, transmitted in DatasetTransfer sub message.
 	/// </summary>
@@ -38,4 +36,3 @@ namespace EarthConnectorFormatterPortableLib
 		/// </summary>
 		AltitudeCorrectionParameter = 8
 	}
-}

@@ -1,5 +1,3 @@
-namespace EarthConnectorFormatterPortableLib
-{
 	/// <summary>
 	/// Type of file transfer, sended in FileTransfer sub message.
 	/// </summary>
@@ -18,4 +16,3 @@ namespace EarthConnectorFormatterPortableLib
 		/// </summary>
 		VideoToStorage = 2
 	}
-}

@@ -1,5 +1,3 @@
-namespace EarthConnectorFormatterPortableLib
-{
 	/// <summary>
 	/// Type of possible sub messages (ModularSubMsg).
 	/// </summary>
@@ -78,4 +76,3 @@ namespace EarthConnectorFormatterPortableLib
 		/// </summary>
 		TestContainer = 17
 	}
-}

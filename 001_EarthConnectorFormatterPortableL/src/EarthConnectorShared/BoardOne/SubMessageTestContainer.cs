@@ -1,8 +1,6 @@
 using pb = global::Google.Protobuf;
 using pbr = global::Google.Protobuf.Reflection;
 
-namespace EarthConnectorShared.BoardOne
-{
     #region Messages
 
     #region SubMessageTestContainer
@@ -172,4 +170,3 @@ namespace EarthConnectorShared.BoardOne
 
     #endregion
 
-}

@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace VertexConnector.SpecialMessage {
 
   /// <summary>Holder for reflection information generated from SubMessageDatasetTransferQuery.proto</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -37,13 +36,12 @@ namespace VertexConnector.SpecialMessage {
       // The transfer descriptor is passed as a dependency, so reading it here runs that class's
       // static constructor first. Messages in this file can then refer to its types.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::VertexConnector.SpecialMessage.SubMessageDatasetTransferReflection.Descriptor, },
-          new pbr::GeneratedCodeInfo(new[] {typeof(global::VertexConnector.SpecialMessage.EDataTransferQueryType), }, new pbr::GeneratedCodeInfo[] {
-            new pbr::GeneratedCodeInfo(typeof(global::VertexConnector.SpecialMessage.SubMessageDatasetTransferQuery), global::VertexConnector.SpecialMessage.SubMessageDatasetTransferQuery.Parser, new[]{ "QueriedFileName", "QueryType", "DataTransferType" }, null, null, null)
+          new pbr::FileDescriptor[] { global::SubMessageDatasetTransferReflection.Descriptor, },
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::EDataTransferQueryType), }, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageDatasetTransferQuery), global::SubMessageDatasetTransferQuery.Parser, new[]{ "QueriedFileName", "QueryType", "DataTransferType" }, null, null, null)
           }));
     }
     #endregion
   }
-}
 
 #endregion Designer generated code

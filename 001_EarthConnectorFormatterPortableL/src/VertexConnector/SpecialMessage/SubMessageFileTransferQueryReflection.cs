@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace VertexConnector.SpecialMessage {
 
   /// <summary>Holder for reflection information generated from SubMessageFileTransferQuery.proto</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32,12 +31,11 @@ namespace VertexConnector.SpecialMessage {
       // in step with the serialized descriptor's fields.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedCodeInfo(null, new pbr::GeneratedCodeInfo[] {
-            new pbr::GeneratedCodeInfo(typeof(global::VertexConnector.SpecialMessage.SubMessageFileTransferQuery), global::VertexConnector.SpecialMessage.SubMessageFileTransferQuery.Parser, new[]{ "FileName", "FileLength", "ChunkSize" }, null, null, null)
+          new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageFileTransferQuery), global::SubMessageFileTransferQuery.Parser, new[]{ "FileName", "FileLength", "ChunkSize" }, null, null, null)
           }));
     }
     #endregion
   }
-}
 
 #endregion Designer generated code

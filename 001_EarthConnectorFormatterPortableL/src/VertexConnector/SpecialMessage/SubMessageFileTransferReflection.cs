@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace VertexConnector.SpecialMessage {
 
   /// <summary>Holder for reflection information generated from SubMessageFileTransfer.proto</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -37,12 +36,11 @@ namespace VertexConnector.SpecialMessage {
       // No dependencies, so this descriptor builds without loading any other reflection class.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedCodeInfo(new[] {typeof(global::VertexConnector.SpecialMessage.EFileTransferType), }, new pbr::GeneratedCodeInfo[] {
-            new pbr::GeneratedCodeInfo(typeof(global::VertexConnector.SpecialMessage.SubMessageFileTransfer), global::VertexConnector.SpecialMessage.SubMessageFileTransfer.Parser, new[]{ "FileTransferType", "FileName", "Chunk", "ChunkIndex", "FileLength" }, null, null, null)
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::EFileTransferType), }, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::SubMessageFileTransfer), global::SubMessageFileTransfer.Parser, new[]{ "FileTransferType", "FileName", "Chunk", "ChunkIndex", "FileLength" }, null, null, null)
           }));
     }
     #endregion
   }
-}
 
 #endregion Designer generated code
