@@ -13,7 +13,7 @@ namespace EarthConnectorPortableLib
         private StreamReader    m_file              = null;
         private int             m_nTotalMsgCount    = 0;
         private int             m_nCurrentMsgID     = 0;
-        private EFileTransferType m_eType           = EFileTransferType.ftCameraBmp;
+        private EFileTransferType m_eType           = EFileTransferType.VideoToStorage;
         private string          m_strFilename       = "";
 
         public Action<short> UpdateProgress         = null;

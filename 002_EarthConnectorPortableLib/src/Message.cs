@@ -24,7 +24,7 @@ namespace EarthConnectorPortableLib
         //
         public Message()
         {
-            m_header = SubMessage.CreateNewInstance(ESubMsgType.hdr);
+            m_header = SubMessage.CreateNewInstance(ESubMsgType.Header);
         }
 
         private long m_nSizeBytes;
