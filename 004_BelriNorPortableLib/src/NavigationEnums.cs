@@ -13,7 +13,8 @@ namespace BelriNorPortableLib
         VOR,
         GPSFIX,
         Airport,
-        Approach
+        Approach,
+        Undefined
     };
 
     /// <summary>
