@@ -5,6 +5,7 @@ using System.Net;
 using System.Threading;
 using System.Net.Sockets;
 using System.Globalization;
+using LorneRen.Connection;
 
 namespace LorneRen
 {
@@ -132,7 +133,7 @@ namespace LorneRen
                 m_msgDispatcher.CollectCellularTxSubMessages(m_nTxRunningReference, ref responseMsg);
                 // At this point the set of all pending outgoing messages has been collected into the respond message which is going to be transmitted
                 // Now update outgoing TX TS in test message if one is present
-                SubMessage testMsg = responseMsg.GetFirstSubMessage(ESubMsgType.eTest);
+                SubMessage testMsg = responseMsg.GetFirstSubMessage(ESubMsgType.TestContainer);
                 if (testMsg != null)
                 {
                     SubMessageTestContainer testContainer = testMsg.SimpleSubMsg.SubMsgTestContainer;
@@ -168,7 +169,7 @@ namespace LorneRen
                         {
                             switch (msg.Type)
                             {
-                                case ESubMsgType.eReliableSubMsg:
+                                case ESubMsgType.DatasetTransfer:
                                     {
                                         SubMessageDatasetTransfer dataTransfer = msg.ReliableSubMsg.SubMsgDataTransfer;
                                         // Only navaid transfers are listed. If the oversized
@@ -176,7 +177,7 @@ namespace LorneRen
                                         // empty and no data is removed.
                                         switch ((EDataTransferType)dataTransfer.DataTransferType)
                                         {
-                                            case EDataTransferType.eNAVAID:
+                                            case EDataTransferType.NavaidsFromStorage:
                                                 strOutput += "  - Navaids from storage in this file:\n    " +
                                                     dataTransfer.FileName +
                                                     "\n    Rows: " + dataTransfer.Records.Count + "\n\n";
@@ -198,7 +199,7 @@ namespace LorneRen
                                 
                             // Reset list of electronic Maps (Thunderstorms or NAVAIDS), as this pending list contains information, which was too big to be transmitted to groundstation successfully
                             // Otherwise above error will repeat in the future!
-                            m_msgDispatcher.RemovePendingReliableSubmessages(ESubMsgType.eReliableSubMsg);
+                            m_msgDispatcher.RemovePendingReliableSubmessages(ESubMsgType.DatasetTransfer);
                                 
                             // Retry sending without the removed data
                             nRepeatCounter = 1;

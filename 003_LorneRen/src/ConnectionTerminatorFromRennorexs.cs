@@ -9,6 +9,7 @@ using System;
 using System.Device.Location;
 using BelriNorPortableLib;
 using OfficeOpenXml;
+using LorneRen.Connection;
 
 namespace LorneRen
 {
@@ -75,9 +76,9 @@ namespace LorneRen
 
             Message obtainedMessage = pcState.m_rxMsg;
             SubMessageHeader pxMsgH = obtainedMessage.GetHeader().SimpleSubMsg.SubMsgHeader;
-            SubMessage rxSubMsgCmd = obtainedMessage.GetFirstSubMessage(SubMessage.ESubMsgType.ReliableFromFirstMsgType);
-            SubMessage rxSubMsgData = obtainedMessage.GetFirstSubMessage(SubMessage.ESubMsgType.SimpleWithDeliveryConfirmation);
-            SubMessage rxSubAPState = obtainedMessage.GetFirstSubMessage(SubMessage.ESubMsgType.UnreliableSubsequent);
+            SubMessage rxSubMsgCmd = obtainedMessage.GetFirstSubMessage(ESubMsgType.Command);
+            SubMessage rxSubMsgData = obtainedMessage.GetFirstSubMessage(ESubMsgType.SensorFeed);
+            SubMessage rxSubAPState = obtainedMessage.GetFirstSubMessage(ESubMsgType.AutopilotState);
             SubMessageCommand rxCmdSubMsg = null;
             SubMessageSensorFeed rxSensorFeed = null;
             SubMessageAutopilotState rxAPSubMsg = null;
@@ -173,7 +174,7 @@ namespace LorneRen
             {
                 switch (rxCmdSubMsg.Cmd)
                 {
-                    case SubMessageCommand.Types.ECommand.ECmdCaptureSucceeded:
+                    case SubMessageCommand.Types.ECommand.ReportCraftGeometryCapturing:
                         if (m_bCapturingNormal && m_mainFrame != null)
                         {
                             ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxCaptNStatus, rxCmdSubMsg.Int32Value.ToString() + "%");
@@ -183,7 +184,7 @@ namespace LorneRen
                             ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxCaptPStatus, rxCmdSubMsg.Int32Value.ToString() + "%");
                         }
                         break;
-                    case SubMessageCommand.Types.ECommand.ECmdCaptureCompleted:
+                    case SubMessageCommand.Types.ECommand.ReportCraftGeometryCaptured:
                         if (m_bCapturingNormal && m_mainFrame != null)
                         {
                             ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxCaptNStatus, "Done!");
@@ -195,7 +196,7 @@ namespace LorneRen
                             m_bCapturingPitchAxis = false;
                         }
                         break;
-                    case SubMessageCommand.Types.ECommand.ECmdCaptureFailed:
+                    case SubMessageCommand.Types.ECommand.ReportCraftGeometryFailed:
                         if (m_bCapturingNormal && m_mainFrame != null)
                         {
                             ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxCaptNStatus, "Failed!");
@@ -207,7 +208,7 @@ namespace LorneRen
                             m_bCapturingPitchAxis = false;
                         }
                         break;
-                    case SubMessageCommand.Types.ECommand.ECmdValidedAPMode:
+                    case SubMessageCommand.Types.ECommand.TestSuppressResponse:
                         bSendingResponderRequired = false; //we don't need the acknowledge here
                         break;
                 }
@@ -342,7 +343,7 @@ namespace LorneRen
             {
                 m_bInitiateCapturingNormal = false; //reset "initiate"
                 m_bCapturingNormal = true; //set capturing now
-                SubMessage sm = SubMessage.CreateNewCmdInstance(SubMessageCommand.Types.ECommand.ECmdCaptureRequired, 0);
+                SubMessage sm = SubMessage.CreateNewCmdInstance(SubMessageCommand.Types.ECommand.StartCaptureCraftGeometryNormal, 0);
                 m_msgDispatcher.EnrollOutgoingSubMessage(sm, false);
 
                 bSendingResponderRequired = true; //in this case we don't have received a message at local - and we therefore need some responding
@@ -351,7 +352,7 @@ namespace LorneRen
             {
                 m_bInitiateCapturingPitchAxis = false; //reset "initiate"
                 m_bCapturingPitchAxis = true; //set capturing now
-                SubMessage sm = SubMessage.CreateNewCmdInstance(SubMessageCommand.Types.ECommand.ECmdCaptureRequiredP, 0);
+                SubMessage sm = SubMessage.CreateNewCmdInstance(SubMessageCommand.Types.ECommand.StartCaptureCraftGeometryPitchAxis, 0);
                 m_msgDispatcher.EnrollOutgoingSubMessage(sm, false);
 
                 bSendingResponderRequired = true; //in this case we don't have received a message at local - and we therefore need some responding
@@ -649,7 +650,7 @@ namespace LorneRen
                         {
                             //the last chunk only fills the rest of the buffer
                             int nRemainingChunkSize = m_abFileTransferBuffer.Length - nChunkOffset;
-                            Array.Copy(rxFileChunk.Chunk, 0, m_abFileTransferBuffer, nChunkOffset, nRemainingChunkSize);
+                            Array.Copy(rxFileChunk.Chunk.ToByteArray(), 0, m_abFileTransferBuffer, nChunkOffset, nRemainingChunkSize);
                             CommonLogWriter.WriteLogEntry(true, () => "LastChunk:RemainingSize=" + nRemainingChunkSize.ToString("0000"), "ConnectionTerminatorFromRennorexs");
                         }
                         m_nFileTransferChunksCount++;

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.IO.Ports;
 using BelriNorPortableLib;
 using EarthConnectorPortableLib;
+using LorneRen.Connection;
 
 namespace LorneRen
 {
@@ -198,12 +199,12 @@ namespace LorneRen
                 bool bAutoSend = true;
                 foreach(SubMessage subMessage in rxMsg.GetSubMessages())
                 {
-                    // Null sub messages are skipped. Only a CmdSynchFlightSystem command
+                    // Null sub messages are skipped. Only a TestSuppressResponse command
                     // suppresses the reply.
-                    if(subMessage != null && subMessage.Type == ESubMsgType.SubMsgCommand)
+                    if(subMessage != null && subMessage.Type == ESubMsgType.Command)
                     {
                         SubMessageCommand subMsgCmd = subMessage.ReliableSubMsg.SubMsgCmd;
-                        if (subMsgCmd.Cmd == CmdType.CmdSynchFlightSystem)
+                        if (subMsgCmd.Cmd == SubMessageCommand.Types.ECommand.TestSuppressResponse)
                         {
                             bAutoSend = false;
                             break;
@@ -290,7 +291,7 @@ namespace LorneRen
             EDataTransferType eDataTransferType = rxDataQuery.DataTransferType;
             switch (eDataTransferType)
             {
-                case EDataTransferType.ESubMsgDataTransferFlightplan:
+                case EDataTransferType.FlightplanFromStorage:
                     {
                         string strFlightplanFolder = strFlightDataFilename + "\\Flightplans\\";
                         strFlightDataFilename = strFlightplanFolder + rxDataQuery.QueriedFileName + ".txt";
@@ -298,14 +299,14 @@ namespace LorneRen
                         {
                             break;
                         }
-                        SubMessage txSubMsgDataTransfer = SubMessage.CreateNewInstance(ESubMsgType.SubMsgDataTransfer);
-                        m_msgHub.FillDatasetSubMessageFromFile(EDataTransferType.ESubMsgDataTransferFlightplan, strFlightDataFilename,
+                        SubMessage txSubMsgDataTransfer = SubMessage.CreateNewInstance(ESubMsgType.DatasetTransfer);
+                        m_msgHub.FillDatasetSubMessageFromFile(EDataTransferType.FlightplanFromStorage, strFlightDataFilename,
                             txSubMsgDataTransfer.ReliableSubMsg.SubMsgDataTransfer);
                         m_msgDispatcher.EnrollOutgoingSubMessage(txSubMsgDataTransfer, false);
                         bWasKnownQuerry = true;
                         break;
                     }
-                case EDataTransferType.ESubMsgDataTransferNavigation:
+                case EDataTransferType.NavaidsFromStorage:
                     {
                         // Pending reliable sub messages are cleared before the stored navigation
                         // data is enrolled again.
@@ -330,6 +331,7 @@ namespace LorneRen
         /// </summary>
         public void DispatchUpdatedNavigationData()
         {
+            lock (m_aTxSubMsgStoredNavigationData)
             foreach (SubMessage subMessage in m_aTxSubMsgStoredNavigationData)
             {
                 m_msgDispatcher.EnrollOutgoingSubMessage(subMessage, false);

@@ -14,8 +14,8 @@ namespace LorneRen
         public class SingleFeederRecord
         {
             public int m_nLine = 0;
-            public SubMessage m_header = SubMessage.CreateNewInstance(ESubMsgType.SubMsgHeader);
-            public SubMessage m_feed = SubMessage.CreateNewInstance(ESubMsgType.SubMsgFeed);
+            public SubMessage m_header = SubMessage.CreateNewInstance(ESubMsgType.Header);
+            public SubMessage m_feed = SubMessage.CreateNewInstance(ESubMsgType.SensorFeed);
             public DateTime m_timeReceived = DateTime.Now;
             public SingleFeederRecord()
             {

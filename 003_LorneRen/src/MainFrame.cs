@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using LorneRen.Connection;
+
+namespace LorneRen
+{
+    /// <summary>
+    /// The main window: both peers' connection state, the capture state, the feed sent to the
+    /// ground station and the log. The terminators write the text boxes from their threads.
+    /// </summary>
+    public partial class MainFrame : Form
+    {
+        #region Constructors
+        public MainFrame()
+        {
+            InitializeComponent();
+        }
+        #endregion
+    }
+}
