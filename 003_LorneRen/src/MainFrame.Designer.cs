@@ -52,6 +52,8 @@ namespace LorneRen
             this.textBoxTxFeedSource = new System.Windows.Forms.TextBox();
             this.textBoxTxFeed = new System.Windows.Forms.TextBox();
             this.textBoxLog = new System.Windows.Forms.TextBox();
+            this.buttonNavigationMap = new System.Windows.Forms.Button();
+            this.buttonBluetoothModule = new System.Windows.Forms.Button();
             this.groupBoxRennorexs.SuspendLayout();
             this.groupBoxGroundStation.SuspendLayout();
             this.groupBoxCapture.SuspendLayout();
@@ -308,16 +310,40 @@ namespace LorneRen
             this.textBoxLog.Size = new System.Drawing.Size(768, 170);
             this.textBoxLog.TabIndex = 27;
             // 
+            // buttonNavigationMap
+            // 
+            this.buttonNavigationMap.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonNavigationMap.Location = new System.Drawing.Point(12, 352);
+            this.buttonNavigationMap.Name = "buttonNavigationMap";
+            this.buttonNavigationMap.Size = new System.Drawing.Size(130, 23);
+            this.buttonNavigationMap.Text = "Navigation Map...";
+            this.buttonNavigationMap.UseVisualStyleBackColor = true;
+            this.buttonNavigationMap.Click += new System.EventHandler(this.buttonNavigationMap_Click);
+            this.buttonNavigationMap.TabIndex = 28;
+            // 
+            // buttonBluetoothModule
+            // 
+            this.buttonBluetoothModule.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonBluetoothModule.Location = new System.Drawing.Point(148, 352);
+            this.buttonBluetoothModule.Name = "buttonBluetoothModule";
+            this.buttonBluetoothModule.Size = new System.Drawing.Size(130, 23);
+            this.buttonBluetoothModule.Text = "Bluetooth Module...";
+            this.buttonBluetoothModule.UseVisualStyleBackColor = true;
+            this.buttonBluetoothModule.Click += new System.EventHandler(this.buttonBluetoothModule_Click);
+            this.buttonBluetoothModule.TabIndex = 29;
+            // 
             // MainFrame
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(792, 358);
+            this.ClientSize = new System.Drawing.Size(792, 387);
             this.Controls.Add(this.groupBoxRennorexs);
             this.Controls.Add(this.groupBoxGroundStation);
             this.Controls.Add(this.groupBoxCapture);
             this.Controls.Add(this.groupBoxTxFeed);
             this.Controls.Add(this.textBoxLog);
+            this.Controls.Add(this.buttonNavigationMap);
+            this.Controls.Add(this.buttonBluetoothModule);
             this.Name = "MainFrame";
             this.Text = "BelriNor Relay Server";
             this.groupBoxRennorexs.ResumeLayout(false);
@@ -363,5 +389,7 @@ namespace LorneRen
         internal System.Windows.Forms.TextBox textBoxTxFeedSource;
         internal System.Windows.Forms.TextBox textBoxTxFeed;
         internal System.Windows.Forms.TextBox textBoxLog;
+        private System.Windows.Forms.Button buttonNavigationMap;
+        private System.Windows.Forms.Button buttonBluetoothModule;
     }
 }

@@ -16,5 +16,15 @@ namespace LorneRen
             InitializeComponent();
         }
         #endregion
+        //-------------------------------------------
+        #region Events and Event handling
+        private void buttonNavigationMap_Click(object sender, EventArgs e)
+        {
+        }
+        //.................................
+        private void buttonBluetoothModule_Click(object sender, EventArgs e)
+        {
+        }
+        #endregion
     }
 }
