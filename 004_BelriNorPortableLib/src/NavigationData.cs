@@ -494,13 +494,12 @@ namespace BelriNorPortableLib
 
                                 double fHeightAtInitialApchFixTmp = dbApproachNormal.GlideSlopeCapturingAltitude.Value - dbRunway.Altitude;
                                 // Horizontal distance to the capture point is height divided by
-                                // atan of the angle in radians. For small angles this is close to
-                                // tan: 3000 ft of height at 3° gives about 57,300 ft, measured in
-                                // the altitude units.
-                                double fDistanceTmp = fHeightAtInitialApchFixTmp / Math.Atan(BasicGeometry.GetRadFromDeg(dbApproachNormal.GlideslopeAngle));
+                                // tan of the glideslope angle in radians: 3000 ft of height at 3°
+                                // gives about 57,240 ft, measured in the altitude units.
+                                double fDistanceTmp = fHeightAtInitialApchFixTmp / Math.Tan(BasicGeometry.GetRadFromDeg(dbApproachNormal.GlideslopeAngle));
 
                                 double fHeightAtInitialApchFixReverseTmp = dbApproachReverse.GlideSlopeCapturingAltitude.Value - dbRunway.Altitude;
-                                double fRevDistanceTmp = fHeightAtInitialApchFixReverseTmp / Math.Atan(BasicGeometry.GetRadFromDeg(dbApproachReverse.GlideslopeAngle));
+                                double fRevDistanceTmp = fHeightAtInitialApchFixReverseTmp / Math.Tan(BasicGeometry.GetRadFromDeg(dbApproachReverse.GlideslopeAngle));
 
                                 dbRunway.CenterLocation = locationRunway;
 
