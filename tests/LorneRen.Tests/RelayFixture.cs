@@ -7,6 +7,10 @@ using LorneRen;
 using LorneRen.Connection;
 using Xunit;
 
+// The relay, the navigation data folders and NavigationData.Instance are shared by the whole
+// test process, so the test classes run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LorneRen.Tests
 {
     /// <summary>
