@@ -373,7 +373,7 @@ namespace LorneRen
 
                 //add statistics in another worksheet
                 AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, ";Average Value;Minimum Value;Maximum Value", false);
-                AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, "Total # Of Records;" + (m_nExcelFlightDataCurrentRow - 1).ToString(),  false);
+                AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, "Total # Of Records;" + (m_nExcelFlightDataCurrentRow - 2).ToString(),  false);
                 AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, "Arm Time;" + m_excelWorksheetFlightData.Cells[2, 5].Value.ToString(), false);
                 AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, "Disarm Time;" + m_excelWorksheetFlightData.Cells[m_nExcelFlightDataCurrentRow - 1, 5].Value.ToString(), false);
                 AppendFlightDataRowToExcel(EExcelWorksheet.FlightStats, "Block Time;" + TimeSpan.FromTicks((long)dBlockTimeInTicks).ToString("G"), false);
@@ -485,41 +485,49 @@ namespace LorneRen
 
         private void AddChartForColumn(String strCol, String strLegend, String strUnit, double fFactor, double fYMajorTick, double fYMinorTick)
         {
-            double dAvgTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("AVERAGE('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
-            double dMinTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MIN('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
-            double dMaxTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MAX('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
-
-            ExcelChartsheet chartsheetTempOut = m_excelDocument.Workbook.Worksheets.AddChart(strLegend + " Chart", OfficeOpenXml.Drawing.Chart.eChartType.Line);
-            OfficeOpenXml.Drawing.Chart.ExcelChart chartTempOut = chartsheetTempOut.Chart;
-            var series1 = chartTempOut.Series.Add(m_excelWorksheetFlightData.Cells[strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString()], m_excelWorksheetFlightData.Cells["0:0"]);
-            series1.Header = strLegend + " " + strUnit;
-            chartTempOut.XAxis.MajorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
-            chartTempOut.XAxis.MinorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
-            chartTempOut.YAxis.MaxValue = Math.Round(dMaxTempOut / fYMajorTick) * fYMajorTick;//rounding up
-            if (chartTempOut.YAxis.MaxValue < dMaxTempOut)
-                chartTempOut.YAxis.MaxValue = chartTempOut.YAxis.MaxValue + fYMajorTick;
-            chartTempOut.YAxis.MinValue = Math.Round(dMinTempOut / fYMajorTick) * fYMajorTick;//rounding down
-            if (dMinTempOut < chartTempOut.YAxis.MinValue)
-                chartTempOut.YAxis.MinValue = chartTempOut.YAxis.MinValue - fYMajorTick;
-            chartTempOut.YAxis.MajorUnit = fYMajorTick;
-            chartTempOut.YAxis.MinorUnit = fYMinorTick;
-
-            //finally, remove the categories from the chart
-            System.Xml.XmlDocument xml = chartTempOut.ChartXml;
-            System.Xml.XmlNodeList nodes = xml.GetElementsByTagName("c:lineChart");
-            foreach (System.Xml.XmlNode node in nodes[0].ChildNodes)
+            try
             {
-                if (node.Name.Equals("ser"))
+                double dAvgTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("AVERAGE('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+                double dMinTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MIN('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+                double dMaxTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MAX('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+
+                ExcelChartsheet chartsheetTempOut = m_excelDocument.Workbook.Worksheets.AddChart(strLegend + " Chart", OfficeOpenXml.Drawing.Chart.eChartType.Line);
+                OfficeOpenXml.Drawing.Chart.ExcelChart chartTempOut = chartsheetTempOut.Chart;
+                var series1 = chartTempOut.Series.Add(m_excelWorksheetFlightData.Cells[strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString()], m_excelWorksheetFlightData.Cells["0:0"]);
+                series1.Header = strLegend + " " + strUnit;
+                chartTempOut.XAxis.MajorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
+                chartTempOut.XAxis.MinorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
+                chartTempOut.YAxis.MaxValue = Math.Round(dMaxTempOut / fYMajorTick) * fYMajorTick;//rounding up
+                if (chartTempOut.YAxis.MaxValue < dMaxTempOut)
+                    chartTempOut.YAxis.MaxValue = chartTempOut.YAxis.MaxValue + fYMajorTick;
+                chartTempOut.YAxis.MinValue = Math.Round(dMinTempOut / fYMajorTick) * fYMajorTick;//rounding down
+                if (dMinTempOut < chartTempOut.YAxis.MinValue)
+                    chartTempOut.YAxis.MinValue = chartTempOut.YAxis.MinValue - fYMajorTick;
+                chartTempOut.YAxis.MajorUnit = fYMajorTick;
+                chartTempOut.YAxis.MinorUnit = fYMinorTick;
+
+                //finally, remove the categories from the chart
+                System.Xml.XmlDocument xml = chartTempOut.ChartXml;
+                System.Xml.XmlNodeList nodes = xml.GetElementsByTagName("c:lineChart");
+                foreach (System.Xml.XmlNode node in nodes[0].ChildNodes)
                 {
-                    foreach (System.Xml.XmlNode node_each in node.ChildNodes)
+                    if (node.Name.Equals("ser"))
                     {
-                        if (node_each.Name.Equals("c:cat"))
+                        foreach (System.Xml.XmlNode node_each in node.ChildNodes)
                         {
-                            node.RemoveChild(node_each);
-                            break;
+                            if (node_each.Name.Equals("c:cat"))
+                            {
+                                node.RemoveChild(node_each);
+                                break;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                //a column holding NaN gives an error value instead of a double; skip its chart, so the workbook is still saved
+                CommonLogWriter.WriteErrorLogEntry(false, () => "Exception in AddChartForColumn:\n" + ex.ToString(), "ConnectionTerminatorFromRennorexs");
             }
         }
 
