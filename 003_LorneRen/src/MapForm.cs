@@ -9,9 +9,9 @@ using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using BelriNorPortableLib;
 using EarthConnectorPortableLib;
-using EarthConnectorFormatterPortableLib;
+using LorneRen.Connection;
 using System.Linq;
-using ConnectionTerminatorToGroundStation;
+using static LorneRen.ConnectionTerminatorToGroundStation;
 using LorneRen.Properties;
 using System.Drawing.Printing;
 using System.Windows.Forms.VisualStyles;
@@ -89,9 +89,9 @@ namespace LorneRen
             if (null != m_handlerCollectTxFeed)
             {
                 m_handlerCollectTxFeed(out sub, out id, out strRxLatLong);
-                // Only simple sub-messages carry a position used here; other types leave the map
-                // where it is.
-                if (sub.Type == ESubMsgType.SUBMSG_TYPE_SIMPLE)
+                // Only sensor-feed sub-messages carry a position used here; other types leave the
+                // map where it is.
+                if (sub.Type == ESubMsgType.SensorFeed)
                 {
                     mapGMapControl.Position = new PointLatLng(sub.SimpleSubMsg.SubMsgFeed.Lat, sub.SimpleSubMsg.SubMsgFeed.Long);
                 }

@@ -238,7 +238,7 @@ namespace LorneRen
                     iNumberOfCoordinatePoints++;
                     oPGAirport.Code = oAirport.Code;
                     oPGAirport.Name = oAirport.Name;
-                    oPGAirport.Type = ENavAidType.ENavAidType_Airport;
+                    oPGAirport.Type = ENavAidType.Airport;
                     m_strAllNavigationDataSummary += "   " + oAirport.Code + "/" + oAirport.Name + "/" + oAirport.ID + "/" + oAirport.Freq + "\n";
                     foreach (Runway oRunway in oAirport.AllRunways)
                     {
