@@ -164,7 +164,7 @@ namespace LorneRen
             m_selectedNavaid.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
             // New navaids always go into the base navaids file. New airports and runways go into
             // the base airports file.
-            m_selectedNavaid.Filename = AppCommon.GetNavaidFolder() + "\\navaids.base.txt";
+            m_selectedNavaid.Filename = Path.Combine(AppCommon.GetNavaidFolder(), "navaids.base.txt");
             m_selectedNavaid.ID = m_selectedNavaid.Freq = "";
             m_selectedNavaid.Type = ENavAidType.Undefined;
             ShowNavaidOnPropertyGrid(true);
@@ -175,7 +175,7 @@ namespace LorneRen
             m_selectedAirport = new PropertyGridAirport();
             m_selectedAirport.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
             m_selectedAirport.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
-            m_selectedAirport.Filename = AppCommon.GetAirportFolder() + "\\airports.base.txt";
+            m_selectedAirport.Filename = Path.Combine(AppCommon.GetAirportFolder(), "airports.base.txt");
             m_selectedAirport.ID = m_selectedAirport.Freq = m_selectedAirport.Name = m_selectedAirport.Code =  "";
             m_selectedAirport.Type = ENavAidType.Airport;
             ShowAirportOnPropertyGrid(true);
@@ -189,7 +189,7 @@ namespace LorneRen
             m_selectedRunway.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
             // PrimaryFreq is not preset here; Save clears it if it does not parse.
             m_selectedRunway.ReverseID = m_selectedRunway.ReverseFreq = m_selectedRunway.PrimaryID = "";
-            m_selectedRunway.Filename = AppCommon.GetAirportFolder() + "\\airports.base.txt";
+            m_selectedRunway.Filename = Path.Combine(AppCommon.GetAirportFolder(), "airports.base.txt");
             ShowRunwayOnPropertyGrid(true);
         }
         //...............................
@@ -231,7 +231,7 @@ namespace LorneRen
                 switch (m_eSelectedType)
                 {
                     case ESelectedType.Navaid:
-                        m_selectedNavaid.ID.Trim();
+                        m_selectedNavaid.ID = m_selectedNavaid.ID.Trim();
                         m_selectedNavaid.ID = m_selectedNavaid.ID.ToUpper();
                         // Frequencies are parsed with the current culture, and coordinates are
                         // written and read back with the current culture too.
@@ -264,9 +264,9 @@ namespace LorneRen
                         }
                         break;
                     case ESelectedType.Airport:
-                        m_selectedAirport.Code.Trim();
+                        m_selectedAirport.Code = m_selectedAirport.Code.Trim();
                         m_selectedAirport.Code = m_selectedAirport.Code.ToUpper();
-                        m_selectedAirport.Name.Trim();
+                        m_selectedAirport.Name = m_selectedAirport.Name.Trim();
                         m_selectedAirport.ID = m_selectedAirport.ID.ToUpper();
                         if (double.TryParse(m_selectedAirport.Freq, out dParsedFreq))
                         {

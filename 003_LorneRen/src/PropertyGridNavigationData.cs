@@ -93,6 +93,7 @@ namespace LorneRen
                     l.Add(new FrequencyRecord { Freq = g.ReverseFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.ReverseID + "; Freq=" + g.ReverseFreq });
                 }
             }
+            m.AddRange(l.Select(f => f.Freq));
                         
             // Each record is projected twice, keyed once by its frequency and once by its
             // description, then grouped by key. Any group with two or more entries marks all its
