@@ -20,6 +20,7 @@ namespace LorneRen
         #region Events and Event handling
         private void buttonNavigationMap_Click(object sender, EventArgs e)
         {
+            new MapForm().Show();
         }
         //.................................
         private void buttonBluetoothModule_Click(object sender, EventArgs e)

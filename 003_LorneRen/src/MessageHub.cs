@@ -74,6 +74,7 @@ namespace LorneRen.Connection
                 m_terminatorToGroundStation = new ConnectionTerminatorToGroundStation(m_udpClient, m_mainFrame, this, m_aTxSubMsgStoredNavigationData);
                 m_terminatorToGroundStation.BindWithRennorexsDevice(m_terminatorFromRennorexs);
                 m_terminatorToGroundStation.CollectingTxFeed += m_terminatorFromRennorexs.GetObtainedFeed;
+                MapForm.CollectingTxFeed += m_terminatorFromRennorexs.GetObtainedFeed;
                 UpdateAndPushStoredNavigationData();
             }
             catch (Exception ex)
