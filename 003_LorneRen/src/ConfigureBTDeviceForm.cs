@@ -92,6 +92,9 @@ namespace LorneRen
         {
             if(m_port != null)
             {
+                // The port keeps its name while open, so it is closed before taking the chosen one.
+                m_port.Close();
+                m_port.PortName = comboBoxCOMPorts.SelectedItem.ToString();
                 StartBaudDetermination();
             }
         }
@@ -234,6 +237,8 @@ namespace LorneRen
         private void StartBaudDetermination()
         {
             m_bBaudDetectionIsRunning = true;
+            // Every detection starts again at the first entry of the table.
+            m_nCurrentBaudRate = 0;
             // The 1 s timer advances to the next rate. The first rate is probed right away instead
             // of after the first tick.
             m_timerBaudDetection.Start();
@@ -313,9 +318,11 @@ namespace LorneRen
         {
             base.OnFormClosing(e);
 
-            // Closing the port releases the COM port when the dialog closes.
+            // Closing the port releases the COM port when the dialog closes. The baud detection
+            // timer is stopped first, as its next probe would open the port again.
             if(m_port != null)
             {
+                m_timerBaudDetection.Stop();
                 m_port.Close();
             }
         }
