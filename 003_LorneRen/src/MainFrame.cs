@@ -24,6 +24,8 @@ namespace LorneRen
         //.................................
         private void buttonBluetoothModule_Click(object sender, EventArgs e)
         {
+            ConfigureBTDeviceForm configureBTDevice = new ConfigureBTDeviceForm();
+            configureBTDevice.ShowDialog();
         }
         #endregion
     }
