@@ -10,7 +10,7 @@ serial end at a port name that Mono's SerialPort.GetPortNames() lists (default
     AT+PIN...    -> OKsetPIN
     AT+BAUD<n>   -> OK<rate>   (n as in the form's table: 4 -> 9600, 7 -> 57600, ...)
 
-Anything else gets no answer. As on the real module, commands have no line ending: a
+Anything else gets no answer. The form sends its commands without a line ending, so a
 command ends when no byte has come for QUIET seconds (a CR or LF ends it at once).
 
 The module works at one fixed rate (--baud, default 9600, the first rate the form probes).
@@ -24,7 +24,8 @@ program with LD_PRELOAD=stubs/ptyserial_preload.so (see that file).
 
     python3 stubs/bt_module_standin.py [--link /dev/ttyACM0] [--baud 9600]
 
-It runs until killed; SIGTERM or SIGINT removes the link.
+It needs write access to /dev (root). It runs until killed; SIGTERM or SIGINT removes
+the link. It keeps serving when the program closes and re-opens the port.
 """
 import argparse
 import os
