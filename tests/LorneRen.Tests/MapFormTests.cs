@@ -21,18 +21,11 @@ using Xunit;
 namespace LorneRen.Tests
 {
     /// <summary>
-    /// Tests that use the shared navaid and airport folders (CommonApplicationData\BelriNor\...),
-    /// MessageHub.Instance or MapForm's static feed source. They run alone, after the others.
-    /// </summary>
-    [CollectionDefinition("NavigationFolders", DisableParallelization = true)]
-    public class NavigationFoldersCollection { }
-
-    /// <summary>
     /// The map editor through its own handlers, on an STA thread under Xvfb, with the sample files
     /// of gaps-004 §4 in the navigation folders (their former files are put back afterwards).
-    /// Dialogs are answered by a timer that runs inside their modal loop.
+    /// Dialogs are answered by a timer that runs inside their modal loop. The relay's ground station
+    /// terminator, if running, is set aside meanwhile, so nothing saved here is sent to its peers.
     /// </summary>
-    [Collection("NavigationFolders")]
     public class MapFormTests : IDisposable
     {
         const string Navaids = "FILEVERSION=1.0\nID=TSA\n Type=VORDME\n Freq=113.10\n Lat=47.4647\n Long=8.5492\nID=TSB\n Type=VOR\n Freq=114.85\n Lat=47.2000\n Long=8.9000\nID=FIXA\n Type=GPSFIX\n Freq=\n Lat=47.3000\n Long=8.7000\n";
@@ -44,6 +37,8 @@ namespace LorneRen.Tests
 
         static readonly string NavaidFile = Path.Combine(AppCommon.GetNavaidFolder(), "navaids.base.txt");
         static readonly string AirportFile = Path.Combine(AppCommon.GetAirportFolder(), "airports.base.txt");
+        static readonly FieldInfo s_groundStation = typeof(MessageHub).GetField("m_terminatorToGroundStation", BindingFlags.Instance | BindingFlags.NonPublic);
+        readonly object m_runningGroundStation = s_groundStation.GetValue(MessageHub.Instance);
         readonly string m_strSaved = Path.Combine(Path.GetTempPath(), "MapFormTests." + Guid.NewGuid().ToString("N"));
 
         public MapFormTests()
@@ -58,10 +53,12 @@ namespace LorneRen.Tests
             }
             File.WriteAllText(NavaidFile, Navaids);
             File.WriteAllText(AirportFile, Airports);
+            s_groundStation.SetValue(MessageHub.Instance, null);
         }
 
         public void Dispose()
         {
+            s_groundStation.SetValue(MessageHub.Instance, m_runningGroundStation);
             foreach (string strFolder in new[] { AppCommon.GetNavaidFolder(), AppCommon.GetAirportFolder() })
             {
                 foreach (string strFile in Directory.GetFiles(strFolder, "*.txt"))
@@ -353,26 +350,18 @@ namespace LorneRen.Tests
             using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 var groundStation = new ConnectionTerminatorToGroundStation(udp, null, hub, Get<List<SubMessage>>(hub, "m_aTxSubMsgStoredNavigationData"));
-                FieldInfo terminator = typeof(MessageHub).GetField("m_terminatorToGroundStation", BindingFlags.Instance | BindingFlags.NonPublic);
-                terminator.SetValue(hub, groundStation);
-                try
-                {
-                    Func<string, string, bool> sent = (strKey, strValue) => Get<List<SubMessage>>(groundStation.Dispatcher, "m_aPendingReliableSubMessages")
+                s_groundStation.SetValue(hub, groundStation);
+                Func<string, string, bool> sent = (strKey, strValue) => Get<List<SubMessage>>(groundStation.Dispatcher, "m_aPendingReliableSubMessages")
                         .SelectMany(s => s.ReliableSubMsg.SubMsgDataTransfer.Records).Any(kv => kv.Key == strKey && kv.Value == strValue);
-                    OnStaThread(form =>
-                    {
-                        Click(form, "buttonRefreshNavaids_Click");
-                        Assert.True(sent("ID", "TSA") && sent("CODE", "XXAA"));
-                        ClickMarker(form, 0, 47.2);
-                        ((PropertyGridNavAid)Selected(form)).Freq = "115";
-                        Click(form, "buttonSave_Click");
-                        Assert.True(sent("Freq", "115.00"));
-                    });
-                }
-                finally
+                OnStaThread(form =>
                 {
-                    terminator.SetValue(hub, null);
-                }
+                    Click(form, "buttonRefreshNavaids_Click");
+                    Assert.True(sent("ID", "TSA") && sent("CODE", "XXAA"));
+                    ClickMarker(form, 0, 47.2);
+                    ((PropertyGridNavAid)Selected(form)).Freq = "115";
+                    Click(form, "buttonSave_Click");
+                    Assert.True(sent("Freq", "115.00"));
+                });
             }
         }
 
