@@ -26,6 +26,7 @@ namespace LorneRen.Tests
     /// Dialogs are answered by a timer that runs inside their modal loop. The relay's ground station
     /// terminator, if running, is set aside meanwhile, so nothing saved here is sent to its peers.
     /// </summary>
+    [Collection("Relay")]
     public class MapFormTests : IDisposable
     {
         const string Navaids = "FILEVERSION=1.0\nID=TSA\n Type=VORDME\n Freq=113.10\n Lat=47.4647\n Long=8.5492\nID=TSB\n Type=VOR\n Freq=114.85\n Lat=47.2000\n Long=8.9000\nID=FIXA\n Type=GPSFIX\n Freq=\n Lat=47.3000\n Long=8.7000\n";
@@ -58,7 +59,8 @@ namespace LorneRen.Tests
 
         public void Dispose()
         {
-            s_groundStation.SetValue(MessageHub.Instance, m_runningGroundStation);
+            if (m_runningGroundStation != null)
+                s_groundStation.SetValue(MessageHub.Instance, m_runningGroundStation);
             foreach (string strFolder in new[] { AppCommon.GetNavaidFolder(), AppCommon.GetAirportFolder() })
             {
                 foreach (string strFile in Directory.GetFiles(strFolder, "*.txt"))
@@ -351,30 +353,34 @@ namespace LorneRen.Tests
             {
                 var groundStation = new ConnectionTerminatorToGroundStation(udp, null, hub, Get<List<SubMessage>>(hub, "m_aTxSubMsgStoredNavigationData"));
                 s_groundStation.SetValue(hub, groundStation);
-                Func<string, string, bool> sent = (strKey, strValue) => Get<List<SubMessage>>(groundStation.Dispatcher, "m_aPendingReliableSubMessages")
-                        .SelectMany(s => s.ReliableSubMsg.SubMsgDataTransfer.Records).Any(kv => kv.Key == strKey && kv.Value == strValue);
-                OnStaThread(form =>
+                try
                 {
-                    Click(form, "buttonRefreshNavaids_Click");
-                    Assert.True(sent("ID", "TSA") && sent("CODE", "XXAA"));
-                    ClickMarker(form, 0, 47.2);
-                    ((PropertyGridNavAid)Selected(form)).Freq = "115";
-                    Click(form, "buttonSave_Click");
-                    Assert.True(sent("Freq", "115.00"));
-                });
+                    Func<string, string, bool> sent = (strKey, strValue) => Get<List<SubMessage>>(groundStation.Dispatcher, "m_aPendingReliableSubMessages")
+                        .SelectMany(s => s.ReliableSubMsg.SubMsgDataTransfer.Records).Any(kv => kv.Key == strKey && kv.Value == strValue);
+                    OnStaThread(form =>
+                    {
+                        Click(form, "buttonRefreshNavaids_Click");
+                        Assert.True(sent("ID", "TSA") && sent("CODE", "XXAA"));
+                        ClickMarker(form, 0, 47.2);
+                        ((PropertyGridNavAid)Selected(form)).Freq = "115";
+                        Click(form, "buttonSave_Click");
+                        Assert.True(sent("Freq", "115.00"));
+                    });
+                }
+                finally
+                {
+                    s_groundStation.SetValue(hub, null);
+                }
             }
         }
 
         [Fact]
-        public void Live_position_moves_the_map_with_the_feed_until_unchecked()
+        public void Live_position_moves_the_map_with_the_feed_sent_to_the_ground_station()
         {
-            SubMessage feed = SubMessage.CreateNewInstance(ESubMsgType.SensorFeed);
-            feed.SimpleSubMsg.SubMsgFeed.Lat = 46.5;
-            feed.SimpleSubMsg.SubMsgFeed.Long = 7.5;
-            ConnectionTerminatorToGroundStation.TxFeedCollector source = (out SubMessage sub, out uint nState, out string strSource) => { sub = feed; nState = 0; strSource = "test"; };
-            MapForm.CollectingTxFeed += source;
-            try
+            Relay.Start();
+            using (UdpClient device = Relay.NewPeer())
             {
+                Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(46.5, 7.5)), 1);
                 OnStaThread(form =>
                 {
                     CheckBox live = Get<CheckBox>(form, "checkBoxLifePosition");
@@ -383,14 +389,10 @@ namespace LorneRen.Tests
                         Thread.Sleep(100);
                     live.Checked = false;
                     Assert.Equal(7.5, Map(form).Position.Lng);
-                    feed.SimpleSubMsg.SubMsgFeed.Lat = 45;
+                    Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(45, 7)), 2);
                     Thread.Sleep(1500);
                     Assert.Equal(46.5, Map(form).Position.Lat);
                 });
-            }
-            finally
-            {
-                MapForm.CollectingTxFeed -= source;
             }
         }
 
