@@ -20,10 +20,13 @@ namespace LorneRen
         #region Events and Event handling
         private void buttonNavigationMap_Click(object sender, EventArgs e)
         {
+            new MapForm().Show();
         }
         //.................................
         private void buttonBluetoothModule_Click(object sender, EventArgs e)
         {
+            ConfigureBTDeviceForm configureBTDevice = new ConfigureBTDeviceForm();
+            configureBTDevice.ShowDialog();
         }
         #endregion
     }

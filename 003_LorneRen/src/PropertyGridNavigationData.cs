@@ -93,6 +93,7 @@ namespace LorneRen
                     l.Add(new FrequencyRecord { Freq = g.ReverseFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.ReverseID + "; Freq=" + g.ReverseFreq });
                 }
             }
+            m.AddRange(l.Select(f => f.Freq));
                         
             // Each record is projected twice, keyed once by its frequency and once by its
             // description, then grouped by key. Any group with two or more entries marks all its
@@ -238,7 +239,7 @@ namespace LorneRen
                     iNumberOfCoordinatePoints++;
                     oPGAirport.Code = oAirport.Code;
                     oPGAirport.Name = oAirport.Name;
-                    oPGAirport.Type = ENavAidType.ENavAidType_Airport;
+                    oPGAirport.Type = ENavAidType.Airport;
                     m_strAllNavigationDataSummary += "   " + oAirport.Code + "/" + oAirport.Name + "/" + oAirport.ID + "/" + oAirport.Freq + "\n";
                     foreach (Runway oRunway in oAirport.AllRunways)
                     {
