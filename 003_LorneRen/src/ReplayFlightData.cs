@@ -172,8 +172,8 @@ namespace LorneRen
 
               SingleFeederRecord singleFeederRecord = new SingleFeederRecord();
               singleFeederRecord.m_nLine = nLineIndex;
-              singleFeederRecord.m_header = SubMessage.CreateNewInstance(ESubMsgType.EMessageHeader);
-              singleFeederRecord.m_feed = SubMessage.CreateNewInstance(ESubMsgType.ECloudFeedback);
+              singleFeederRecord.m_header = SubMessage.CreateNewInstance(ESubMsgType.Header);
+              singleFeederRecord.m_feed = SubMessage.CreateNewInstance(ESubMsgType.SensorFeed);
 
               singleFeederRecord.m_timeReceived = new DateTime(nTicksOfCapture);
 
@@ -300,7 +300,7 @@ namespace LorneRen
             apStateMessageRecord.Index = Int32.Parse(astrValues[1]);
             apStateMessageRecord.HasBeenSent = false;
 
-            SubMessage subMsgAPState = SubMessage.CreateNewInstance(ESubMsgType.EAutopilotState);
+            SubMessage subMsgAPState = SubMessage.CreateNewInstance(ESubMsgType.AutopilotState);
             SubMessageAutopilotState submessageAPState = subMsgAPState.SimpleSubMsg.SubMsgAPState;
             // Only "1" switches the autopilot on. Mode fields that do not parse as enum names or
             // numbers become 0, and field 7 is not read.
@@ -514,7 +514,7 @@ namespace LorneRen
 
             m_aWindRecords[m_nCurrentWindRecord].HasBeenSent = true;
 
-            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.EReliableSubMessage);
+            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.MAVLinkMessage);
 
             // Wind as MAVLink message
             var bytes = MavLinkPacket.GetBytesForMessage(m_aWindRecords[m_nCurrentWindRecord].WindMessage, 255, 190, 0, 0);
@@ -565,7 +565,7 @@ namespace LorneRen
 
             m_aMavlinkStatusMessages[m_nCurrentMAVLinkStatusRecord].HasBeenSent = true;
 
-            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.EReliableSubMessage);
+            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.MAVLinkMessage);
 
             UasStatustext uasStatusText = m_aMavlinkStatusMessages[m_nCurrentMAVLinkStatusRecord].StatusMessage;
 
