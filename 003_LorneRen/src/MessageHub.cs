@@ -74,6 +74,8 @@ namespace LorneRen.Connection
                 m_terminatorToGroundStation = new ConnectionTerminatorToGroundStation(m_udpClient, m_mainFrame, this, m_aTxSubMsgStoredNavigationData);
                 m_terminatorToGroundStation.BindWithRennorexsDevice(m_terminatorFromRennorexs);
                 m_terminatorToGroundStation.CollectingTxFeed += m_terminatorFromRennorexs.GetObtainedFeed;
+                if (m_mainFrame != null)
+                    m_terminatorFromRennorexs.UpdateObtainedFeedDataOnGUI += m_mainFrame.OnUpdateObtainedFeedDataOnGUI;
                 UpdateAndPushStoredNavigationData();
             }
             catch (Exception ex)
