@@ -694,12 +694,12 @@ namespace LorneRen
     /// Sets the delay until the next record's recorded offset. Example: anchor at recorded 100.0 s,
     /// 1.5 s elapsed since start, next record at 102.0 s gives 500 ms. Records already overdue are
     /// stepped through, each one published, until one lies ahead. Returns false once the cursor
-    /// reaches Count - 2 or a step fails.
+    /// reaches the last record or a step fails.
     /// </summary>
     private Boolean SetTimerIntervall()
     {
       Boolean bRet = false;
-      while(m_nCurrentRecord < m_aFeederRecords.Count - 2)
+      while(m_nCurrentRecord < m_aFeederRecords.Count - 1)
       {
         Int64 nNextRecordTicks = m_aFeederRecords[m_nCurrentRecord + 1].m_timeReceived.Ticks - m_nRecordTicksAtStart;
         Int64 nNowTicks = DateTime.Now.Ticks - m_nNowTicksAtStart;
@@ -780,12 +780,12 @@ namespace LorneRen
         return;
       }
 
-      // Advances first, then schedules. At the end, StopReplayFeed rewinds to record 0, so the
-      // final notification reports that record together with EndReached.
+      // Advances first, then schedules. At the end, playback pauses on the last record, so it stays
+      // the feed sent and the final notification reports it together with EndReached.
       TrySetRecordToContinue(m_nCurrentRecord + 1);
       if(!SetTimerIntervall())
       {
-        StopReplayFeed();
+        PauseReplayFeed();
         m_eEventToBeNotified = EEvent.EndReached;
       }
       NotifyAndTransmitNewFeederRecord();
