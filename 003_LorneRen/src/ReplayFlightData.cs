@@ -63,7 +63,7 @@ namespace LorneRen
 
     // Return value until it is recorded again
     System.Timers.Timer m_timerReplayFeed;
-    FlightData.SingleFeederRecord m_currentFeedRecord;
+    FlightData.SingleFeederRecord m_currentFeedRecord = new FlightData.SingleFeederRecord { m_feed = null };
 
     // Special handling for wind
     Int16 m_nLastWindSpeed = 0;
@@ -241,9 +241,9 @@ namespace LorneRen
                     m_nLastWindDirection = nWindDirection;
                     m_nLastWindSpeed = nWindSpeed;
                     WindRecord windRecord = new WindRecord();
-                    // Index is the 1-based file line counted over all lines, not the position in
-                    // m_aFeederRecords.
-                    windRecord.Index = nLineIndex;
+                    // Index is the position this line's record gets in m_aFeederRecords, which
+                    // GetObtainedWind compares with the current record.
+                    windRecord.Index = m_aFeederRecords.Count;
                     windRecord.WindMessage = new UasWind();
                     windRecord.WindMessage.Direction = nWindDirection;
                     windRecord.WindMessage.Speed = nWindSpeed;
@@ -461,8 +461,8 @@ namespace LorneRen
     }
 
     /// <summary>
-    /// Returns the record last published, not the one at the cursor. After StopReplayFeed its feed
-    /// is null.
+    /// Returns the record last published, not the one at the cursor. Before the first load and
+    /// after StopReplayFeed its feed is null.
     /// </summary>
     public void GetObtainedFeed(out SubMessage outTxSubMsgFeed, out UInt32 outSystemState, out String strOutFeedSource)
     {
@@ -737,8 +737,8 @@ namespace LorneRen
       m_nCurrentWindRecord = 0;
       m_nCurrentMAVLinkStatusRecord = 0;
       m_nCurrentAPStateRecord = 0;
-      m_currentFeedRecord.m_feed = null;
-      m_currentFeedRecord.m_header.SimpleSubMsg.SubMsgHeader.SystemState = 0;
+      // A new blank record, as the last one published is a record of the list.
+      m_currentFeedRecord = new FlightData.SingleFeederRecord { m_feed = null };
     }
 
     /// <summary>

@@ -51,6 +51,27 @@ namespace LorneRen.Tests
             Find<RadioButton>(frame, strRadioButton).Checked = true;
         }
 
+        /// <summary>
+        /// A version-3 log of three records; the autopilot state is due from record 0, the status
+        /// text from record 1 and the wind from record 2.
+        /// </summary>
+        private static string WriteVersion3Log()
+        {
+            string strLog = Path.GetTempFileName();
+            Func<int, string, string> dataFeed = (i, strLatAndWind) => "DATAFEED;1;2020-01-01 00:00:00Z;" + (637134336000000000L + i * 2000000) + ";2020-01-01 00:00:00Z;0;7.5;"
+                + strLatAndWind.Split('/')[0] + ";500;90;20;21;1;2;90;2;5;10;0;0;0;3;0.5;3;11;15.6;27.7;18;235;478;" + strLatAndWind.Split('/')[1] + ";1657;1657";
+            File.WriteAllLines(strLog, new[]
+            {
+                "Flight ID: 1; LogVersion: 3",
+                "APSTATE;0;1;LNAV;None;Alt;None;None;SpdHold; Dir=120; Alt=1500; Spd=25; VSpd=0; VFPA=0; CWpt=2",
+                dataFeed(0, "46.1/0;0"),
+                "MAVLINK;1;Hello ground",
+                dataFeed(1, "46.2/0;0"),
+                dataFeed(2, "46.3/270;12"),
+            });
+            return strLog;
+        }
+
         [Fact]
         public void CaptureRequestsReachTheDeviceAndItsReportsShowOnTheWindow()
         {
@@ -145,6 +166,71 @@ namespace LorneRen.Tests
 
                     Assert.Equal(aLat, aReceived);
                     Assert.InRange((DateTime.Now - played).TotalMilliseconds, 700, 2000);
+                }
+                finally
+                {
+                    Click(frame, "buttonReplayStop");
+                    SelectFeedSource(frame, "radioButtonFeedLive");
+                }
+            }
+        }
+        [Fact]
+        public void AVersion3LogsWindStatusTextAndAutopilotStateReachTheGroundStationWithTheirRecords()
+        {
+            MainFrame frame = Relay.Start();
+            using (UdpClient groundStation = Relay.NewPeer())
+            {
+                Assert.True(frame.m_replayFlightData.SetReplayFilePathAndName(WriteVersion3Log()));
+                try
+                {
+                    SelectFeedSource(frame, "radioButtonFeedReplay");
+                    Func<Message, int, bool> carriesMAVLink = (reply, nMessageId) => reply.GetSubMessages().Any(s => s.ReliableSubMsg?.SubMsgMAVLinkMessage?.RawMsg[5] == nMessageId);
+                    Message reply0 = Relay.Exchange(groundStation, Relay.NewMessage(false, 0));
+                    Click(frame, "buttonReplayStepForward");
+                    Message reply1 = Relay.Exchange(groundStation, Relay.NewMessage(false, 0));
+                    Click(frame, "buttonReplayStepForward");
+                    Message reply2 = Relay.Exchange(groundStation, Relay.NewMessage(false, 0));
+
+                    SubMessageAutopilotState apState = reply0.GetFirstSubMessage(ESubMsgType.AutopilotState).SimpleSubMsg.SubMsgAPState;
+                    Assert.True(apState.IsOn);
+                    Assert.Equal((int)BelriNorPortableLib.AutopilotDefinitions.ELateralModes.LNAV, apState.LateralMode);
+                    Assert.Equal(1500, apState.AltitudeTarget);
+                    Assert.False(carriesMAVLink(reply0, 253));
+                    Assert.Contains(reply1.GetSubMessages(), s => s.ReliableSubMsg?.SubMsgMAVLinkMessage?.RawMsg.ToStringUtf8().Contains("Hello ground") == true);
+                    Assert.False(carriesMAVLink(reply1, 168));
+                    Assert.True(carriesMAVLink(reply2, 168), "wind with record 2");
+                    Assert.Equal(46.3, reply2.GetFirstSubMessage(ESubMsgType.SensorFeed).SimpleSubMsg.SubMsgFeed.Lat);
+                    Relay.Exchange(groundStation, Relay.NewMessage(false, 0), 2, reply2.GetHeader().SimpleSubMsg.SubMsgHeader.RunningReference);
+                }
+                finally
+                {
+                    Click(frame, "buttonReplayStop");
+                    SelectFeedSource(frame, "radioButtonFeedLive");
+                }
+            }
+        }
+
+        [Fact]
+        public void StoppedOrNotYetLoadedTheReplaySendsNoFeedAndKeepsItsRecords()
+        {
+            ReplayFlightData notLoaded = new ReplayFlightData();
+            notLoaded.StopReplayFeed();
+            notLoaded.GetObtainedFeed(out SubMessage feed, out uint nSystemState, out string strSource);
+            Assert.Null(feed);
+
+            MainFrame frame = Relay.Start();
+            using (UdpClient groundStation = Relay.NewPeer())
+            {
+                Assert.True(frame.m_replayFlightData.SetReplayFilePathAndName(WriteVersion3Log()));
+                try
+                {
+                    SelectFeedSource(frame, "radioButtonFeedReplay");
+                    Click(frame, "buttonReplayStepForward");
+                    Click(frame, "buttonReplayStop");
+                    Assert.Null(FeedToGroundStation(groundStation));
+                    Click(frame, "buttonReplayStepForward");
+                    Assert.Equal(46.2, FeedToGroundStation(groundStation).Lat);
+                    Assert.Equal("2 / 3", Find<TextBox>(frame, "textBoxReplayPosition").Text);
                 }
                 finally
                 {
