@@ -38,21 +38,19 @@ namespace LorneRen
             terminatorToGroundStation.CollectingTxWind -= m_replayFlightData.GetObtainedWind;
             terminatorToGroundStation.CollectingTxMAVLinkStatus -= m_replayFlightData.GetObtainedMAVLinkStatus;
             terminatorToGroundStation.CollectingTxAPState -= m_replayFlightData.GetObtainedAPState;
+            ConnectionTerminatorToGroundStation.TxFeedCollector collectTxFeed = MessageHub.Instance.TerminatorFromRennorexs.GetObtainedFeed;
             if (radioButtonFeedSimulation.Checked)
             {
-                terminatorToGroundStation.CollectingTxFeed += m_flightTrajectory.GetObtainedFeed;
+                collectTxFeed = m_flightTrajectory.GetObtainedFeed;
             }
             else if (radioButtonFeedReplay.Checked)
             {
-                terminatorToGroundStation.CollectingTxFeed += m_replayFlightData.GetObtainedFeed;
+                collectTxFeed = m_replayFlightData.GetObtainedFeed;
                 terminatorToGroundStation.CollectingTxWind += m_replayFlightData.GetObtainedWind;
                 terminatorToGroundStation.CollectingTxMAVLinkStatus += m_replayFlightData.GetObtainedMAVLinkStatus;
                 terminatorToGroundStation.CollectingTxAPState += m_replayFlightData.GetObtainedAPState;
             }
-            else
-            {
-                terminatorToGroundStation.CollectingTxFeed += MessageHub.Instance.TerminatorFromRennorexs.GetObtainedFeed;
-            }
+            terminatorToGroundStation.CollectingTxFeed += collectTxFeed;
         }
 
         /// <summary>
