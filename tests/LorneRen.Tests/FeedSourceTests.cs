@@ -164,8 +164,11 @@ namespace LorneRen.Tests
                             aReceived.Add(fLat);
                     } while (!bEnd && DateTime.Now - played < TimeSpan.FromSeconds(5));
 
+                    double fElapsedMs = (DateTime.Now - played).TotalMilliseconds;
+                    frame.m_replayFlightData.TryGetRecord(0, out FlightData.SingleFeederRecord first);
+                    frame.m_replayFlightData.TryGetRecord(2, out FlightData.SingleFeederRecord last);
                     Assert.Equal(aLat, aReceived);
-                    Assert.InRange((DateTime.Now - played).TotalMilliseconds, 700, 2000);
+                    Assert.InRange(fElapsedMs, (last.m_timeReceived - first.m_timeReceived).TotalMilliseconds - 50, (last.m_timeReceived - first.m_timeReceived).TotalMilliseconds + 1000);
                 }
                 finally
                 {
