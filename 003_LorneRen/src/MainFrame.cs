@@ -96,6 +96,8 @@ namespace LorneRen
         //.................................
         private void buttonBluetoothModule_Click(object sender, EventArgs e)
         {
+            ConfigureBTDeviceForm configureBTDevice = new ConfigureBTDeviceForm();
+            configureBTDevice.ShowDialog();
         }
         //.................................
         private void buttonCaptureNormal_Click(object sender, EventArgs e)
