@@ -58,9 +58,16 @@ namespace LorneRen
         /// </summary>
         internal void OnUpdateObtainedFeedDataOnGUI(FlightData.SingleFeederRecord feederRecord, string strFromSource)
         {
-            SubMessageSensorFeed feed = feederRecord.m_feed.SimpleSubMsg.SubMsgFeed;
-            ThreadHelperClass.SetText(this, textBoxRxFeed, strFromSource + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                ":  Lat {0:0.000000}  Long {1:0.000000}  Alt {2:0} m  Track {3:0}°  GS {4:0.0} m/s", feed.Lat, feed.Long, feed.Alt, feed.TrueCourse, feed.GndSpeed));
+            ThreadHelperClass.SetText(this, textBoxRxFeed, strFromSource + ":  " + FormatFeed(feederRecord.m_feed.SimpleSubMsg.SubMsgFeed));
+        }
+
+        /// <summary>
+        /// A feed's position, altitude, track and ground speed in one line.
+        /// </summary>
+        internal static string FormatFeed(SubMessageSensorFeed feed)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "Lat {0:0.000000}  Long {1:0.000000}  Alt {2:0} m  Track {3:0}°  GS {4:0.0} m/s",
+                feed.Lat, feed.Long, feed.Alt, feed.TrueCourse, feed.GndSpeed);
         }
 
         /// <summary>

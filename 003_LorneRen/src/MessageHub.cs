@@ -129,9 +129,7 @@ namespace LorneRen.Connection
             SubMessageSensorFeed feed = txSubMsgFeed?.SimpleSubMsg?.SubMsgFeed;
             if (m_mainFrame == null || feed == null)
                 return;
-            ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxTxFeed,
-                string.Format(System.Globalization.CultureInfo.InvariantCulture, "Lat {0:0.000000}  Long {1:0.000000}  Alt {2:0} m  Track {3:0}°  GS {4:0.0} m/s",
-                feed.Lat, feed.Long, feed.Alt, feed.TrueCourse, feed.GndSpeed));
+            ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxTxFeed, MainFrame.FormatFeed(feed));
             ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxTxFeedSource, strFeedSource);
         }
 

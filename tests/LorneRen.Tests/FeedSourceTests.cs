@@ -34,7 +34,7 @@ namespace LorneRen.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Button>(parent, strButton), new object[] { EventArgs.Empty });
         }
 
-        private static SubMessageSensorFeed FeedToGroundStation(UdpClient groundStation)
+        internal static SubMessageSensorFeed FeedToGroundStation(UdpClient groundStation)
         {
             return Relay.Exchange(groundStation, Relay.NewMessage(false, 0)).GetFirstSubMessage(ESubMsgType.SensorFeed)?.SimpleSubMsg.SubMsgFeed;
         }

@@ -49,9 +49,9 @@ namespace LorneRen.Tests
                     File.WriteAllText(strState, "X=30000");
                     Click(frame, "buttonSimStart");
                     Thread.Sleep(1300);
-                    SubMessageSensorFeed first = Relay.Exchange(groundStation, Relay.NewMessage(false, 0)).GetFirstSubMessage(ESubMsgType.SensorFeed).SimpleSubMsg.SubMsgFeed;
+                    SubMessageSensorFeed first = FeedToGroundStation(groundStation);
                     Thread.Sleep(1000);
-                    SubMessageSensorFeed second = Relay.Exchange(groundStation, Relay.NewMessage(false, 0)).GetFirstSubMessage(ESubMsgType.SensorFeed).SimpleSubMsg.SubMsgFeed;
+                    SubMessageSensorFeed second = FeedToGroundStation(groundStation);
 
                     // Full right bank turns the heading by 50 degrees a step; the centred throttle
                     // gives (0 + 100) / 1.5 m/s.
