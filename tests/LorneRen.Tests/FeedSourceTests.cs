@@ -58,16 +58,16 @@ namespace LorneRen.Tests
         private static string WriteVersion3Log()
         {
             string strLog = Path.GetTempFileName();
-            Func<int, string, string> dataFeed = (i, strLatAndWind) => "DATAFEED;1;2020-01-01 00:00:00Z;" + (637134336000000000L + i * 2000000) + ";2020-01-01 00:00:00Z;0;7.5;"
-                + strLatAndWind.Split('/')[0] + ";500;90;20;21;1;2;90;2;5;10;0;0;0;3;0.5;3;11;15.6;27.7;18;235;478;" + strLatAndWind.Split('/')[1] + ";1657;1657";
+            Func<int, string, string, string> dataFeed = (i, strLat, strWind) => "DATAFEED;1;2020-01-01 00:00:00Z;" + (637134336000000000L + i * 2000000) + ";2020-01-01 00:00:00Z;0;7.5;"
+                + strLat + ";500;90;20;21;1;2;90;2;5;10;0;0;0;3;0.5;3;11;15.6;27.7;18;235;478;" + strWind + ";1657;1657";
             File.WriteAllLines(strLog, new[]
             {
                 "Flight ID: 1; LogVersion: 3",
                 "APSTATE;0;1;LNAV;None;Alt;None;None;SpdHold; Dir=120; Alt=1500; Spd=25; VSpd=0; VFPA=0; CWpt=2",
-                dataFeed(0, "46.1/0;0"),
+                dataFeed(0, "46.1", "0;0"),
                 "MAVLINK;1;Hello ground",
-                dataFeed(1, "46.2/0;0"),
-                dataFeed(2, "46.3/270;12"),
+                dataFeed(1, "46.2", "0;0"),
+                dataFeed(2, "46.3", "270;12"),
             });
             return strLog;
         }
