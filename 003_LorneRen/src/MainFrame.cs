@@ -27,8 +27,9 @@ namespace LorneRen
         //-------------------------------------------
         #region Methods
         /// <summary>
-        /// Subscribes the ground station's feed collection to the chosen source. Each subscription
-        /// replaces the earlier one; only the replay also gives wind, status texts and autopilot state.
+        /// Subscribes the ground station's feed collection, and the map's live position, to the chosen
+        /// source. Each subscription replaces the earlier one; only the replay also gives wind, status
+        /// texts and autopilot state.
         /// </summary>
         private void SubscribeFeedSource()
         {
@@ -51,6 +52,7 @@ namespace LorneRen
                 terminatorToGroundStation.CollectingTxAPState += m_replayFlightData.GetObtainedAPState;
             }
             terminatorToGroundStation.CollectingTxFeed += collectTxFeed;
+            MapForm.CollectingTxFeed += collectTxFeed;
         }
 
         /// <summary>
@@ -99,6 +101,7 @@ namespace LorneRen
         #region Events and Event handling
         private void buttonNavigationMap_Click(object sender, EventArgs e)
         {
+            new MapForm().Show();
         }
         //.................................
         private void buttonBluetoothModule_Click(object sender, EventArgs e)
