@@ -63,7 +63,7 @@ namespace LorneRen
 
     // Return value until it is recorded again
     System.Timers.Timer m_timerReplayFeed;
-    FlightData.SingleFeederRecord m_currentFeedRecord;
+    FlightData.SingleFeederRecord m_currentFeedRecord = new FlightData.SingleFeederRecord { m_feed = null };
 
     // Special handling for wind
     Int16 m_nLastWindSpeed = 0;
@@ -172,8 +172,8 @@ namespace LorneRen
 
               SingleFeederRecord singleFeederRecord = new SingleFeederRecord();
               singleFeederRecord.m_nLine = nLineIndex;
-              singleFeederRecord.m_header = SubMessage.CreateNewInstance(ESubMsgType.EMessageHeader);
-              singleFeederRecord.m_feed = SubMessage.CreateNewInstance(ESubMsgType.ECloudFeedback);
+              singleFeederRecord.m_header = SubMessage.CreateNewInstance(ESubMsgType.Header);
+              singleFeederRecord.m_feed = SubMessage.CreateNewInstance(ESubMsgType.SensorFeed);
 
               singleFeederRecord.m_timeReceived = new DateTime(nTicksOfCapture);
 
@@ -241,9 +241,9 @@ namespace LorneRen
                     m_nLastWindDirection = nWindDirection;
                     m_nLastWindSpeed = nWindSpeed;
                     WindRecord windRecord = new WindRecord();
-                    // Index is the 1-based file line counted over all lines, not the position in
-                    // m_aFeederRecords.
-                    windRecord.Index = nLineIndex;
+                    // Index is the position this line's record gets in m_aFeederRecords, which
+                    // GetObtainedWind compares with the current record.
+                    windRecord.Index = m_aFeederRecords.Count;
                     windRecord.WindMessage = new UasWind();
                     windRecord.WindMessage.Direction = nWindDirection;
                     windRecord.WindMessage.Speed = nWindSpeed;
@@ -300,7 +300,7 @@ namespace LorneRen
             apStateMessageRecord.Index = Int32.Parse(astrValues[1]);
             apStateMessageRecord.HasBeenSent = false;
 
-            SubMessage subMsgAPState = SubMessage.CreateNewInstance(ESubMsgType.EAutopilotState);
+            SubMessage subMsgAPState = SubMessage.CreateNewInstance(ESubMsgType.AutopilotState);
             SubMessageAutopilotState submessageAPState = subMsgAPState.SimpleSubMsg.SubMsgAPState;
             // Only "1" switches the autopilot on. Mode fields that do not parse as enum names or
             // numbers become 0, and field 7 is not read.
@@ -461,8 +461,8 @@ namespace LorneRen
     }
 
     /// <summary>
-    /// Returns the record last published, not the one at the cursor. After StopReplayFeed its feed
-    /// is null.
+    /// Returns the record last published, not the one at the cursor. Before the first load and
+    /// after StopReplayFeed its feed is null.
     /// </summary>
     public void GetObtainedFeed(out SubMessage outTxSubMsgFeed, out UInt32 outSystemState, out String strOutFeedSource)
     {
@@ -514,7 +514,7 @@ namespace LorneRen
 
             m_aWindRecords[m_nCurrentWindRecord].HasBeenSent = true;
 
-            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.EReliableSubMessage);
+            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.MAVLinkMessage);
 
             // Wind as MAVLink message
             var bytes = MavLinkPacket.GetBytesForMessage(m_aWindRecords[m_nCurrentWindRecord].WindMessage, 255, 190, 0, 0);
@@ -565,7 +565,7 @@ namespace LorneRen
 
             m_aMavlinkStatusMessages[m_nCurrentMAVLinkStatusRecord].HasBeenSent = true;
 
-            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.EReliableSubMessage);
+            retSubMessage = SubMessage.CreateNewInstance(ESubMsgType.MAVLinkMessage);
 
             UasStatustext uasStatusText = m_aMavlinkStatusMessages[m_nCurrentMAVLinkStatusRecord].StatusMessage;
 
@@ -694,12 +694,12 @@ namespace LorneRen
     /// Sets the delay until the next record's recorded offset. Example: anchor at recorded 100.0 s,
     /// 1.5 s elapsed since start, next record at 102.0 s gives 500 ms. Records already overdue are
     /// stepped through, each one published, until one lies ahead. Returns false once the cursor
-    /// reaches Count - 2 or a step fails.
+    /// reaches the last record or a step fails.
     /// </summary>
     private Boolean SetTimerIntervall()
     {
       Boolean bRet = false;
-      while(m_nCurrentRecord < m_aFeederRecords.Count - 2)
+      while(m_nCurrentRecord < m_aFeederRecords.Count - 1)
       {
         Int64 nNextRecordTicks = m_aFeederRecords[m_nCurrentRecord + 1].m_timeReceived.Ticks - m_nRecordTicksAtStart;
         Int64 nNowTicks = DateTime.Now.Ticks - m_nNowTicksAtStart;
@@ -737,8 +737,8 @@ namespace LorneRen
       m_nCurrentWindRecord = 0;
       m_nCurrentMAVLinkStatusRecord = 0;
       m_nCurrentAPStateRecord = 0;
-      m_currentFeedRecord.m_feed = null;
-      m_currentFeedRecord.m_header.SimpleSubMsg.SubMsgHeader.SystemState = 0;
+      // A new blank record, as the last one published is a record of the list.
+      m_currentFeedRecord = new FlightData.SingleFeederRecord { m_feed = null };
     }
 
     /// <summary>
@@ -780,12 +780,12 @@ namespace LorneRen
         return;
       }
 
-      // Advances first, then schedules. At the end, StopReplayFeed rewinds to record 0, so the
-      // final notification reports that record together with EndReached.
+      // Advances first, then schedules. At the end, playback pauses on the last record, so it stays
+      // the feed sent and the final notification reports it together with EndReached.
       TrySetRecordToContinue(m_nCurrentRecord + 1);
       if(!SetTimerIntervall())
       {
-        StopReplayFeed();
+        PauseReplayFeed();
         m_eEventToBeNotified = EEvent.EndReached;
       }
       NotifyAndTransmitNewFeederRecord();
