@@ -487,42 +487,42 @@ namespace LorneRen
         {
             try
             {
-                double dAvgTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("AVERAGE('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
-                double dMinTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MIN('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
-                double dMaxTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MAX('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+            double dAvgTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("AVERAGE('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+            double dMinTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MIN('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
+            double dMaxTempOut = fFactor * (double)m_excelDocument.Workbook.FormulaParserManager.Parse("MAX('Flight Data'!" + strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString() + ")");
 
-                ExcelChartsheet chartsheetTempOut = m_excelDocument.Workbook.Worksheets.AddChart(strLegend + " Chart", OfficeOpenXml.Drawing.Chart.eChartType.Line);
-                OfficeOpenXml.Drawing.Chart.ExcelChart chartTempOut = chartsheetTempOut.Chart;
-                var series1 = chartTempOut.Series.Add(m_excelWorksheetFlightData.Cells[strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString()], m_excelWorksheetFlightData.Cells["0:0"]);
-                series1.Header = strLegend + " " + strUnit;
-                chartTempOut.XAxis.MajorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
-                chartTempOut.XAxis.MinorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
-                chartTempOut.YAxis.MaxValue = Math.Round(dMaxTempOut / fYMajorTick) * fYMajorTick;//rounding up
-                if (chartTempOut.YAxis.MaxValue < dMaxTempOut)
-                    chartTempOut.YAxis.MaxValue = chartTempOut.YAxis.MaxValue + fYMajorTick;
-                chartTempOut.YAxis.MinValue = Math.Round(dMinTempOut / fYMajorTick) * fYMajorTick;//rounding down
-                if (dMinTempOut < chartTempOut.YAxis.MinValue)
-                    chartTempOut.YAxis.MinValue = chartTempOut.YAxis.MinValue - fYMajorTick;
-                chartTempOut.YAxis.MajorUnit = fYMajorTick;
-                chartTempOut.YAxis.MinorUnit = fYMinorTick;
+            ExcelChartsheet chartsheetTempOut = m_excelDocument.Workbook.Worksheets.AddChart(strLegend + " Chart", OfficeOpenXml.Drawing.Chart.eChartType.Line);
+            OfficeOpenXml.Drawing.Chart.ExcelChart chartTempOut = chartsheetTempOut.Chart;
+            var series1 = chartTempOut.Series.Add(m_excelWorksheetFlightData.Cells[strCol + "2:" + strCol + (m_nExcelFlightDataCurrentRow - 1).ToString()], m_excelWorksheetFlightData.Cells["0:0"]);
+            series1.Header = strLegend + " " + strUnit;
+            chartTempOut.XAxis.MajorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
+            chartTempOut.XAxis.MinorTickMark = OfficeOpenXml.Drawing.Chart.eAxisTickMark.None;
+            chartTempOut.YAxis.MaxValue = Math.Round(dMaxTempOut / fYMajorTick) * fYMajorTick;//rounding up
+            if (chartTempOut.YAxis.MaxValue < dMaxTempOut)
+                chartTempOut.YAxis.MaxValue = chartTempOut.YAxis.MaxValue + fYMajorTick;
+            chartTempOut.YAxis.MinValue = Math.Round(dMinTempOut / fYMajorTick) * fYMajorTick;//rounding down
+            if (dMinTempOut < chartTempOut.YAxis.MinValue)
+                chartTempOut.YAxis.MinValue = chartTempOut.YAxis.MinValue - fYMajorTick;
+            chartTempOut.YAxis.MajorUnit = fYMajorTick;
+            chartTempOut.YAxis.MinorUnit = fYMinorTick;
 
-                //finally, remove the categories from the chart
-                System.Xml.XmlDocument xml = chartTempOut.ChartXml;
-                System.Xml.XmlNodeList nodes = xml.GetElementsByTagName("c:lineChart");
-                foreach (System.Xml.XmlNode node in nodes[0].ChildNodes)
+            //finally, remove the categories from the chart
+            System.Xml.XmlDocument xml = chartTempOut.ChartXml;
+            System.Xml.XmlNodeList nodes = xml.GetElementsByTagName("c:lineChart");
+            foreach (System.Xml.XmlNode node in nodes[0].ChildNodes)
+            {
+                if (node.Name.Equals("ser"))
                 {
-                    if (node.Name.Equals("ser"))
+                    foreach (System.Xml.XmlNode node_each in node.ChildNodes)
                     {
-                        foreach (System.Xml.XmlNode node_each in node.ChildNodes)
+                        if (node_each.Name.Equals("c:cat"))
                         {
-                            if (node_each.Name.Equals("c:cat"))
-                            {
-                                node.RemoveChild(node_each);
-                                break;
-                            }
+                            node.RemoveChild(node_each);
+                            break;
                         }
                     }
                 }
+            }
             }
             catch (Exception ex)
             {
