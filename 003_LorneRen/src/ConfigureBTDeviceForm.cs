@@ -126,7 +126,9 @@ namespace LorneRen
             }
             else
             {
-                string strNewResponse = m_port.ReadExisting();
+                // Under Mono ReadExisting waits for data when none has come, so it is only called
+                // when bytes are there.
+                string strNewResponse = m_port.BytesToRead > 0 ? m_port.ReadExisting() : "";
                 m_strResponse += strNewResponse;
 
                 // A reply can arrive split across several 100 ms ticks. The remaining byte count

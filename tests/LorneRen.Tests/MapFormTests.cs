@@ -79,19 +79,25 @@ namespace LorneRen.Tests
             readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 50 };
             public DialogResult Answer = DialogResult.OK;
             public readonly List<string> Seen = new List<string>();
+            readonly HashSet<Form> m_aAnswered = new HashSet<Form>();
 
             public Dialogs()
             {
+                // The tick only posts the close, so that a dialog opened while another closes (as the
+                // print preview's error boxes under Mono) is still seen by the next tick.
                 m_timer.Tick += (s, e) =>
                 {
                     foreach (Form form in new ArrayList(Application.OpenForms))
                     {
-                        if (!form.Modal)
+                        if (!form.Modal || !m_aAnswered.Add(form))
                             continue;
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         Seen.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                        form.DialogResult = text != null ? Answer : DialogResult.Cancel;
-                        form.Close();
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            form.DialogResult = text != null ? Answer : DialogResult.Cancel;
+                            form.Close();
+                        }));
                     }
                 };
                 m_timer.Start();
