@@ -141,6 +141,11 @@ namespace LorneRen
         //.................................
         private void buttonSimStart_Click(object sender, EventArgs e)
         {
+            // The simulation starts where the device last was; with no feed from it yet, at 0 / 0.
+            SubMessage deviceFeed = null;
+            MessageHub.Instance.TerminatorFromRennorexs?.GetObtainedFeed(out deviceFeed, out uint nSystemState, out string strFeedSource);
+            if (deviceFeed != null)
+                m_flightTrajectory.SetCurrentFeederRecord(new FlightData.SingleFeederRecord { m_feed = deviceFeed.Clone() }, deviceFeed);
             m_flightTrajectory.StartSimulationFeed((float)numericUpDownSimSpeed.Value, (float)numericUpDownSimCourse.Value, (float)numericUpDownSimAltitude.Value);
             // The start sets the targets to the start values.
             numericUpDownTargetSpeed.Value = numericUpDownSimSpeed.Value;

@@ -98,10 +98,13 @@ namespace LorneRen.Tests
         public void TheGroundStationReceivesTheSimulatedFlightTurningAndClimbingTowardTheTargets()
         {
             MainFrame frame = Relay.Start();
+            using (UdpClient device = Relay.NewPeer())
             using (UdpClient groundStation = Relay.NewPeer())
             {
                 try
                 {
+                    // The simulation starts where the device last was.
+                    Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(47.26, 11.34)));
                     SelectFeedSource(frame, "radioButtonFeedSimulation");
                     Find<NumericUpDown>(frame, "numericUpDownSimSpeed").Value = 50;
                     Find<NumericUpDown>(frame, "numericUpDownSimCourse").Value = 90;
@@ -115,6 +118,8 @@ namespace LorneRen.Tests
                     Thread.Sleep(1000);
                     SubMessageSensorFeed second = FeedToGroundStation(groundStation);
 
+                    Assert.InRange(first.Lat, 47.257, 47.263);
+                    Assert.InRange(first.Long, 11.337, 11.343);
                     Assert.True(second.Long > first.Long, "flies east");
                     Assert.Equal(first.Lat, second.Lat, 3);
                     Assert.Equal(50, second.GndSpeed);
