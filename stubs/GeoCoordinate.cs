@@ -1,6 +1,7 @@
 // Stand-in for System.Device.Location (GeoCoordinate), which Mono does not have. Written from its
-// callers in 003_LorneRen/src (ConnectionTerminatorFromRennorexs.cs:262, :715; ThreadHelperClass.cs
-// and ReplayFlightData.cs only have the `using`): a plain pair of values, no checks.
+// callers in 003_LorneRen/src: ConnectionTerminatorFromRennorexs only constructs it (the field
+// m_posInitial, and again in ProcessMsg); ThreadHelperClass.cs and ReplayFlightData.cs only have
+// the `using`. Nothing reads its values, so it keeps none.
 
 namespace System.Device.Location
 {
@@ -12,12 +13,6 @@ namespace System.Device.Location
 
         public GeoCoordinate(double latitude, double longitude)
         {
-            Latitude = latitude;
-            Longitude = longitude;
         }
-
-        public double Latitude { get; }
-
-        public double Longitude { get; }
     }
 }

@@ -642,7 +642,6 @@ namespace LorneRen
                                 m_nCurrentTransferedFileTotalChunks++;
                             m_abFileTransferBuffer = new byte[nFileLength];
                             m_nFileTransferChunksCount = 0;
-                            m_anFileTransferChunksReceived.Clear();
                             CommonLogWriter.WriteLogEntry(true, () => "NewFileTransferIni:" + m_strCurrentTransferedFileName + "/FileLength=" + nFileLength.ToString("000000000") + "/TotalChunks=" + m_nCurrentTransferedFileTotalChunks.ToString("00000") + "/");
                         }
                     }
@@ -662,7 +661,7 @@ namespace LorneRen
                             Array.Copy(rxFileChunk.Chunk.ToByteArray(), 0, m_abFileTransferBuffer, nChunkOffset, nRemainingChunkSize);
                             CommonLogWriter.WriteLogEntry(true, () => "LastChunk:RemainingSize=" + nRemainingChunkSize.ToString("0000"), "ConnectionTerminatorFromRennorexs");
                         }
-                        if (m_anFileTransferChunksReceived.Add(rxFileChunk.ChunkIndex)) m_nFileTransferChunksCount++; //a chunk sent twice counts once
+                        m_nFileTransferChunksCount++;
                         CommonLogWriter.WriteLogEntry(true, () => "RxChunkCountComparison=" + m_nFileTransferChunksCount.ToString("00000") + "/" + m_nCurrentTransferedFileTotalChunks.ToString("00000") + "/", "ConnectionTerminatorFromRennorexs");
 
                         if (m_nFileTransferChunksCount == m_nCurrentTransferedFileTotalChunks)
@@ -737,7 +736,6 @@ namespace LorneRen
         int m_nCurrentTransferedFileTotalChunks = 0;
         byte[] m_abFileTransferBuffer = null;
         int m_nFileTransferChunksCount = 0;
-        System.Collections.Generic.HashSet<int> m_anFileTransferChunksReceived = new System.Collections.Generic.HashSet<int>();
 
 
         SubMessage m_obtainedFeed;

@@ -9,7 +9,8 @@ namespace LorneRen.Connection
     /// Queues the sub-messages that go out to one peer and hands on the ones that come in from it.
     /// Reliable sub-messages stay pending and go out with every reply until the peer acknowledges
     /// them; unreliable ones go out once, only the newest of each type. Both terminator threads and
-    /// the multiplexer of the other side use one dispatcher, so every member locks.
+    /// the multiplexer of the other side use one dispatcher, so the queues are only touched under
+    /// its lock; the multiplexer handler is set, reset and called without it.
     /// </summary>
     public class MessageDispatcher
     {
@@ -60,7 +61,7 @@ namespace LorneRen.Connection
             {
                 if (txSubMsg.ReliableSubMsg != null)
                 {
-                    // The same stored dataset may be enrolled again; it is then sent anew.
+                    // The same stored dataset may be enrolled again while it is still pending; it stays queued once.
                     if (m_aPendingReliableSubMessages.Contains(txSubMsg))
                         return;
                     if (txSubMsg.ReliableSubMsg.UniqueId == 0)

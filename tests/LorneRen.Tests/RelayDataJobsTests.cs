@@ -169,7 +169,7 @@ namespace LorneRen.Tests
         }
 
         [Fact]
-        public void AVideoIsWrittenOnceEveryChunkHasComeAChunkSentTwiceIncluded()
+        public void AVideoIsWrittenOnceEveryChunkHasCome()
         {
             Relay.Start();
             string strName = "video-" + Guid.NewGuid().ToString("N");
@@ -192,7 +192,6 @@ namespace LorneRen.Tests
                 try
                 {
                     ExchangeAndAck(device, true, 0, chunk(0), chunk(1));
-                    ExchangeAndAck(device, true, 0, chunk(1));
                     Assert.False(File.Exists(strFile));
                     ExchangeAndAck(device, true, 0, chunk(2));
                     Assert.Equal(aVideo, File.ReadAllBytes(strFile));
