@@ -607,10 +607,13 @@ namespace LorneRen
             printDialog.AllowSelection = true;
             printDialog.AllowSomePages = true;
 
+            PrintController printController = m_printDocument.PrintController;
             PrintPreviewDialog ppd = new PrintPreviewDialog();
             ppd.Document = m_printDocument;
             ppd.WindowState = FormWindowState.Maximized;
             ppd.ShowDialog();
+            // Mono's preview keeps its own controller on the document; give the old one back.
+            m_printDocument.PrintController = printController;
 
             printDialog.Document = m_printDocument;
             if (printDialog.ShowDialog() == DialogResult.OK)

@@ -95,6 +95,11 @@ namespace LorneRen.Tests
                         Seen.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
                         form.BeginInvoke(new Action(() =>
                         {
+                            // A preview is drawn once before it closes, as on the screen.
+                            if (form is PrintPreviewDialog preview)
+                                using (var page = new Bitmap(1, 1))
+                                using (Graphics g = Graphics.FromImage(page))
+                                    preview.PrintPreviewControl.GetType().GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(preview.PrintPreviewControl, new object[] { new PaintEventArgs(g, Rectangle.Empty) });
                             form.DialogResult = text != null ? Answer : DialogResult.Cancel;
                             form.Close();
                         }));
@@ -326,16 +331,20 @@ namespace LorneRen.Tests
         {
             OnStaThread(form =>
             {
+                PrintController controller = Get<PrintDocument>(form, "m_printDocument").PrintController;
                 using (var dialogs = new Dialogs())
                 {
                     Click(form, "buttonPrintNavigationData_Click");
                     Assert.Contains("PrintPreviewDialog", dialogs.Seen);
                 }
+                Assert.Same(controller, Get<PrintDocument>(form, "m_printDocument").PrintController);
                 // Mono cannot render a preview without an installed printer, so the document's pages
-                // are drawn here as the preview would draw them.
+                // are drawn here as the preview would draw them; a preview that could render has used
+                // the summary up.
                 string strSummary = Get<PropertyGridNavigationData>(form, "m_editableNavigationData").AllNavigationDataSummary;
                 Assert.Contains("TSA/VORDME/113.10", strSummary);
-                Assert.Equal(strSummary, Get<string>(form, "m_strToPrint"));
+                Assert.Contains(Get<string>(form, "m_strToPrint"), new[] { strSummary, "" });
+                typeof(MapForm).GetField("m_strToPrint", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, strSummary);
                 using (var page = new Bitmap(850, 1100))
                 using (Graphics g = Graphics.FromImage(page))
                 {
