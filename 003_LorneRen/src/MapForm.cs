@@ -622,6 +622,8 @@ namespace LorneRen
                 m_strToPrint = m_editableNavigationData.AllNavigationDataSummary;
                 m_printDocument.Print();
             }
+            // Mono's print dialog, too, leaves its controller on the document, which the next preview would keep.
+            m_printDocument.PrintController = printController;
         }
         //...............................
         private void printDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
