@@ -60,9 +60,9 @@ namespace EarthConnectorPortableLib
 
             m_nCurrentMsgID++;
 
-            // Integer percentage of chunks sent, e.g. chunk 2 of 3 gives 66. A zero total count,
-            // as for an empty file, throws DivideByZeroException here.
-            int nPercentage = 100*m_nCurrentMsgID/m_nTotalMsgCount;
+            // Integer percentage of chunks sent, e.g. chunk 2 of 3 gives 66. An empty file is sent
+            // as one empty chunk, which completes it.
+            int nPercentage = (m_nTotalMsgCount > 0) ? 100*m_nCurrentMsgID/m_nTotalMsgCount : 100;
             short nProgress = (short)nPercentage;
 
             OnUpdateProgress(nProgress);

@@ -3,6 +3,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Timers;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace LorneRen
 {
@@ -74,13 +75,17 @@ namespace LorneRen
                 m_port = new SerialPort(ports[0], 57600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
             }
 
+            // Both timers raise their events on the dialog's thread, so a probe and the handling of
+            // a reply never run at the same time.
             m_timerBaudDetection.Elapsed += m_timerUpdateLivePosition_Elapsed;
             m_timerBaudDetection.AutoReset = true;
             m_timerBaudDetection.Interval = 1000;
+            m_timerBaudDetection.SynchronizingObject = this;
 
             m_timerResponseAwaiting.Elapsed += m_timerResponseAwaiting_Elapsed;
             m_timerResponseAwaiting.AutoReset = true;
             m_timerResponseAwaiting.Interval = 100;
+            m_timerResponseAwaiting.SynchronizingObject = this;
 
             if (m_port != null)
             {
@@ -105,7 +110,18 @@ namespace LorneRen
             {
                 m_nCurrentBaudRate++;
 
-                CheckNextBaudRate();
+                if (m_nCurrentBaudRate < m_aSupportedBaudRates.Length)
+                {
+                    CheckNextBaudRate();
+                }
+                else
+                {
+                    // No rate of the table was answered.
+                    m_bBaudDetectionIsRunning = false;
+                    m_timerBaudDetection.Stop();
+                    m_timerResponseAwaiting.Stop();
+                    labelCOMStatus.Text = "Baud rate determination failed!";
+                }
             }
         }
 
@@ -117,11 +133,12 @@ namespace LorneRen
             // second.
             if (m_nResponseTicks > 10)
             {
-                // Timer events run off the UI thread, so every control update goes through
-                // BeginInvoke.
+                // The wait ends here; the program button is given back for another try.
+                m_timerResponseAwaiting.Stop();
                 labelCOMStatus.BeginInvoke(new Action(() =>
                 {
                     labelCOMStatus.Text = "Programming failed! Caputured response: " + m_strResponse;
+                    buttonProgram.Enabled = m_bConnectionValid;
                 }));
             }
             else
@@ -281,8 +298,8 @@ namespace LorneRen
                 short nValue;
                 string strPW = textBoxPassword.Text;
                 // An empty PIN is accepted here and later replaced by the default 1234. Otherwise
-                // the text must parse as a short, and the box allows at most four characters.
-                if ((strPW.Length == 0) || short.TryParse(strPW, out nValue))
+                // the text must be digits only, and the box allows at most four characters.
+                if ((strPW.Length == 0) || short.TryParse(strPW, NumberStyles.None, CultureInfo.InvariantCulture, out nValue))
                 {
                     buttonProgram.Enabled = false;
 
@@ -320,11 +337,12 @@ namespace LorneRen
         {
             base.OnFormClosing(e);
 
-            // Closing the port releases the COM port when the dialog closes. The baud detection
-            // timer is stopped first, as its next probe would open the port again.
+            // Closing the port releases the COM port when the dialog closes. Both timers are
+            // stopped first, as the next probe would open the port again.
             if(m_port != null)
             {
                 m_timerBaudDetection.Stop();
+                m_timerResponseAwaiting.Stop();
                 m_port.Close();
             }
         }

@@ -174,11 +174,13 @@ namespace BelriNorPortableLib
         /// </summary>
         public bool ImportNavaidsFromRecords(string strFile, List<KeyValuePair<string, string>> aRecords, bool bFirstInSeries)
         {
-            // Only the first call in a series clears the list, so later files append. This Clear
-            // runs outside m_syncLockNavaidList.
+            // Only the first call in a series clears the list, so later files append.
             if (bFirstInSeries)
             {
-                m_aNavAidsList.Clear();
+                lock (m_syncLockNavaidList)
+                {
+                    m_aNavAidsList.Clear();
+                }
             }
 
             NavAid dbNavaid = new NavAid();
@@ -266,7 +268,10 @@ namespace BelriNorPortableLib
         {
             if (bFirstInSeries)
             {
-                m_aAirportList.Clear();
+                lock (m_syncLockAirportList)
+                {
+                    m_aAirportList.Clear();
+                }
             }
 
             // This function implements the hierarchical format of
@@ -367,17 +372,16 @@ namespace BelriNorPortableLib
                                     dbApproachReverse = new ILSApproach(dbRunway);
                                     locationRunway = new PortableGeoCoordinate();
 
-                                    nRunwayCollectedVars = 1;
+                                    nRunwayCollectedVars = 0;
                                     nLastRunwayNumber = nCurrentRunwayNumber;
 
                                     // The number check is always true here, since
-                                    // nLastRunwayNumber was just assigned. Bit 1 is already set by
-                                    // the reset, so a LAT that fails to parse still counts as
-                                    // collected.
-                                    if (nLastRunwayNumber == nCurrentRunwayNumber  && nRunwayCollectedVars > 0 && double.TryParse(anEntryPair.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out fNumber))
+                                    // nLastRunwayNumber was just assigned. A LAT that fails to parse
+                                    // leaves the mask at 0, so the runway's other fields are ignored.
+                                    if (nLastRunwayNumber == nCurrentRunwayNumber && double.TryParse(anEntryPair.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out fNumber))
                                     {
                                         locationRunway.Latitude = fNumber;
-                                        nRunwayCollectedVars |= 1; // 1 is unused bit
+                                        nRunwayCollectedVars |= 1;
                                     }
                                     break;
                                 case "LONG":
@@ -570,7 +574,7 @@ namespace BelriNorPortableLib
         /// Lookup order is navaid ID, then airport ID, then frequency across navaids and airports,
         /// so an ID match always wins. Frequencies are matched as strings formatted "000.00", so
         /// "110.3" matches a stored "110.30", while a stored "110.3" never matches. The formatting
-        /// uses the current culture and can produce a comma as the separator. A null input throws.
+        /// uses the invariant culture, like the stored frequencies. A null input throws.
         /// </summary>
         public NavAid GetNavAidFromDB(string strNavAidInput)
         {
@@ -608,7 +612,7 @@ namespace BelriNorPortableLib
             {
                 // Formatting the parsed number this way normalizes input like "9.5" to "009.50"
                 // before the string comparison.
-                string fNavaidFreq = fNumber.ToString("000.00");
+                string fNavaidFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
 
                 lock (m_syncLockNavaidList)
                 {
@@ -685,16 +689,15 @@ namespace BelriNorPortableLib
 
             if (double.TryParse(strILSFrequency, NumberStyles.Float, CultureInfo.InvariantCulture, out fNumber))
             {
-                string fILSFreq = fNumber.ToString("000.00");
+                string fILSFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
 
                 lock (m_syncLockAirportList)
                 {
                     // loop over DB, look for ILS tuning purposes.
                     foreach (Airport anAptInList in m_aAirportList)
                     {
-                        // The break leaves only this runway loop. The airport loop keeps going, so
-                        // a later airport with the same frequency retunes and overrides the
-                        // earlier match.
+                        // The first runway approach with the frequency is tuned; the airport loop
+                        // stops after it.
                         foreach (Runway aRunway in anAptInList.AllRunways)
                         {
                             if (fILSFreq.Equals(aRunway.Approach.Freq))
@@ -724,6 +727,11 @@ namespace BelriNorPortableLib
                                 break;
                             }
 
+                        }
+
+                        if (bFoundNavAid)
+                        {
+                            break;
                         }
                     }
                 }
@@ -809,10 +817,12 @@ namespace BelriNorPortableLib
                 case ELocalizerType.VORRight:
                     VORRightSettings.CourseNavAid = fNewCourse;
                     VORRightSettings.CourseNavAidAvailable = true;
+                    bHandled = (VORRightSettings.NavAidTuningStatus != ERadioTuningStatus.Off);
                     break;
                 case ELocalizerType.ILS:
                     ILSSettings.CourseNavAid = fNewCourse;
                     ILSSettings.CourseNavAidAvailable = true;
+                    bHandled = (ILSSettings.NavAidTuningStatus != ERadioTuningStatus.Off);
                     break;
             }
 

@@ -16,6 +16,7 @@ namespace BelriNorPortableLib
         private static List<ExecutionInstance> m_aCodeSectionExecutions = new List<ExecutionInstance>();
         private static Stopwatch m_stopWatch = new Stopwatch();
         private static int m_nNextExecutionInstance = 0;
+        private static int m_nFirstExecutionInstance = 0;
         private static bool m_bIsCapturing = false;
 
         private class ExecutionInstance
@@ -61,9 +62,9 @@ namespace BelriNorPortableLib
                 {
                     nExecutionInstanceReturn = m_nNextExecutionInstance;
                     m_aCodeSectionExecutions.Add(instance);
-                    // The next index always equals the list count, so a returned index matches the
-                    // entry's position until Reset clears the list.
-                    m_nNextExecutionInstance = m_aCodeSectionExecutions.Count;
+                    // Indexes keep counting across Reset; an entry's position is its index less the
+                    // index of the first entry after the last Reset.
+                    m_nNextExecutionInstance = m_nFirstExecutionInstance + m_aCodeSectionExecutions.Count;
                 }
             }
 
@@ -78,10 +79,10 @@ namespace BelriNorPortableLib
                 ExecutionInstance instance = null;
                 lock (m_syncLock)
                 {
-                    // The bounds check guards against an index that was handed out before a Reset.
-                    if (nExecutionInstance < m_aCodeSectionExecutions.Count)
+                    // An index handed out before the last Reset lies below the first entry's index.
+                    if (nExecutionInstance >= m_nFirstExecutionInstance && nExecutionInstance - m_nFirstExecutionInstance < m_aCodeSectionExecutions.Count)
                     {
-                        instance = m_aCodeSectionExecutions[nExecutionInstance];
+                        instance = m_aCodeSectionExecutions[nExecutionInstance - m_nFirstExecutionInstance];
                     }
                 }
                 if (instance != null)
@@ -101,10 +102,10 @@ namespace BelriNorPortableLib
         {
             List<string> arrStrResults = new List<string>();
 
-            // Capturing is switched back on here, so sections may still be added until Reset
-            // clears them.
-            m_bIsCapturing = true;
+            // Capturing is off while the results are extracted and after the cycle.
+            m_bIsCapturing = false;
 
+            lock (m_syncLock)
             {
                 long nBeginTime;
                 long nDuration;
@@ -167,7 +168,7 @@ namespace BelriNorPortableLib
             {
                 m_stopWatch.Reset();
                 m_aCodeSectionExecutions.Clear();
-                m_nNextExecutionInstance = 0;
+                m_nFirstExecutionInstance = m_nNextExecutionInstance;
             }
         }
     }

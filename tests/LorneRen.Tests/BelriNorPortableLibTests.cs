@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading.Tasks;
 using BelriNorPortableLib;
 using Xunit;
 
@@ -109,6 +111,20 @@ CODE=XXBB
             Assert.Same(aNavaids[1], nav.GetNavAidFromDB("114.85"));
             Assert.Same(xxaa, nav.GetNavAidFromDB("112.3"));
             Assert.Null(nav.GetNavAidFromDB("999.99"));
+
+            // A culture with a decimal comma finds the same frequencies.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Same(aNavaids[1], nav.GetNavAidFromDB("114.85"));
+                Assert.True(nav.SetILSFromScratchpad("108.35", null));
+                Assert.Same(rwy.ReverseApproach, nav.ILSSettings.SelectedNavAid);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -180,6 +196,25 @@ CODE=XXBB
             Assert.Equal(47 + 10000 * Math.Cos(BasicGeometry.GetRadFromDeg(45)) / 111194.9, end.Latitude, 1e-4);
             Assert.Equal(45, BasicGeometry.GetBearing(start, end), 0.01);
             Assert.Equal(10000, BasicGeometry.GetCarthesicDistance(start, end), 5.0);
+        }
+
+        [Fact]
+        public async Task ProcessingTimeLoggerKeepsEachTestCycleToItself()
+        {
+            Task<List<string>> cycle = ProcessingTimeLogger.RunTestCycleAsync(1);
+            int nBegunInFirstCycle = ProcessingTimeLogger.IndicateBeginOfCodeSection("A");
+            Assert.StartsWith("A;", Assert.Single(await cycle));
+            // Between cycles nothing is captured.
+            Assert.Equal(-1, ProcessingTimeLogger.IndicateBeginOfCodeSection("between"));
+
+            // A section of the first cycle that ends in the second one leaves the second's alone.
+            cycle = ProcessingTimeLogger.RunTestCycleAsync(1);
+            ProcessingTimeLogger.IndicateBeginOfCodeSection("B");
+            await Task.Delay(300);
+            ProcessingTimeLogger.IndicateEndOfCodeSection(nBegunInFirstCycle);
+            string strLine = Assert.Single(await cycle);
+            Assert.StartsWith("B;", strLine);
+            Assert.EndsWith(";1", strLine);
         }
 
         [Fact]

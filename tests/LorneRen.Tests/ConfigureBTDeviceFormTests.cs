@@ -57,6 +57,10 @@ namespace LorneRen.Tests
                 Field<TextBox>(form, "textBoxPassword").Text = "12a4";
                 buttonProgram.PerformClick();
                 Assert.Contains("PIN code must be numeric!", messages);
+                messages.Clear();
+                Field<TextBox>(form, "textBoxPassword").Text = "+123";
+                buttonProgram.PerformClick();
+                Assert.Contains("PIN code must be numeric!", messages);
                 Assert.Equal("Baud rate determined: 57600", Text(form, "labelCOMStatus"));
 
                 Field<TextBox>(form, "textBoxPassword").Text = "4321";
@@ -69,13 +73,30 @@ namespace LorneRen.Tests
                 Assert.Equal("done!", Text(form, "labelStateBaudrate"));
                 Assert.Contains("'AT+PIN4321' -> 'OKsetPIN'", standinLog.ToString());
 
+                // A module that stops answering: programming fails once and can be tried again.
+                kill(standin.Id, 19);   // SIGSTOP
+                buttonProgram.PerformClick();
+                Assert.True(WaitFor(() => Text(form, "labelCOMStatus").StartsWith("Programming failed!"), 3000));
+                Assert.True(buttonProgram.Enabled);
+                Field<Label>(form, "labelCOMStatus").Text = "";
+                Pump(500);
+                Assert.Equal("", Text(form, "labelCOMStatus"));
+
                 Assert.True(OpenDescriptors(strPty) > 0);
                 form.Close();
                 Pump(1500);
                 Assert.Equal(0, OpenDescriptors(strPty));
+
+                // No rate of the table is answered: detection ends and says so.
+                form = OpenOnPort(strLink);
+                Assert.True(WaitFor(() => Text(form, "labelCOMStatus") == "Baud rate determination failed!", 12000),
+                    "status: " + Text(form, "labelCOMStatus"));
+                Assert.DoesNotContain("Failed to open the COM port!", messages);
+                form.Close();
             }
             finally
             {
+                kill(standin.Id, 18);   // SIGCONT
                 messageBoxCloser.Stop();
                 kill(standin.Id, 15);   // SIGTERM: the stand-in removes its link
                 standin.WaitForExit(5000);
