@@ -112,7 +112,7 @@ namespace LorneRen
                 }
                 // The offset is reset but the territory reference is kept.
                 TargetAlt = m_fActualAltitude = fAltitude;
-                TargetTrack = m_fActualTrack = fCourse;
+                TargetTrack = m_fActualTrack = m_fActualHeading = fCourse;
                 TargetSpeed = m_fActualSpeed = fSpeed;
                 m_actualLocationOffset.X = 0;
                 m_actualLocationOffset.Y = 0;
@@ -219,7 +219,7 @@ namespace LorneRen
                     {
                         fdHeading = fdTrack;
                     }
-                    m_fActualTrack += fdHeading;
+                    m_fActualTrack = (float)BasicGeometry.PutCourseIn0to360Range(m_fActualTrack + fdHeading);
                     fBank = fDir * m_cfBankingMax;
 
                 }

@@ -74,9 +74,10 @@ namespace LorneRen
                 buttonYawRight.Text = "Capture Yaw Right State";
 
                 // A new centre restarts steps 2–5, so all four capture buttons reopen with their
-                // original labels. The light stays red until the next successful capture re-checks
-                // readiness.
+                // original labels. The light stays red, and Accept And Save disabled, until the next
+                // successful capture re-checks readiness.
                 SetStatusRed();
+                this.buttonOk.Enabled = false;
             }
         }
 

@@ -267,7 +267,7 @@ namespace LorneRen
         }
 
         /// <summary>
-        /// An unassigned axis reads as raw value 0.
+        /// An unassigned axis reads 0, the centre position.
         /// </summary>
         private float ReadAxisValue(AxisSetting axis)
         {
@@ -296,6 +296,8 @@ namespace LorneRen
                     case EJoystickAxes.ZRot:
                         nCurrentValue = m_currentState.RotationZ;
                         break;
+                    case EJoystickAxes.Unassigned:
+                        return value;
                 }
 
                 // The deflection ratio is cubed, which keeps its sign and softens the response

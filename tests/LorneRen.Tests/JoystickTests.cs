@@ -19,16 +19,26 @@ namespace LorneRen.Tests
             Environment.SetEnvironmentVariable("LORNEREN_JOYSTICK_STATE", strState);
             using (JoystickManagementForm form = new JoystickManagementForm())
             {
-                Click(form, "buttonCentered");
-                File.WriteAllText(strState, "Y=-30000");
-                Click(form, "buttonPitchForward");
-                File.WriteAllText(strState, "X=30000");
-                Click(form, "buttonBankRight");
-                File.WriteAllText(strState, "RotationZ=30000");
-                Click(form, "buttonYawRight");
-                File.WriteAllText(strState, "Z=30000");
-                Click(form, "buttonFullThrottle");
-                Assert.True(Find<Button>(form, "buttonOk").Enabled);
+                // Set up twice: a new centre locks Accept And Save until pitch, bank and yaw are
+                // captured again. The second time the throttle stays unassigned.
+                foreach (string strRest in new[] { "Z=-20000", "" })
+                {
+                    File.WriteAllText(strState, strRest);
+                    Click(form, "buttonCentered");
+                    Assert.False(Find<Button>(form, "buttonOk").Enabled);
+                    File.WriteAllText(strState, "Y=-30000\n" + strRest);
+                    Click(form, "buttonPitchForward");
+                    File.WriteAllText(strState, "X=30000\n" + strRest);
+                    Click(form, "buttonBankRight");
+                    File.WriteAllText(strState, "RotationZ=30000\n" + strRest);
+                    Click(form, "buttonYawRight");
+                    if (strRest != "")
+                    {
+                        File.WriteAllText(strState, "Z=30000");
+                        Click(form, "buttonFullThrottle");
+                    }
+                    Assert.True(Find<Button>(form, "buttonOk").Enabled);
+                }
                 Click(form, "buttonOk");
             }
             Assert.Equal(EJoystickAxes.X, new Properties.Settings().JoystickBankAxisSource);
@@ -47,14 +57,16 @@ namespace LorneRen.Tests
                     checkBoxUseJoystick.Checked = true;
                     Assert.True(checkBoxUseJoystick.Checked);
                     File.WriteAllText(strState, "X=30000");
+                    Find<NumericUpDown>(frame, "numericUpDownSimCourse").Value = 200;
                     Click(frame, "buttonSimStart");
                     Thread.Sleep(1300);
                     SubMessageSensorFeed first = FeedToGroundStation(groundStation);
                     Thread.Sleep(1000);
                     SubMessageSensorFeed second = FeedToGroundStation(groundStation);
 
-                    // Full right bank turns the heading by 50 degrees a step; the centred throttle
-                    // gives (0 + 100) / 1.5 m/s.
+                    // The heading starts at the course. Full right bank turns it by 50 degrees a
+                    // step; the unassigned throttle reads as centred: (0 + 100) / 1.5 m/s.
+                    Assert.InRange(first.TrueCourse, 200, 250.1);
                     Assert.InRange((second.TrueCourse - first.TrueCourse + 360) % 360, 45, 50.1);
                     Assert.Equal(100 / 1.5, second.GndSpeed, 3);
                 }
