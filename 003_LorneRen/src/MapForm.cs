@@ -15,6 +15,7 @@ using static LorneRen.ConnectionTerminatorToGroundStation;
 using LorneRen.Properties;
 using System.Drawing.Printing;
 using System.Windows.Forms.VisualStyles;
+using System.Globalization;
 
 namespace LorneRen
 {
@@ -55,12 +56,15 @@ namespace LorneRen
             InitializeComponent();
             // The editing panel stays hidden until an object is selected or added.
             splitContainer.Panel2Collapsed = true;
-            // The timer runs every 1000 ms until the Live Position box is unchecked.
+            // The timer runs every 1000 ms until the Live Position box is unchecked. It raises its
+            // event on the form's thread, which owns the map control.
             m_timerUpdateLivePosition.Elapsed += OnUpdateLivePosition;
             m_timerUpdateLivePosition.AutoReset = true;
             m_timerUpdateLivePosition.Interval = 1000;
-            // Printing support
+            m_timerUpdateLivePosition.SynchronizingObject = this;
+            // Printing support; every print job, the preview's too, starts with the whole summary.
             m_printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_PrintPage);
+            m_printDocument.BeginPrint += (sender, e) => m_strToPrint = m_editableNavigationData.AllNavigationDataSummary;
         }
         #endregion
         //-------------------------------------------
@@ -128,7 +132,7 @@ namespace LorneRen
             GMarkerGoogle marker;
             foreach (var navaid in m_editableNavigationData.AllNavAids)
             {
-                marker = new GMarkerGoogle(new PointLatLng(double.Parse(navaid.LocationLat), double.Parse(navaid.LocationLong)), GMarkerGoogleType.pink);
+                marker = new GMarkerGoogle(new PointLatLng(double.Parse(navaid.LocationLat, CultureInfo.InvariantCulture), double.Parse(navaid.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.pink);
                 navaidsOverlay.Markers.Add(marker);
             }
             mapGMapControl.Overlays.Add(navaidsOverlay);
@@ -136,7 +140,7 @@ namespace LorneRen
             navaidsOverlay = new GMapOverlay();
             foreach (var airport in m_editableNavigationData.AllAirports)
             {
-                marker = new GMarkerGoogle(new PointLatLng(double.Parse(airport.LocationLat), double.Parse(airport.LocationLong)), GMarkerGoogleType.lightblue);
+                marker = new GMarkerGoogle(new PointLatLng(double.Parse(airport.LocationLat, CultureInfo.InvariantCulture), double.Parse(airport.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue);
                 navaidsOverlay.Markers.Add(marker);
             }
             mapGMapControl.Overlays.Add(navaidsOverlay);
@@ -144,7 +148,7 @@ namespace LorneRen
             navaidsOverlay = new GMapOverlay();
             foreach (var runway in m_editableNavigationData.AllRunways)
             {
-                marker = new GMarkerGoogle(new PointLatLng(double.Parse(runway.LocationLat), double.Parse(runway.LocationLong)), GMarkerGoogleType.lightblue_dot);
+                marker = new GMarkerGoogle(new PointLatLng(double.Parse(runway.LocationLat, CultureInfo.InvariantCulture), double.Parse(runway.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue_dot);
                 navaidsOverlay.Markers.Add(marker);
             }
             mapGMapControl.Overlays.Add(navaidsOverlay);
@@ -160,8 +164,8 @@ namespace LorneRen
             m_selectedNavaid = new PropertyGridNavAid();
             // New objects are placed at the current map centre, stored as text with 15 decimal
             // places.
-            m_selectedNavaid.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-            m_selectedNavaid.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+            m_selectedNavaid.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+            m_selectedNavaid.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
             // New navaids always go into the base navaids file. New airports and runways go into
             // the base airports file.
             m_selectedNavaid.Filename = Path.Combine(AppCommon.GetNavaidFolder(), "navaids.base.txt");
@@ -173,8 +177,8 @@ namespace LorneRen
         private void buttonAddAirport_Click(object sender, EventArgs e)
         {
             m_selectedAirport = new PropertyGridAirport();
-            m_selectedAirport.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-            m_selectedAirport.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+            m_selectedAirport.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+            m_selectedAirport.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
             m_selectedAirport.Filename = Path.Combine(AppCommon.GetAirportFolder(), "airports.base.txt");
             m_selectedAirport.ID = m_selectedAirport.Freq = m_selectedAirport.Name = m_selectedAirport.Code =  "";
             m_selectedAirport.Type = ENavAidType.Airport;
@@ -185,8 +189,8 @@ namespace LorneRen
         {
             m_selectedRunway = new PropertyGridRunway();
             m_selectedRunway.LinkedToAirport = "";
-            m_selectedRunway.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-            m_selectedRunway.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+            m_selectedRunway.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+            m_selectedRunway.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
             // PrimaryFreq is not preset here; Save clears it if it does not parse.
             m_selectedRunway.ReverseID = m_selectedRunway.ReverseFreq = m_selectedRunway.PrimaryID = "";
             m_selectedRunway.Filename = Path.Combine(AppCommon.GetAirportFolder(), "airports.base.txt");
@@ -233,14 +237,14 @@ namespace LorneRen
                     case ESelectedType.Navaid:
                         m_selectedNavaid.ID = m_selectedNavaid.ID.Trim();
                         m_selectedNavaid.ID = m_selectedNavaid.ID.ToUpper();
-                        // Frequencies are parsed with the current culture, and coordinates are
-                        // written and read back with the current culture too.
-                        if (double.TryParse(m_selectedNavaid.Freq, out dParsedFreq))
+                        // Frequencies and coordinates are parsed and written in the invariant
+                        // culture, as the files hold them.
+                        if (double.TryParse(m_selectedNavaid.Freq, NumberStyles.Float, CultureInfo.InvariantCulture, out dParsedFreq))
                         {
                             // Normalises to two decimals and at least three integer digits, e.g.
                             // 113.9 becomes "113.90" and 9.5 becomes "009.50". Text that does not
                             // parse is cleared rather than rejected.
-                            m_selectedNavaid.Freq = dParsedFreq.ToString("000.00");
+                            m_selectedNavaid.Freq = dParsedFreq.ToString("000.00", CultureInfo.InvariantCulture);
                         }
                         else
                             m_selectedNavaid.Freq = "";
@@ -268,9 +272,9 @@ namespace LorneRen
                         m_selectedAirport.Code = m_selectedAirport.Code.ToUpper();
                         m_selectedAirport.Name = m_selectedAirport.Name.Trim();
                         m_selectedAirport.ID = m_selectedAirport.ID.ToUpper();
-                        if (double.TryParse(m_selectedAirport.Freq, out dParsedFreq))
+                        if (double.TryParse(m_selectedAirport.Freq, NumberStyles.Float, CultureInfo.InvariantCulture, out dParsedFreq))
                         {
-                            m_selectedAirport.Freq = dParsedFreq.ToString("000.00");
+                            m_selectedAirport.Freq = dParsedFreq.ToString("000.00", CultureInfo.InvariantCulture);
                         }
                         else
                             m_selectedAirport.Freq = "";
@@ -299,15 +303,15 @@ namespace LorneRen
                     case ESelectedType.Runway:
                         m_selectedRunway.PrimaryID = m_selectedRunway.PrimaryID.ToUpper();
                         m_selectedRunway.ReverseID = m_selectedRunway.ReverseID.ToUpper();
-                        if (double.TryParse(m_selectedRunway.PrimaryFreq, out dParsedFreq))
+                        if (double.TryParse(m_selectedRunway.PrimaryFreq, NumberStyles.Float, CultureInfo.InvariantCulture, out dParsedFreq))
                         {
-                            m_selectedRunway.PrimaryFreq = dParsedFreq.ToString("000.00");
+                            m_selectedRunway.PrimaryFreq = dParsedFreq.ToString("000.00", CultureInfo.InvariantCulture);
                         }
                         else
                             m_selectedRunway.PrimaryFreq = "";
-                        if (double.TryParse(m_selectedRunway.ReverseFreq, out dParsedFreq))
+                        if (double.TryParse(m_selectedRunway.ReverseFreq, NumberStyles.Float, CultureInfo.InvariantCulture, out dParsedFreq))
                         {
-                            m_selectedRunway.ReverseFreq = dParsedFreq.ToString("000.00");
+                            m_selectedRunway.ReverseFreq = dParsedFreq.ToString("000.00", CultureInfo.InvariantCulture);
                         }
                         else
                             m_selectedRunway.ReverseFreq = "";
@@ -354,6 +358,8 @@ namespace LorneRen
             }
             if (bSaveOk)
             {
+                // Once saved, the object is in the lists and is no longer new.
+                m_bSelectedIsNew = false;
                 if (bGoBackToMap)
                     CollapsePropertyGrid();
                 RefreshOverlays();
@@ -444,16 +450,16 @@ namespace LorneRen
             switch (m_eSelectedType)
             {
                 case ESelectedType.Navaid:
-                    m_selectedNavaid.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-                    m_selectedNavaid.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+                    m_selectedNavaid.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+                    m_selectedNavaid.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
                     break;
                 case ESelectedType.Airport:
-                    m_selectedAirport.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-                    m_selectedAirport.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+                    m_selectedAirport.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+                    m_selectedAirport.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
                     break;
                 case ESelectedType.Runway:
-                    m_selectedRunway.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000");
-                    m_selectedRunway.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000");
+                    m_selectedRunway.LocationLat = mapGMapControl.Position.Lat.ToString("0.000000000000000", CultureInfo.InvariantCulture);
+                    m_selectedRunway.LocationLong = mapGMapControl.Position.Lng.ToString("0.000000000000000", CultureInfo.InvariantCulture);
                     break;
             }
 
@@ -492,12 +498,11 @@ namespace LorneRen
             bool bFound = false;
             foreach (var navaidCandidate in m_editableNavigationData.AllNavAids)
             {
-                // A marker is matched back to its record by string prefix: the stored coordinate
-                // text (15 decimals, e.g. "47.123456789012345") must start with the marker's
-                // default double text. Navaids are searched first, then airports, then runways,
-                // and the first match wins, so records sharing a location resolve to the earliest
-                // list.
-                if (navaidCandidate.LocationLat.StartsWith(marker.Position.Lat.ToString()) && navaidCandidate.LocationLong.StartsWith(marker.Position.Lng.ToString()))
+                // A marker is matched back to its record by value: RefreshOverlays placed it at the
+                // record's parsed coordinate text. Navaids are searched first, then airports, then
+                // runways, and the first match wins, so records sharing a location resolve to the
+                // earliest list.
+                if (double.Parse(navaidCandidate.LocationLat, CultureInfo.InvariantCulture) == marker.Position.Lat && double.Parse(navaidCandidate.LocationLong, CultureInfo.InvariantCulture) == marker.Position.Lng)
                 {
                     m_selectedNavaid = navaidCandidate;
                     ShowNavaidOnPropertyGrid(false);
@@ -509,7 +514,7 @@ namespace LorneRen
             {
                 foreach (var selectedAirportCandidate in m_editableNavigationData.AllAirports)
                 {
-                    if (selectedAirportCandidate.LocationLat.StartsWith(marker.Position.Lat.ToString()) && selectedAirportCandidate.LocationLong.StartsWith(marker.Position.Lng.ToString()))
+                    if (double.Parse(selectedAirportCandidate.LocationLat, CultureInfo.InvariantCulture) == marker.Position.Lat && double.Parse(selectedAirportCandidate.LocationLong, CultureInfo.InvariantCulture) == marker.Position.Lng)
                     {
                         m_selectedAirport = selectedAirportCandidate;
                         ShowAirportOnPropertyGrid(false);
@@ -522,7 +527,7 @@ namespace LorneRen
             {
                 foreach (var selectedRunwayCandidate in m_editableNavigationData.AllRunways)
                 {
-                    if (selectedRunwayCandidate.LocationLat.StartsWith(marker.Position.Lat.ToString()) && selectedRunwayCandidate.LocationLong.StartsWith(marker.Position.Lng.ToString()))
+                    if (double.Parse(selectedRunwayCandidate.LocationLat, CultureInfo.InvariantCulture) == marker.Position.Lat && double.Parse(selectedRunwayCandidate.LocationLong, CultureInfo.InvariantCulture) == marker.Position.Lng)
                     {
                         m_selectedRunway = selectedRunwayCandidate;
                         ShowRunwayOnPropertyGrid(false);
@@ -538,7 +543,7 @@ namespace LorneRen
             labelSelectedObjectType.Text = "Selected Navigation Aid:";
             // Centres the map on the object and records its coordinates as the baseline that Save
             // compares against to detect a move.
-            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedNavaid.LocationLat), double.Parse(m_selectedNavaid.LocationLong));
+            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedNavaid.LocationLat, CultureInfo.InvariantCulture), double.Parse(m_selectedNavaid.LocationLong, CultureInfo.InvariantCulture));
             m_strInitialLong = m_selectedNavaid.LocationLong;
             m_strInitialLat = m_selectedNavaid.LocationLat;
             // Decides whether Save adds the object to the lists and whether Delete is allowed.
@@ -552,7 +557,7 @@ namespace LorneRen
         private void ShowAirportOnPropertyGrid(bool bSelectedIsNew)
         {
             labelSelectedObjectType.Text = "Selected Airport:";
-            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedAirport.LocationLat), double.Parse(m_selectedAirport.LocationLong));
+            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedAirport.LocationLat, CultureInfo.InvariantCulture), double.Parse(m_selectedAirport.LocationLong, CultureInfo.InvariantCulture));
             m_strInitialLong = m_selectedAirport.LocationLong;
             m_strInitialLat = m_selectedAirport.LocationLat;
             m_bSelectedIsNew = bSelectedIsNew;
@@ -565,7 +570,7 @@ namespace LorneRen
         private void ShowRunwayOnPropertyGrid(bool bSelectedIsNew)
         {
             labelSelectedObjectType.Text = "Selected Runway:";
-            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedRunway.LocationLat), double.Parse(m_selectedRunway.LocationLong));
+            mapGMapControl.Position = new PointLatLng(double.Parse(m_selectedRunway.LocationLat, CultureInfo.InvariantCulture), double.Parse(m_selectedRunway.LocationLong, CultureInfo.InvariantCulture));
             m_strInitialLong = m_selectedRunway.LocationLong;
             m_strInitialLat = m_selectedRunway.LocationLat;
             m_bSelectedIsNew = bSelectedIsNew;
@@ -647,6 +652,7 @@ namespace LorneRen
 
             // Check to see if more pages are to be printed.
             e.HasMorePages = (m_strToPrint.Length > 0);
+            font.Dispose();
         }
 
         private void buttonEditNavaids_Click(object sender, EventArgs e)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.IO;
+using System.Globalization;
 using BelriNorPortableLib;
 
 namespace LorneRen
@@ -120,9 +121,9 @@ namespace LorneRen
             for (short is0 = 10800; is0 < 11800; is0 += 5)
             {
                 double fr = (double)is0 / 100.0;
-                // Formatting uses the current culture, so the decimal separator can differ from
-                // the "." written in the files.
-                string std = fr.ToString("000.00");
+                // Formatting uses the invariant culture, so the decimal separator is the "."
+                // written in the files.
+                string std = fr.ToString("000.00", CultureInfo.InvariantCulture);
                 if (!m.Contains(std))
                 {
                     UniqueFrequencyListConverter.UniqueFrequencies.Add(std);
@@ -134,13 +135,13 @@ namespace LorneRen
             for (short is0 = 10810; is0 < 11200; is0 += 20)
             {
                 double fr = (double)is0 / 100.0;
-                string std = fr.ToString("000.00");
+                string std = fr.ToString("000.00", CultureInfo.InvariantCulture);
                 if (!m.Contains(std))
                 {
                     UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(std);
                 }
                 fr = (double)(is0 + 5) / 100.0;
-                std = fr.ToString("000.00");
+                std = fr.ToString("000.00", CultureInfo.InvariantCulture);
                 if (!m.Contains(std))
                 {
                     UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(std);
@@ -185,9 +186,8 @@ namespace LorneRen
                 catch (Exception ex)
                 {
                     MessageBox.Show("Error in the following file when reading the stored navaids:\n" + strFile + "\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    // After the first faulty file, the remaining navaid files are skipped. The
-                    // airport import below still runs.
-                    break;
+                    // The faulty file is skipped; the remaining navaid files are still read.
+                    continue;
                 }
                 foreach (NavAid oNav in NavigationData.Instance.AllNavAids)
                 {
@@ -197,10 +197,10 @@ namespace LorneRen
                     oPGNav.Freq = oNav.Freq;
                     oPGNav.ID = oNav.ID;
                     oPGNav.Type = oNav.Type;
-                    // Coordinates are kept as text in the current culture's format, and the export
+                    // Coordinates are kept as text in the files' invariant format, and the export
                     // writes that text unchanged.
-                    oPGNav.LocationLat = oNav.Location.Latitude.ToString();
-                    oPGNav.LocationLong = oNav.Location.Longitude.ToString();
+                    oPGNav.LocationLat = oNav.Location.Latitude.ToString(CultureInfo.InvariantCulture);
+                    oPGNav.LocationLong = oNav.Location.Longitude.ToString(CultureInfo.InvariantCulture);
                     AverageLatitude += oNav.Location.Latitude;
                     AverageLongitude += oNav.Location.Longitude;
                     iNumberOfCoordinatePoints++;
@@ -224,7 +224,7 @@ namespace LorneRen
                 catch (Exception ex)
                 {
                     MessageBox.Show("Error in the following file when reading the stored airports:\n" + strFile + "\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    break;
+                    continue;
                 }
                 foreach (Airport oAirport in NavigationData.Instance.AllAirports)
                 {
@@ -232,8 +232,8 @@ namespace LorneRen
                     oPGAirport.Filename = strFile;
                     oPGAirport.Freq = oAirport.Freq;
                     oPGAirport.ID = oAirport.ID;
-                    oPGAirport.LocationLat = oAirport.Location.Latitude.ToString();
-                    oPGAirport.LocationLong = oAirport.Location.Longitude.ToString();
+                    oPGAirport.LocationLat = oAirport.Location.Latitude.ToString(CultureInfo.InvariantCulture);
+                    oPGAirport.LocationLong = oAirport.Location.Longitude.ToString(CultureInfo.InvariantCulture);
                     AverageLatitude += oAirport.Location.Latitude;
                     AverageLongitude += oAirport.Location.Longitude;
                     iNumberOfCoordinatePoints++;
@@ -246,8 +246,8 @@ namespace LorneRen
                         PropertyGridRunway oPGRunway = new PropertyGridRunway();
                         oPGRunway.LinkedToAirport = oAirport.Code;
                         oPGRunway.Filename = strFile;
-                        oPGRunway.LocationLat = oRunway.CenterLocation.Latitude.ToString();
-                        oPGRunway.LocationLong = oRunway.CenterLocation.Longitude.ToString();
+                        oPGRunway.LocationLat = oRunway.CenterLocation.Latitude.ToString(CultureInfo.InvariantCulture);
+                        oPGRunway.LocationLong = oRunway.CenterLocation.Longitude.ToString(CultureInfo.InvariantCulture);
                         AverageLatitude += oRunway.CenterLocation.Latitude;
                         AverageLongitude += oRunway.CenterLocation.Longitude;
                         iNumberOfCoordinatePoints++;
@@ -370,24 +370,24 @@ namespace LorneRen
                         int i = 0;
                         foreach (PropertyGridRunway r in AllRunways)
                         {
-                            // Runways are matched by airport code across all files. If two
-                            // airports share a code, each is written with the runways of both.
-                            if (r.LinkedToAirport.Equals(a.Code))
+                            // Runways are matched by airport code within the file, so an airport
+                            // sharing its code with one in another file keeps only its own runways.
+                            if (r.LinkedToAirport.Equals(a.Code) && r.Filename.Equals(strFile))
                             {
                                 File.AppendAllLines(strFile, new string[] {
                             "  Runway." + i.ToString() + ".Lat=" + r.LocationLat,
                             "  Runway." + i.ToString() + ".Long=" + r.LocationLong,
-                            "  Runway." + i.ToString() + ".Length=" + r.Length,
-                            "  Runway." + i.ToString() + ".Course=" + r.Course,
-                            "  Runway." + i.ToString() + ".Altitude=" + r.Altitude,
+                            "  Runway." + i.ToString() + ".Length=" + r.Length.ToString(CultureInfo.InvariantCulture),
+                            "  Runway." + i.ToString() + ".Course=" + r.Course.ToString(CultureInfo.InvariantCulture),
+                            "  Runway." + i.ToString() + ".Altitude=" + r.Altitude.ToString(CultureInfo.InvariantCulture),
                             "  Runway." + i.ToString() + ".Approach.ID=" + r.PrimaryID,
                             "  Runway." + i.ToString() + ".Approach.Freq=" + r.PrimaryFreq,
-                            "  Runway." + i.ToString() + ".Approach.GlideslopeAngle=" + r.PrimaryGlideslopeAngle,
-                            "  Runway." + i.ToString() + ".Approach.InitialAlt=" + r.PrimaryGlideSlopeCapturingAltitude,
+                            "  Runway." + i.ToString() + ".Approach.GlideslopeAngle=" + r.PrimaryGlideslopeAngle.ToString(CultureInfo.InvariantCulture),
+                            "  Runway." + i.ToString() + ".Approach.InitialAlt=" + r.PrimaryGlideSlopeCapturingAltitude.ToString(CultureInfo.InvariantCulture),
                             "  Runway." + i.ToString() + ".ReverseApproach.ID=" + r.ReverseID,
                             "  Runway." + i.ToString() + ".ReverseApproach.Freq=" + r.ReverseFreq,
-                            "  Runway." + i.ToString() + ".ReverseApproach.GlideslopeAngle=" + r.ReverseGlideslopeAngle,
-                            "  Runway." + i.ToString() + ".ReverseApproach.InitialAlt=" + r.ReverseGlideSlopeCapturingAltitude,
+                            "  Runway." + i.ToString() + ".ReverseApproach.GlideslopeAngle=" + r.ReverseGlideslopeAngle.ToString(CultureInfo.InvariantCulture),
+                            "  Runway." + i.ToString() + ".ReverseApproach.InitialAlt=" + r.ReverseGlideSlopeCapturingAltitude.ToString(CultureInfo.InvariantCulture),
                             });
                                 i++;
                             }

@@ -4,11 +4,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using BelriNorPortableLib;
@@ -149,6 +151,13 @@ namespace LorneRen.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
+        /// <summary>Waits while the form's thread handles its messages, as it does on the screen.</summary>
+        static void Pump(int nMilliseconds)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(nMilliseconds); DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
         static GMapControl Map(MapForm form) { return Get<GMapControl>(form, "mapGMapControl"); }
         static object Selected(MapForm form) { return Get<PropertyGrid>(form, "propertyGrid").SelectedObject; }
         static int[] MarkerCounts(MapForm form) { return Map(form).Overlays.Select(o => o.Markers.Count).ToArray(); }
@@ -187,19 +196,37 @@ namespace LorneRen.Tests
                 Click(form, "pictureBoxAerialImage_Click");
                 Assert.Same(BingSatelliteMapProvider.Instance, map.MapProvider);
                 Assert.Equal(new[] { 3, 2, 1 }, MarkerCounts(form));
+
+                // Files that cannot be read are reported one by one; the others are still read.
+                foreach (string strBroken in new[] { "broken1.txt", "broken2.txt" })
+                    Assert.Equal(0, symlink("/nonexistent", Path.Combine(AppCommon.GetNavaidFolder(), strBroken).Replace('\\', '/')));
+                using (var dialogs = new Dialogs())
+                {
+                    Click(form, "GMapControl_Load", null, EventArgs.Empty);
+                    Assert.Equal(2, dialogs.Seen.Count(m => m.StartsWith("Error in the following file when reading the stored navaids")));
+                }
+                Assert.Equal(new[] { 3, 2, 1 }, MarkerCounts(form));
             });
         }
+
+        [DllImport("libc")]
+        static extern int symlink(string strTarget, string strLink);
 
         [Fact]
         public void Added_navaid_airport_and_runway_are_saved_beside_the_old_records()
         {
             OnStaThread(form =>
             {
-                Map(form).Position = new PointLatLng(47.0, 8.0);
+                // With a decimal comma the files keep their points; a navaid saved twice is one record.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Click(form, "buttonCancel_Click");
+                Map(form).Position = new PointLatLng(46.9, 7.9);
                 Click(form, "buttonAddNavaid_Click");
                 var navaid = (PropertyGridNavAid)Selected(form);
                 navaid.ID = " nvx ";
                 navaid.Freq = "113.9";
+                Map(form).Position = new PointLatLng(47.0, 8.0);
+                Click(form, "buttonRelocate_Click");
                 Click(form, "buttonSave_Click");
                 Click(form, "buttonAddAirport_Click");
                 var airport = (PropertyGridAirport)Selected(form);
@@ -218,6 +245,9 @@ namespace LorneRen.Tests
                 string[] aAirports = Lines(AirportFile);
                 Assert.Subset(new HashSet<string>(aAirports), new HashSet<string> { "CODE=XXAA", "Runway.0.Approach.ID=14", "CODE=XXBB", "CODE=XXCC", "NAME=Newtown", "Runway.0.Approach.Freq=108.50" });
                 Assert.Equal(new[] { 4, 3, 2 }, MarkerCounts(form));
+                Assert.Subset(new HashSet<string>(aNavaids), new HashSet<string> { "Lat=47.4647", "Lat=47.000000000000000" });
+                ClickMarker(form, 0, 47.0);
+                Assert.Equal("NVX", ((PropertyGridNavAid)Selected(form)).ID);
 
                 var reloaded = new PropertyGridNavigationData();
                 reloaded.ImportNavigationDataFromFiles();
@@ -357,6 +387,9 @@ namespace LorneRen.Tests
                         Click(form, "printDocument_PrintPage", null, args = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 120), new Rectangle(0, 0, 850, 1100), new PageSettings()));
                     Assert.Equal("", Get<string>(form, "m_strToPrint"));
                 }
+                // The next print job, as the preview window's print button starts, has the summary again.
+                typeof(PrintDocument).GetMethod("OnBeginPrint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<PrintDocument>(form, "m_printDocument"), new object[] { new PrintEventArgs() });
+                Assert.Equal(strSummary, Get<string>(form, "m_strToPrint"));
             });
         }
 
@@ -401,11 +434,11 @@ namespace LorneRen.Tests
                     CheckBox live = Get<CheckBox>(form, "checkBoxLifePosition");
                     live.Checked = true;
                     for (int i = 0; i < 40 && Map(form).Position.Lat != 46.5; i++)
-                        Thread.Sleep(100);
+                        Pump(100);
                     live.Checked = false;
                     Assert.Equal(7.5, Map(form).Position.Lng);
                     Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(45, 7)), 2);
-                    Thread.Sleep(1500);
+                    Pump(1500);
                     Assert.Equal(46.5, Map(form).Position.Lat);
                 });
             }
