@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 using System.Timers;
 using MavLinkNet;
 using BelriNorPortableLib.AutopilotDefinitions;
@@ -98,7 +99,7 @@ namespace LorneRen
     /// <summary>
     /// Loads the whole file and rebuilds all record lists. Returns false and shows the failing line
     /// if any value does not parse. Cursors are rewound and the first record is published only when
-    /// the file had lines.
+    /// the file had feed records.
     /// </summary>
     public Boolean SetReplayFilePathAndName(String strReplayFilePathAndName)
     {
@@ -113,6 +114,9 @@ namespace LorneRen
         m_aWindRecords.Clear();
         m_aMavlinkStatusMessages.Clear();
         m_aAPStateMessages.Clear();
+        // A new file's first wind is compared with no wind, not with the last file's.
+        m_nLastWindSpeed = 0;
+        m_nLastWindDirection = 0;
 
         Int64 timeReceivedOfFirstFeed = -1, timeReceivedOfLastFeed = -1;
 
@@ -157,7 +161,7 @@ namespace LorneRen
               String strModifiedLine = strActLine.Replace(",", ".").Replace("n. def.", "NaN");
 
               // Every comma has become a dot before splitting, so no field may use a comma for
-              // anything else.
+              // anything else, and numbers are read in the invariant culture.
               String[] astrValues = strModifiedLine.Split(new char[] { ';' });
 
               // The third field (fourth in version 3) is the replay clock. Its ticks become
@@ -184,47 +188,47 @@ namespace LorneRen
               // this lands on field 4, CapturedTimeTick, with Longitude following at 5.
               nActIndex += 3;
               singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.TimeStampGeoLocation = System.Convert.ToInt64(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Long = System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Lat = System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Alt = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.TrueCourse = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Long = System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Lat = System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Alt = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.TrueCourse = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
 
               // GndSpeed or Airspeed ...
               singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.GndSpeed = singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Airspeed = 
-                (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+                (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
 
               // Version 1 has one speed column used for both speeds. Version 2 and later override
               // Airspeed from the next column.
               if(nLogVersion > 1)
               {
                 // ... depending on what is available
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Airspeed = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Airspeed = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
               }
 
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Pitch = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Bank = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.CompassMagnetic = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AccuracyH = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AccuracyV = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.CompassAccuracy = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Pitch = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.Bank = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.CompassMagnetic = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AccuracyH = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AccuracyV = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+              singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.CompassAccuracy = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
 
               // The extended block is read only when fields remain past CompassAccuracy. Once it
               // starts, each of its columns must be present or the load fails.
               if(astrValues.Length > nActIndex)
               {
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.LongSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.LatSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AltSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.LongSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.LatSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.AltSourceDiscrepancy = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PrimaryDataSource = 2;
                 // The column after AltSourceDiscrepancy is not read, and PrimaryDataSource is
                 // fixed at 2 instead.
                 ++nActIndex;
 
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.VerticalSpeed = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.VerticalSpeed = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.GPSFixType = (Int32)System.Convert.ToByte(astrValues[nActIndex++]);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.SatelliteCount = (Int32)System.Convert.ToByte(astrValues[nActIndex++]);
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionVoltage = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
-                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionCurrent = (float)System.Convert.ToDouble(astrValues[nActIndex++]);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionVoltage = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
+                singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionCurrent = (float)System.Convert.ToDouble(astrValues[nActIndex++], CultureInfo.InvariantCulture);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.FlightControllerMode = (Int32)System.Convert.ToByte(astrValues[nActIndex++]);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionVibrationXorY = (Int32)System.Convert.ToInt16(astrValues[nActIndex++]);
                 singleFeederRecord.m_feed.SimpleSubMsg.SubMsgFeed.PropulsionVibrationZ = (Int32)System.Convert.ToInt16(astrValues[nActIndex++]);
@@ -415,7 +419,7 @@ namespace LorneRen
         } // loop over text file
 
         // Set initial record (and check for whether something could be read)
-        if(nLineIndex > 0)
+        if(m_aFeederRecords.Count > 0)
         {
           m_nCurrentRecord = 0;
           m_nCurrentWindRecord = 0;
@@ -599,7 +603,7 @@ namespace LorneRen
         {
           nFrom = m_nCurrentAPStateRecord; nDirection = 1; nTo = m_aAPStateMessages.Count;
         }
-        else if(m_nCurrentAPStateRecord > 1 && m_nCurrentRecord < m_aAPStateMessages[m_nCurrentAPStateRecord].Index)
+        else if(m_nCurrentAPStateRecord > 0 && m_nCurrentRecord < m_aAPStateMessages[m_nCurrentAPStateRecord].Index)
         {
           nFrom = m_nCurrentAPStateRecord - 1; nDirection = -1; nTo = -1;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -52,8 +53,8 @@ namespace LorneRen.Tests
         }
 
         /// <summary>
-        /// A version-3 log of three records; the autopilot state is due from record 0, the status
-        /// text from record 1 and the wind from record 2.
+        /// A version-3 log of three records; an autopilot state is due from record 0 and another from
+        /// record 2, the status text from record 1 and the wind from record 2.
         /// </summary>
         private static string WriteVersion3Log()
         {
@@ -68,6 +69,7 @@ namespace LorneRen.Tests
                 "MAVLINK;1;Hello ground",
                 dataFeed(1, "46.2", "0;0"),
                 dataFeed(2, "46.3", "270;12"),
+                "APSTATE;2;0;Hdg;None;Alt;None;None;SpdHold",
             });
             return strLog;
         }
@@ -188,7 +190,11 @@ namespace LorneRen.Tests
             MainFrame frame = Relay.Start();
             using (UdpClient groundStation = Relay.NewPeer())
             {
+                // A culture with a decimal comma reads the log's numbers as well.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 Assert.True(frame.m_replayFlightData.SetReplayFilePathAndName(WriteVersion3Log()));
+                CultureInfo.CurrentCulture = culture;
                 try
                 {
                     SelectFeedSource(frame, "radioButtonFeedReplay");
@@ -208,7 +214,13 @@ namespace LorneRen.Tests
                     Assert.False(carriesMAVLink(reply1, 168));
                     Assert.True(carriesMAVLink(reply2, 168), "wind with record 2");
                     Assert.Equal(46.3, reply2.GetFirstSubMessage(ESubMsgType.SensorFeed).SimpleSubMsg.SubMsgFeed.Lat);
+                    Assert.False(reply2.GetFirstSubMessage(ESubMsgType.AutopilotState).SimpleSubMsg.SubMsgAPState.IsOn);
                     Relay.Exchange(groundStation, Relay.NewMessage(false, 0), 2, reply2.GetHeader().SimpleSubMsg.SubMsgHeader.RunningReference);
+
+                    // Stepped back to the start, the first autopilot state is in effect again.
+                    Click(frame, "buttonReplayStepBack");
+                    Click(frame, "buttonReplayStepBack");
+                    Assert.True(Relay.Exchange(groundStation, Relay.NewMessage(false, 0), 3).GetFirstSubMessage(ESubMsgType.AutopilotState)?.SimpleSubMsg.SubMsgAPState.IsOn);
                 }
                 finally
                 {
