@@ -116,11 +116,16 @@ namespace LorneRen
                 }
                 else
                 {
-                    // No rate of the table was answered.
+                    // No rate of the table was answered. The wait for the last probe's reply ends
+                    // too, and its own status text, if already posted, is shown before this one.
                     m_bBaudDetectionIsRunning = false;
                     m_timerBaudDetection.Stop();
                     m_timerResponseAwaiting.Stop();
-                    labelCOMStatus.Text = "Baud rate determination failed!";
+                    m_nResponseTicks = 0;
+                    labelCOMStatus.BeginInvoke(new Action(() =>
+                    {
+                        labelCOMStatus.Text = "Baud rate determination failed!";
+                    }));
                 }
             }
         }

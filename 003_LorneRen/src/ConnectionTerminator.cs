@@ -81,9 +81,9 @@ namespace LorneRen
                 // Extract assigned external port of the requesting external rennorex device
                 if (remoteEndPoint != null)
                 {
-                    // This change check compares hash codes of the stored and incoming endpoints,
-                    // separately from the IP and port string check below.
-                    if (m_endPointServerRemote.GetHashCode() != remoteEndPoint.GetHashCode())
+                    // This change check compares the stored and incoming endpoints, separately from
+                    // the IP and port string check below.
+                    if (!m_endPointServerRemote.Equals(remoteEndPoint))
                         bOutHasEndPointChanged = true;
                     // The endpoint is stored even when unchanged, so responses always go to the
                     // sender seen most recently.

@@ -166,6 +166,7 @@ namespace LorneRen
             else if (((m_nObtainedSystemState & 0x1) == 0) && m_bIsLocked)
             {
                 m_bIsLocked = false;
+                m_bMarkToLockedTranstion = false; //a phase without a valid position must not block the next one
                 Task.Delay(150).ContinueWith((t) => FinalizeExcelLog());
             }
 
@@ -445,21 +446,28 @@ namespace LorneRen
 
                 if (m_excelDocument != null)
                     m_excelDocument.Save();
-
+            }
+            catch (Exception ex)
+            {
+                CommonLogWriter.WriteErrorLogEntry(false, () => "Exception while finalizing the ExcelLog:\n" + ex.ToString(), "ConnectionTerminatorFromRennorexs");
+            }
+            finally
+            {
+                //also after a failure, so the next locked phase opens a new workbook
                 m_nExcelFlightStatsCurrentRow = 1;
                 m_nExcelFlightDataCurrentRow = 1;
                 m_nExcelAPStateCurrentRow = 1;
                 m_nExcelAPCmdsCurrentRow = 1;
+                //the next workbook starts without a last row to compare with
+                m_strAPStateCmd = "";
+                m_strLastAPCmd = "";
 
                 m_excelWorksheetFlightStats = null;
                 m_excelWorksheetFlightData = null;
                 m_excelWorksheetAPState = null;
                 m_excelWorksheetAPCmds = null;
+                m_excelDocument?.Dispose();
                 m_excelDocument = null;
-            }
-            catch (Exception ex)
-            {
-                CommonLogWriter.WriteErrorLogEntry(false, () => "Exception while finalizing the ExcelLog:\n" + ex.ToString(), "ConnectionTerminatorFromRennorexs");
             }
         }
 
@@ -511,7 +519,7 @@ namespace LorneRen
             System.Xml.XmlNodeList nodes = xml.GetElementsByTagName("c:lineChart");
             foreach (System.Xml.XmlNode node in nodes[0].ChildNodes)
             {
-                if (node.Name.Equals("ser"))
+                if (node.Name.Equals("c:ser"))
                 {
                     foreach (System.Xml.XmlNode node_each in node.ChildNodes)
                     {

@@ -14,7 +14,7 @@ namespace LorneRen
         /// Call this first before any other log functions
         /// Allows us to initialize objects we need in a asynchronous way prior to logging any events for the first time.
         /// </summary>
-        public async static void Initialize()
+        public static void Initialize()
         {
             //Create a new logging session, this encapsulates a singular run of our application.
             m_logSession = new LoggingSession("MainLogSession");
@@ -24,9 +24,9 @@ namespace LorneRen
             // GetFolderFromPathAsync needs an existing path, so the folder is created first;
             // CreateDirectory does nothing if it already exists.
             Directory.CreateDirectory(strFolder);
-            // Until this await completes, m_storeFolder is still null, and StoreLog saves into
+            // The lookup is waited for, so m_storeFolder is set before the first StoreLog saves into
             // this folder.
-            m_storeFolder = await StorageFolder.GetFolderFromPathAsync(strFolder);   //This is a resource in the new WinRT framework
+            m_storeFolder = StorageFolder.GetFolderFromPathAsync(strFolder).GetAwaiter().GetResult();   //This is a resource in the new WinRT framework
         }
 
         /// <summary>
@@ -42,13 +42,16 @@ namespace LorneRen
                 //Only has the scope of this function
                 LoggingChannel channel;
                 //Check to see if we have already initialized a logging channel to handle this specific category yet
-                if (m_mapActiveLogChannels.TryGetValue(strChannel, out channel) == false)
+                lock (m_syncLock)
                 {
-                    // Each channel name gets one channel, made on first use and reused after that.
-                    // Keys are case-sensitive, so "Net" and "net" get separate channels.
-                    channel = new LoggingChannel(strChannel);
-                    m_mapActiveLogChannels.Add(strChannel, channel);
-                    m_logSession.AddLoggingChannel(channel);
+                    if (m_mapActiveLogChannels.TryGetValue(strChannel, out channel) == false)
+                    {
+                        // Each channel name gets one channel, made on first use and reused after that.
+                        // Keys are case-sensitive, so "Net" and "net" get separate channels.
+                        channel = new LoggingChannel(strChannel);
+                        m_mapActiveLogChannels.Add(strChannel, channel);
+                        m_logSession.AddLoggingChannel(channel);
+                    }
                 }
 
                 //Now we write the log entry to the channel

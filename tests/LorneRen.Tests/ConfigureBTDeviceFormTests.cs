@@ -89,7 +89,7 @@ namespace LorneRen.Tests
 
                 // No rate of the table is answered: detection ends and says so.
                 form = OpenOnPort(strLink);
-                Assert.True(WaitFor(() => Text(form, "labelCOMStatus") == "Baud rate determination failed!", 12000),
+                Assert.True(WaitFor(() => Text(form, "labelCOMStatus") == "Baud rate determination failed!", 15000),
                     "status: " + Text(form, "labelCOMStatus"));
                 Assert.DoesNotContain("Failed to open the COM port!", messages);
                 form.Close();

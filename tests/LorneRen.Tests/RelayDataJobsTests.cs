@@ -209,6 +209,8 @@ namespace LorneRen.Tests
             Relay.Start();
             DateTime phaseStart = new DateTime(1980, 1, 1).AddSeconds(new Random().Next());
             string strCsv = Path.Combine(s_strBelriNor, phaseStart.ToString("s").Replace(":", "-") + ".BelriNor.csv");
+            DateTime emptyPhaseStart = phaseStart.AddDays(-1);
+            string strEmptyCsv = Path.Combine(s_strBelriNor, emptyPhaseStart.ToString("s").Replace(":", "-") + ".BelriNor.csv");
             // A craft without an airspeed sensor sends NaN there: that column gets no chart, the rest does.
             Func<float, SubMessage> feed = fAlt =>
             {
@@ -229,14 +231,20 @@ namespace LorneRen.Tests
             {
                 try
                 {
+                    DateTime currentPhaseStart = emptyPhaseStart;
                     Func<uint, SubMessage[], Message> fromDevice = (nState, aSubMsgs) =>
                     {
                         Message msg = Relay.NewMessage(true, nState, aSubMsgs);
-                        msg.GetHeader().SimpleSubMsg.SubMsgHeader.CurrentPhaseStartTime = phaseStart.Ticks;
+                        msg.GetHeader().SimpleSubMsg.SubMsgHeader.CurrentPhaseStartTime = currentPhaseStart.Ticks;
                         Message reply = Relay.Exchange(device, msg, 1, 0);
                         Relay.Exchange(device, Relay.NewMessage(true, nState), 2, reply.GetHeader().SimpleSubMsg.SubMsgHeader.RunningReference);
                         return reply;
                     };
+                    // A phase without a single feed leaves the next phase its own log.
+                    fromDevice(1, new SubMessage[0]);
+                    fromDevice(0, new SubMessage[0]);
+                    Thread.Sleep(500);
+                    currentPhaseStart = phaseStart;
                     fromDevice(1, new[] { feed(500), apState });
                     ExchangeAndAck(groundStation, false, 0, apCmd);
                     fromDevice(1, new[] { feed(520) });
@@ -264,6 +272,7 @@ namespace LorneRen.Tests
                 {
                     File.Delete(strCsv);
                     File.Delete(strCsv + ".xlsx");
+                    File.Delete(strEmptyCsv);
                 }
             }
         }
