@@ -164,7 +164,7 @@ namespace LorneRen.Tests
             return true;
         }
 
-        private static void Pump(int nMilliseconds)
+        internal static void Pump(int nMilliseconds)
         {
             Stopwatch watch = Stopwatch.StartNew();
             do

@@ -151,13 +151,6 @@ namespace LorneRen.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
-        /// <summary>Waits while the form's thread handles its messages, as it does on the screen.</summary>
-        static void Pump(int nMilliseconds)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(nMilliseconds); DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-        }
-
         static GMapControl Map(MapForm form) { return Get<GMapControl>(form, "mapGMapControl"); }
         static object Selected(MapForm form) { return Get<PropertyGrid>(form, "propertyGrid").SelectedObject; }
         static int[] MarkerCounts(MapForm form) { return Map(form).Overlays.Select(o => o.Markers.Count).ToArray(); }
@@ -434,11 +427,11 @@ namespace LorneRen.Tests
                     CheckBox live = Get<CheckBox>(form, "checkBoxLifePosition");
                     live.Checked = true;
                     for (int i = 0; i < 40 && Map(form).Position.Lat != 46.5; i++)
-                        Pump(100);
+                        ConfigureBTDeviceFormTests.Pump(100);
                     live.Checked = false;
                     Assert.Equal(7.5, Map(form).Position.Lng);
                     Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(45, 7)), 2);
-                    Pump(1500);
+                    ConfigureBTDeviceFormTests.Pump(1500);
                     Assert.Equal(46.5, Map(form).Position.Lat);
                 });
             }
