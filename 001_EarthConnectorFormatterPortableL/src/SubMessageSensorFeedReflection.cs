@@ -38,7 +38,6 @@ public static partial class SubMessageSensorFeedReflection {
           "GBogASgFEhwKFFByb3B1bHNpb25WaWJyYXRpb25aGBsgASgFEhIKCkdQU0Zp",
           "eFR5cGUYHiABKAUSFgoOU2F0ZWxsaXRlQ291bnQYHyABKAUSHAoURmxpZ2h0",
           "Q29udHJvbGxlck1vZGUYKCABKAViBnByb3RvMw=="));
-    // Rebuilt from SubMessageSensorFeed.cs (field numbers and tags); no .proto was at hand.
     // EarthConnectorVector is message 0 and SubMessageSensorFeed message 1, as their
     // Descriptor getters expect.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
