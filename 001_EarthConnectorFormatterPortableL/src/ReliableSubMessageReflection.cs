@@ -5,11 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-using st = global::System.Threading;
-#region Messages
-
-#endregion Messages
-
 /// <summary>
 /// Holds the protobuf reflection descriptor for the reliable envelope message, built once in the
 /// static constructor and shared read-only afterwards.

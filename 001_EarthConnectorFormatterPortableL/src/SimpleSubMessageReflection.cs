@@ -5,11 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-using st = global::System.Threading;
-#region Messages
-
-#endregion Messages
-
 /// <summary>
 /// Holds the protobuf reflection descriptor for the simple envelope message, used by the generated
 /// message class for reflection-based access.
