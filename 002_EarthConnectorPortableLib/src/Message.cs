@@ -65,7 +65,7 @@ namespace EarthConnectorPortableLib
             m_aSubMessages.Add(newSubMessage);
             // Records the type in the header so the receiver knows how many length-prefixed
             // sub-messages follow.
-            m_header.SimpleSubMsg.SubMsgHeader.ContainedSubMessages.Add((short)(int)newSubMessage.Type);
+            m_header.SimpleSubMsg.SubMsgHeader.ContainedSubMessages.Add((int)newSubMessage.Type);
         }
 
         public byte[] SerializeToByteStream(string strClientId, int nRunningReference, int nResponseToRunningReference, int nMinimumStreamLength, out int nMessageLength)
