@@ -128,30 +128,25 @@ namespace EarthConnectorPortableLib
 
             try
             {
-                using (IEnumerator<int> indexEnum = m_header.SimpleSubMsg.SubMsgHeader.ContainedSubMessages.GetEnumerator())
+                foreach (int nSubMsgType in m_header.SimpleSubMsg.SubMsgHeader.ContainedSubMessages)
                 {
-                    while (indexEnum.MoveNext())
+                    // Stops consuming once fewer than 2 bytes remain. Types listed in the
+                    // header but absent from the stream are silently skipped.
+                    if (nOffset + sizeof(UInt16) <= nAvailable)
                     {
-                        int nIndex = indexEnum.Current;
+                        nLength = BitConverter.ToUInt16(aBytes, nOffset);
+                        nOffset += sizeof(UInt16);
 
-                        // Stops consuming once fewer than 2 bytes remain. Types listed in the
-                        // header but absent from the stream are silently skipped.
-                        if (nOffset + sizeof(UInt16) <= nAvailable)
-                        {
-                            nLength = BitConverter.ToUInt16(aBytes, nOffset);
-                            nOffset += sizeof(UInt16);
+                        // A truncated sub-message ends parsing, keeping only those fully
+                        // received.
+                        if (nLength > nAvailable - nOffset)
+                            break;
 
-                            // A truncated sub-message ends parsing, keeping only those fully
-                            // received.
-                            if (nLength > nAvailable - nOffset)
-                                break;
-
-                            aBufResult = new byte[nLength];
-                            Array.Copy(aBytes, nOffset, aBufResult, 0, nLength);
-                            nOffset += nLength;
-                            SubMessage subMessage = SubMessage.Parser.ParseFrom(aBufResult);
-                            m_aSubMessages.Add(subMessage);
-                        }
+                        aBufResult = new byte[nLength];
+                        Array.Copy(aBytes, nOffset, aBufResult, 0, nLength);
+                        nOffset += nLength;
+                        SubMessage subMessage = SubMessage.Parser.ParseFrom(aBufResult);
+                        m_aSubMessages.Add(subMessage);
                     }
                 }
             }
