@@ -54,8 +54,8 @@ namespace EarthConnectorPortableLib
             txFileTransfer.ChunkIndex           = m_nCurrentMsgID;
             // The last chunk may be shorter, so only the nRead bytes actually read are copied into
             // the message.
-            byte[] aChunk = new byte[(int)SubMessageFileTransfer.DefaultChunkSize];
-            int nRead = m_file.BaseStream.Read(aChunk, 0, (int)SubMessageFileTransfer.DefaultChunkSize);
+            byte[] aChunk = new byte[SubMessageFileTransfer.DefaultChunkSize];
+            int nRead = m_file.BaseStream.Read(aChunk, 0, SubMessageFileTransfer.DefaultChunkSize);
             txFileTransfer.Chunk = ByteString.CopyFrom(aChunk, 0, nRead);
 
             m_nCurrentMsgID++;
