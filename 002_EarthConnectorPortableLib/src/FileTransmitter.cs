@@ -12,7 +12,7 @@ namespace EarthConnectorPortableLib
     {
         private StreamReader    m_file              = null;
         private int             m_nTotalMsgCount    = 0;
-        private int             m_nCurrentMsgID     = 0;
+        private int             m_nCurrentChunkIndex = 0;
         private EFileTransferType m_eType           = EFileTransferType.VideoToStorage;
         private string          m_strFilename       = "";
 
@@ -38,7 +38,7 @@ namespace EarthConnectorPortableLib
                 if ( m_file.BaseStream.Length % SubMessageFileTransfer.DefaultChunkSize != 0 )
                     m_nTotalMsgCount++;
 
-                m_nCurrentMsgID         = 0;
+                m_nCurrentChunkIndex    = 0;
 
                 return true;
             }
@@ -51,18 +51,18 @@ namespace EarthConnectorPortableLib
             txFileTransfer.FileName             = m_strFilename;
             txFileTransfer.FileTransferType     = m_eType;
             txFileTransfer.FileLength           = m_file.BaseStream.Length;
-            txFileTransfer.ChunkIndex           = m_nCurrentMsgID;
+            txFileTransfer.ChunkIndex           = m_nCurrentChunkIndex;
             // The last chunk may be shorter, so only the nRead bytes actually read are copied into
             // the message.
             byte[] aChunk = new byte[SubMessageFileTransfer.DefaultChunkSize];
             int nRead = m_file.BaseStream.Read(aChunk, 0, SubMessageFileTransfer.DefaultChunkSize);
             txFileTransfer.Chunk = ByteString.CopyFrom(aChunk, 0, nRead);
 
-            m_nCurrentMsgID++;
+            m_nCurrentChunkIndex++;
 
             // Integer percentage of chunks sent, e.g. chunk 2 of 3 gives 66. An empty file is sent
             // as one empty chunk, which completes it.
-            int nPercentage = (m_nTotalMsgCount > 0) ? 100*m_nCurrentMsgID/m_nTotalMsgCount : 100;
+            int nPercentage = (m_nTotalMsgCount > 0) ? 100*m_nCurrentChunkIndex/m_nTotalMsgCount : 100;
             short nProgress = (short)nPercentage;
 
             OnUpdateProgress(nProgress);
