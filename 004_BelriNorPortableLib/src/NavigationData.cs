@@ -612,13 +612,13 @@ namespace BelriNorPortableLib
             {
                 // Formatting the parsed number this way normalizes input like "9.5" to "009.50"
                 // before the string comparison.
-                string fNavaidFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
+                string strFormattedFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
 
                 lock (m_syncLockNavaidList)
                 {
                     foreach (NavAid aNavaidInList in m_aNavAidsList)
                     {
-                        if (aNavaidInList.Freq != null && (fNavaidFreq.Equals(aNavaidInList.Freq)))
+                        if (aNavaidInList.Freq != null && (strFormattedFreq.Equals(aNavaidInList.Freq)))
                         {
                             targetNavaid = aNavaidInList;
                             break;
@@ -632,7 +632,7 @@ namespace BelriNorPortableLib
                     {
                         foreach (Airport anAptInList in m_aAirportList)
                         {
-                            if (anAptInList.Freq != null && (fNavaidFreq.Equals(anAptInList.Freq)))
+                            if (anAptInList.Freq != null && (strFormattedFreq.Equals(anAptInList.Freq)))
                             {
                                 targetNavaid = anAptInList;
                                 break;
@@ -689,7 +689,7 @@ namespace BelriNorPortableLib
 
             if (double.TryParse(strILSFrequency, NumberStyles.Float, CultureInfo.InvariantCulture, out fNumber))
             {
-                string fILSFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
+                string strFormattedILSFreq = fNumber.ToString("000.00", CultureInfo.InvariantCulture);
 
                 lock (m_syncLockAirportList)
                 {
@@ -700,7 +700,7 @@ namespace BelriNorPortableLib
                         // stops after it.
                         foreach (Runway aRunway in anAptInList.AllRunways)
                         {
-                            if (fILSFreq.Equals(aRunway.Approach.Freq))
+                            if (strFormattedILSFreq.Equals(aRunway.Approach.Freq))
                             {
                                 double fInputCourse;
                                 if (!double.TryParse(strILSCourse, NumberStyles.Number, CultureInfo.InvariantCulture, out fInputCourse))
@@ -713,7 +713,7 @@ namespace BelriNorPortableLib
                                 bFoundNavAid = true;
                                 break;
                             }
-                            else if (fILSFreq.Equals(aRunway.ReverseApproach.Freq))
+                            else if (strFormattedILSFreq.Equals(aRunway.ReverseApproach.Freq))
                             {
                                 double fInputCourse;
                                 if (!double.TryParse(strILSCourse, NumberStyles.Number, CultureInfo.InvariantCulture, out fInputCourse))
