@@ -265,10 +265,10 @@ namespace BelriNorPortableLib
         }
 
 
-        public static PortableVector2 GetIntersectionPoint(PortableVector2 point1, PortableVector2 vector1From, PortableVector2 point2, PortableVector2 PortableVector2To,
+        public static PortableVector2 GetIntersectionPoint(PortableVector2 point1, PortableVector2 vector1From, PortableVector2 point2, PortableVector2 vector2To,
             out float fDistanceL1ToIntersection, out float fDistanceL2FromIntersection)
         {
-            return GetIntersectionPoint(point1.X, point1.Y, GetBearing(vector1From), point2.X, point2.Y, GetBearing(PortableVector2To), out fDistanceL1ToIntersection, out fDistanceL2FromIntersection);
+            return GetIntersectionPoint(point1.X, point1.Y, GetBearing(vector1From), point2.X, point2.Y, GetBearing(vector2To), out fDistanceL1ToIntersection, out fDistanceL2FromIntersection);
         }
 
 
@@ -340,10 +340,10 @@ namespace BelriNorPortableLib
 
                 // This vector runs from the intersection to point 2, so a positive value means
                 // point 2 lies ahead of the intersection along line 2.
-                PortableVector2 aVectorOfIntersectionToL2Rx = PortableVector2.Subtract(PortableVector2Line2r0, intersectionPoint);
-                fDistanceL2FromIntersection = aVectorOfIntersectionToL2Rx.Length();
+                PortableVector2 vectorFromIntersectionToL2R0 = PortableVector2.Subtract(PortableVector2Line2r0, intersectionPoint);
+                fDistanceL2FromIntersection = vectorFromIntersectionToL2R0.Length();
 
-                if (line2Direction.X * aVectorOfIntersectionToL2Rx.X < 0 || line2Direction.Y * aVectorOfIntersectionToL2Rx.Y < 0)
+                if (line2Direction.X * vectorFromIntersectionToL2R0.X < 0 || line2Direction.Y * vectorFromIntersectionToL2R0.Y < 0)
                     fDistanceL2FromIntersection = fDistanceL2FromIntersection * -1f;
             }
 
