@@ -297,25 +297,25 @@ namespace BelriNorPortableLib
             double fL2AngleInRad = GetRadFromDeg(fL2Angle);
 
             // input
-            PortableVector2 PortableVector2Line1r0 = new PortableVector2(fL1R0X, fL1R0Y);
-            PortableVector2 PortableVector2Line2r0 = new PortableVector2(fL2R0X, fL2R0Y);
+            PortableVector2 vector2Line1r0 = new PortableVector2(fL1R0X, fL1R0Y);
+            PortableVector2 vector2Line2r0 = new PortableVector2(fL2R0X, fL2R0Y);
 
             // direction
             PortableVector2 line1Direction = new PortableVector2((float)Math.Sin(fL1AngleInRad), (float)Math.Cos(fL1AngleInRad));
             PortableVector2 line2Direction = new PortableVector2((float)Math.Sin(fL2AngleInRad), (float)Math.Cos(fL2AngleInRad));
 
             //calculate 2 points based on radials
-            PortableVector2 PortableVector2Line1rx = PortableVector2Line1r0 + line1Direction;
-            PortableVector2 PortableVector2Line2rx = PortableVector2Line2r0 + line2Direction;
+            PortableVector2 vector2Line1rx = vector2Line1r0 + line1Direction;
+            PortableVector2 vector2Line2rx = vector2Line2r0 + line2Direction;
 
             // calculate lines
-            float fLine1Ay = PortableVector2Line1rx.Y - PortableVector2Line1r0.Y;
-            float fLine1Bx = PortableVector2Line1r0.X - PortableVector2Line1rx.X;
-            float fLine1C = fLine1Ay * PortableVector2Line1r0.X + fLine1Bx * PortableVector2Line1r0.Y;
+            float fLine1Ay = vector2Line1rx.Y - vector2Line1r0.Y;
+            float fLine1Bx = vector2Line1r0.X - vector2Line1rx.X;
+            float fLine1C = fLine1Ay * vector2Line1r0.X + fLine1Bx * vector2Line1r0.Y;
 
-            float fLine2Ay = PortableVector2Line2rx.Y - PortableVector2Line2r0.Y;
-            float fLine2Bx = PortableVector2Line2r0.X - PortableVector2Line2rx.X;
-            float fLine2C = fLine2Ay * PortableVector2Line2r0.X + fLine2Bx * PortableVector2Line2r0.Y;
+            float fLine2Ay = vector2Line2rx.Y - vector2Line2r0.Y;
+            float fLine2Bx = vector2Line2r0.X - vector2Line2rx.X;
+            float fLine2C = fLine2Ay * vector2Line2r0.X + fLine2Bx * vector2Line2r0.Y;
 
             // calculate intersection positions
             double fDenominator = fLine1Ay * fLine2Bx - fLine2Ay * fLine1Bx;
@@ -329,7 +329,7 @@ namespace BelriNorPortableLib
                     (fLine1Ay * fLine2C - fLine2Ay * fLine1C) / (float)fDenominator);
 
                 // get distance and bearing
-                PortableVector2 vectorBearingFromWaypointToIntersectionPoint = PortableVector2.Subtract(intersectionPoint, PortableVector2Line1r0);
+                PortableVector2 vectorBearingFromWaypointToIntersectionPoint = PortableVector2.Subtract(intersectionPoint, vector2Line1r0);
 
                 fDistanceL1ToIntersection = vectorBearingFromWaypointToIntersectionPoint.Length();
 
@@ -340,7 +340,7 @@ namespace BelriNorPortableLib
 
                 // This vector runs from the intersection to point 2, so a positive value means
                 // point 2 lies ahead of the intersection along line 2.
-                PortableVector2 vectorFromIntersectionToL2R0 = PortableVector2.Subtract(PortableVector2Line2r0, intersectionPoint);
+                PortableVector2 vectorFromIntersectionToL2R0 = PortableVector2.Subtract(vector2Line2r0, intersectionPoint);
                 fDistanceL2FromIntersection = vectorFromIntersectionToL2R0.Length();
 
                 if (line2Direction.X * vectorFromIntersectionToL2R0.X < 0 || line2Direction.Y * vectorFromIntersectionToL2R0.Y < 0)
