@@ -53,7 +53,7 @@ namespace BelriNorPortableLib
             m_eDisplayUnit = (ELengthUnit)nTmp;
         }
 
-        // public method: Set "SelectedDisplayUnit" to the actually chosen unit. 
+        // public method: Set "SelectedGlobalLengthUnit" to the actually chosen unit. 
         // Do only use this unit for output to user.
         public static ELengthUnit SelectedGlobalLengthUnit
         {
