@@ -30,7 +30,7 @@ namespace LorneRen
 
         public MessageDispatcher Dispatcher { get { return (m_msgDispatcher); } }
         public delegate void NewFeedHandler(FlightData.SingleFeederRecord feederRecord, string strFormSource);
-        protected UdpClient                 m_serverUdbResponder;
+        protected UdpClient                 m_serverUdpResponder;
         protected MessageDispatcher         m_msgDispatcher = new MessageDispatcher();
         protected int                       m_nTxRunningReference;
         /// <summary>
@@ -42,9 +42,9 @@ namespace LorneRen
         protected String                    m_strExternalPort = "";
         protected MessageHub                m_msgHub;
 
-        public ConnectionTerminator(UdpClient serverUdbResponder, MainFrame mainFrame, MessageHub msgHub)
+        public ConnectionTerminator(UdpClient serverUdpResponder, MainFrame mainFrame, MessageHub msgHub)
         {
-            m_serverUdbResponder      = serverUdbResponder;
+            m_serverUdpResponder      = serverUdpResponder;
             m_mainFrame                 = mainFrame;
             // This sets invariant culture only on the thread that runs the constructor, not on
             // threads that later call ProcessMsg.
@@ -155,7 +155,7 @@ namespace LorneRen
                 byte[] responseMsgBytes = responseMsg.SerializeToByteStream("00000000", m_nTxRunningReference, nResponseToRunningReference, 0, out nNumBytesTotalToSend);
                 try
                 {
-                    m_serverUdbResponder.Send(responseMsgBytes, responseMsgBytes.Length, m_endPointServerRemote);
+                    m_serverUdpResponder.Send(responseMsgBytes, responseMsgBytes.Length, m_endPointServerRemote);
                 }
                 catch (SocketException e)
                 {

@@ -25,7 +25,7 @@ namespace LorneRen
             FlightStats,
         }
 
-        public ConnectionTerminatorFromRennorexs(UdpClient serverUdbResponder, MainFrame mainFrame, MessageHub msgHub) : base(serverUdbResponder, mainFrame, msgHub)
+        public ConnectionTerminatorFromRennorexs(UdpClient serverUdpResponder, MainFrame mainFrame, MessageHub msgHub) : base(serverUdpResponder, mainFrame, msgHub)
         {
             CommonLogWriter.WriteLogEntry(true, () => "ConnectionTerminatorFromRennorexs constructor\n");
             m_msgDispatcher.RxFileTransferReceived += HandleFileTransfer;

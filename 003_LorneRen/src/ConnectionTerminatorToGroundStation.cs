@@ -72,11 +72,11 @@ namespace LorneRen
         List<SubMessage> m_aTxSubMsgStoredNavigationData = new List<SubMessage>();
 
         public ConnectionTerminatorToGroundStation(
-            UdpClient serverUdbResponder,
+            UdpClient serverUdpResponder,
             MainFrame mainFrame,
             MessageHub msgHub,
             List<SubMessage> aTxSubMsgNewNavigationData)
-            : base(serverUdbResponder, mainFrame, msgHub)
+            : base(serverUdpResponder, mainFrame, msgHub)
         {
             // Only the list reference is kept, so later changes made by the caller are seen by
             // DispatchUpdatedNavigationData.
