@@ -61,8 +61,8 @@ namespace LorneRen
             ConnectionTerminatorProcessingArguments pcState = (ConnectionTerminatorProcessingArguments)state;
 
             Message rxMsg = pcState.m_rxMsg;
-            bool timeJump;
-            if (ExtractRemoteEndPoint(pcState.m_remoteServerEndpoint, out timeJump) && m_mainFrame != null)
+            bool bHasEndPointChanged;
+            if (ExtractRemoteEndPoint(pcState.m_remoteServerEndpoint, out bHasEndPointChanged) && m_mainFrame != null)
             {
                 //update main frame here
                 ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxEXIP1, m_strExternalIP);

@@ -125,9 +125,9 @@ namespace LorneRen
             ConnectionTerminatorProcessingArguments tPA = (ConnectionTerminatorProcessingArguments)threadArg;
 
             EarthConnectorPortableLib.Message rxMsg = tPA.m_rxMsg;
-            bool bIsRemoteEP2 = false;
+            bool bHasEndPointChanged = false;
 
-            if(ExtractRemoteEndPoint(tPA.m_remoteServerEndpoint, out bIsRemoteEP2))
+            if(ExtractRemoteEndPoint(tPA.m_remoteServerEndpoint, out bHasEndPointChanged))
             {
                 if (m_mainFrame != null)
                 {
