@@ -547,10 +547,10 @@ namespace LorneRen
         {
           bool bTransmit = false;
 
-          int nNextWindRecord = m_nCurrentMAVLinkStatusRecord + 1;
-          if(nNextWindRecord < m_aMavlinkStatusMessages.Count)
+          int nNextStatusRecord = m_nCurrentMAVLinkStatusRecord + 1;
+          if(nNextStatusRecord < m_aMavlinkStatusMessages.Count)
           {
-            if(m_nCurrentRecord < m_aMavlinkStatusMessages[nNextWindRecord].Index)
+            if(m_nCurrentRecord < m_aMavlinkStatusMessages[nNextStatusRecord].Index)
             {
               bTransmit = true;
             }
@@ -612,10 +612,10 @@ namespace LorneRen
         // the first state's Index.
         for(int nActRecord = nFrom; nActRecord != nTo; nActRecord += nDirection)
         {
-          int nNextWindRecord = nActRecord + 1;
-          if(nNextWindRecord < m_aAPStateMessages.Count)
+          int nNextAPStateRecord = nActRecord + 1;
+          if(nNextAPStateRecord < m_aAPStateMessages.Count)
           {
-            if(m_aAPStateMessages[nActRecord].Index <= m_nCurrentRecord && m_nCurrentRecord < m_aAPStateMessages[nNextWindRecord].Index)
+            if(m_aAPStateMessages[nActRecord].Index <= m_nCurrentRecord && m_nCurrentRecord < m_aAPStateMessages[nNextAPStateRecord].Index)
             {
               m_nCurrentAPStateRecord = nActRecord;
               retSubMessage = m_aAPStateMessages[nActRecord].APStateMessage;
