@@ -244,26 +244,22 @@ namespace LorneRen
 
         internal float GetPitchStickPosition()
         {
-            AxisSetting axis = m_axisPitch;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisPitch);
         }
 
         internal float GetBankStickPosition()
         {
-            AxisSetting axis = m_axisBank;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisBank);
         }
 
         internal float GetThrottleStickPosition()
         {
-            AxisSetting axis = m_axisThrottle;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisThrottle);
         }
 
         internal float GetYawStickPosition()
         {
-            AxisSetting axis = m_axisYaw;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisYaw);
         }
 
         /// <summary>
