@@ -58,7 +58,7 @@ namespace LorneRen
         /// Counts calibrated pitch, bank and yaw axes. Reaching 3 marks the joystick available.
         /// Throttle is not counted.
         /// </summary>
-        private int m_nJoystickstate;
+        private int m_nCalibratedAxes;
 
         private JoystickManager()
         {
@@ -92,7 +92,7 @@ namespace LorneRen
                 m_axisBank.m_eJoystickAxis = EJoystickAxes.Unassigned;
                 m_axisThrottle.m_eJoystickAxis = EJoystickAxes.Unassigned;
                 m_axisYaw.m_eJoystickAxis = EJoystickAxes.Unassigned;
-                m_nJoystickstate = 0;
+                m_nCalibratedAxes = 0;
                 m_bAvailable = false;
             }
             catch (Exception exc)
@@ -116,8 +116,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if(EvaluateAxis(state, m_axisPitch))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
@@ -130,8 +130,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if (EvaluateAxis(state, m_axisBank))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
@@ -154,8 +154,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if (EvaluateAxis(state, m_axisYaw))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
