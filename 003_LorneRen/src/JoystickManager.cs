@@ -74,8 +74,8 @@ namespace LorneRen
 
         internal void ShowJoystickSettings()
         {
-            JoystickManagementForm joystickManager = new JoystickManagementForm();
-            joystickManager.ShowDialog();
+            JoystickManagementForm joystickForm = new JoystickManagementForm();
+            joystickForm.ShowDialog();
         }
 
         /// <summary>
