@@ -275,7 +275,7 @@ namespace LorneRen
                 // gives 22.5 to 37.5, made negative for positive speed.
                 fPitch = Math.Min(Math.Abs(m_fActualSpeed * 1.5f), m_cfBankingMax * 1.8f) * (0.75f + (float)m_random.NextDouble() / 2);
                 fPitch = (m_fActualSpeed > 0) ? (fPitch * -1) : (fPitch);
-                m_fActualHeading = (float)m_fActualTrack;
+                m_fActualHeading = m_fActualTrack;
                 // Scales bank by 0.75 and adds noise in [-3, 3.5), e.g. bank 25 gives 18.75 plus
                 // noise.
                 fBank = fBank * 0.75f + (float)(m_random.NextDouble() / 2) - 3 + (float)(m_random.NextDouble() * 6);
