@@ -45,7 +45,7 @@ namespace LorneRen
         Random m_random = new Random();
 
         /// <summary>
-        /// One step per 1000 ms together with MoveByFlightParameters(1) means the per-step rates
+        /// One step per 1000 ms together with MoveByFlightParameters(m_cfDuration) means the per-step rates
         /// below act as per-second rates.
         /// </summary>
         const double m_cfTimerCycle = 1000;
@@ -284,7 +284,7 @@ namespace LorneRen
             // MoveByFlightParameters also changes altitude, but the next line overwrites it, so
             // altitude comes only from fNewAltitude.
             UpdateActualVector();
-            MoveByFlightParameters(1);
+            MoveByFlightParameters(m_cfDuration);
             m_fActualAltitude = fNewAltitude;
 
             // Cleared before the single value is added below, so the array does not grow every
