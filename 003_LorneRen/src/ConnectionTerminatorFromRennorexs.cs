@@ -304,7 +304,7 @@ namespace LorneRen
                                     strPropulsionCommands += ";" + commandedPropulsionPower.ToString();
                                     nSumCommandedPropulsion += commandedPropulsionPower;
                                 }
-                                strLogEntry += (";" + ((int)(nSumCommandedPropulsion / rxSensorFeed.PropulsionCommandedPowerArray.Count)).ToString()) + strPropulsionCommands;
+                                strLogEntry += (";" + (nSumCommandedPropulsion / rxSensorFeed.PropulsionCommandedPowerArray.Count).ToString()) + strPropulsionCommands;
                             }
                         }
                         strLogEntry += "\n";
