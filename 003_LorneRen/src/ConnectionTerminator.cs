@@ -161,7 +161,7 @@ namespace LorneRen
                 {
                     // Winsock error 10040 means the datagram was larger than the socket can send;
                     // every other socket error ends the loop without resending.
-                    if (e.ErrorCode == 10040)
+                    if (e.ErrorCode == (int)SocketError.MessageSize)
                     {
                         // Packet of electronic Maps (Thunderstorms or NAVAIDS) is too big
                         string strOutput = "";
