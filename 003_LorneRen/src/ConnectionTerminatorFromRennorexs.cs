@@ -75,7 +75,7 @@ namespace LorneRen
             bool bSendingResponderRequired = true;
 
             Message obtainedMessage = pcState.m_rxMsg;
-            SubMessageHeader pxMsgH = obtainedMessage.GetHeader().SimpleSubMsg.SubMsgHeader;
+            SubMessageHeader rxMsgHeader = obtainedMessage.GetHeader().SimpleSubMsg.SubMsgHeader;
             SubMessage rxSubMsgCmd = obtainedMessage.GetFirstSubMessage(ESubMsgType.Command);
             SubMessage rxSubMsgData = obtainedMessage.GetFirstSubMessage(ESubMsgType.SensorFeed);
             SubMessage rxSubAPState = obtainedMessage.GetFirstSubMessage(ESubMsgType.AutopilotState);
@@ -88,7 +88,7 @@ namespace LorneRen
 
             // This is Part I: Handle the flight locking / excel-log opening - without regarding the specific rx-data content
             m_nObtainedSystemState = pcState.m_rxMsg.GetHeader().SimpleSubMsg.SubMsgHeader.SystemState;
-            int runningReference = pxMsgH.RunningReference;
+            int runningReference = rxMsgHeader.RunningReference;
             if (((m_nObtainedSystemState & 0x1) > 0) && (m_bIsLocked == false) && (m_bMarkToLockedTranstion == false))
             {
                 //this is the flight lock case!!
@@ -97,7 +97,7 @@ namespace LorneRen
                 this.m_nTimeStampOfLastCapacityUpdate = 0;
                 this.m_fBatteryCapacity = 0.0;
 
-                m_timeLockedPhaseStarted = new DateTime(pxMsgH.CurrentPhaseStartTime);
+                m_timeLockedPhaseStarted = new DateTime(rxMsgHeader.CurrentPhaseStartTime);
                 m_strFlightLogFileName = m_strLogFilePath + m_timeLockedPhaseStarted.ToString("s").Replace(":", "-") + ".BelriNor.csv";
 
                 //extend the log file entry format here...
@@ -272,7 +272,7 @@ namespace LorneRen
                         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
                         DateTime dTTS = new DateTime(rxSensorFeed.TimeStampGeoLocation);
-                        String strLogEntry = pxMsgH.SystemState.ToString() + ";"
+                        String strLogEntry = rxMsgHeader.SystemState.ToString() + ";"
                                                 + DateTime.Now.ToString("u") + ";" + DateTime.Now.Ticks.ToString("d") + ";"
                                                 + dTTS.ToString("u") + ";" + rxSensorFeed.TimeStampGeoLocation.ToString("d") + ";"
                                                 + rxSensorFeed.Long.ToString() + ";" + rxSensorFeed.Lat.ToString() + ";"
