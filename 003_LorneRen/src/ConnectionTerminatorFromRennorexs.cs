@@ -459,7 +459,7 @@ namespace LorneRen
                 m_nExcelAPStateCurrentRow = 1;
                 m_nExcelAPCmdsCurrentRow = 1;
                 //the next workbook starts without a last row to compare with
-                m_strAPStateCmd = "";
+                m_strLastAPState = "";
                 m_strLastAPCmd = "";
 
                 m_excelWorksheetFlightStats = null;
@@ -566,14 +566,14 @@ namespace LorneRen
                             nDataRowOut = m_nExcelFlightDataCurrentRow++;
                             break;
                         case EExcelWorksheet.APState:
-                            if (!m_strAPStateCmd.Equals(strLineOut))
+                            if (!m_strLastAPState.Equals(strLineOut))
                             {
                                 workSheetOut = m_excelWorksheetAPState;
                                 nDataRowOut = m_nExcelAPStateCurrentRow;
                                 m_nExcelAPStateCurrentRow++;
                                 strLineStarter = m_nExcelFlightDataCurrentRow.ToString();
                             }
-                            m_strAPStateCmd = strLineOut;
+                            m_strLastAPState = strLineOut;
                             break;
                         case EExcelWorksheet.APCmds:
                             if (!m_strLastAPCmd.Equals(strLineOut))
@@ -761,7 +761,7 @@ namespace LorneRen
         ExcelWorksheet m_excelWorksheetAPState;
         ExcelWorksheet m_excelWorksheetAPCmds;
 
-        String m_strAPStateCmd = "";
+        String m_strLastAPState = "";
         String m_strLastAPCmd = "";
 
         long m_nTimeStampOfLastCapacityUpdate;
