@@ -47,7 +47,7 @@ namespace LorneRen
     /// <summary>
     /// Starts with an empty handler so the event can be raised without a null check.
     /// </summary>
-    public event NewDataReadyHandler NewReplayDataReady = delegate (FlightData.SingleFeederRecord b, ReplayFlightData.EEvent e) { };
+    public event NewDataReadyHandler NewReplayDataReady = delegate (FlightData.SingleFeederRecord feederRecord, ReplayFlightData.EEvent eEvent) { };
 
     EEvent m_eEventToBeNotified = EEvent.None;
 
