@@ -29,7 +29,7 @@ namespace LorneRen
         protected IPEndPoint m_endPointServerRemote = new IPEndPoint(0, 0);
 
         public MessageDispatcher Dispatcher { get { return (m_msgDispatcher); } }
-        public delegate void NewFeedHandler(FlightData.SingleFeederRecord feederRecord, string strFormSource);
+        public delegate void NewFeedHandler(FlightData.SingleFeederRecord feederRecord, string strFromSource);
         protected UdpClient                 m_serverUdpResponder;
         protected MessageDispatcher         m_msgDispatcher = new MessageDispatcher();
         protected int                       m_nTxRunningReference;
@@ -115,10 +115,10 @@ namespace LorneRen
         }
 
         public event NewFeedHandler UpdateObtainedFeedDataOnGUI;
-        protected void OnUpdateObtainedFeedDataOnGUI(FlightData.SingleFeederRecord feederRecord, string strFormSource)
+        protected void OnUpdateObtainedFeedDataOnGUI(FlightData.SingleFeederRecord feederRecord, string strFromSource)
         {
             // With no subscribers, nothing is invoked.
-            UpdateObtainedFeedDataOnGUI?.Invoke(feederRecord, strFormSource);
+            UpdateObtainedFeedDataOnGUI?.Invoke(feederRecord, strFromSource);
         }
 
         protected void SendRespondingMessage(int nResponseToRunningReference)
