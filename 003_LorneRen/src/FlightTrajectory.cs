@@ -230,17 +230,17 @@ namespace LorneRen
                 }
 
                 float fdVs = TargetVs - m_fActualVSpeed;
-                float fVsEHeadway = m_cfVSpdRate;
-                float fdeltaHeadway = fVsEHeadway;
-                if (Math.Abs(fdVs) < Math.Abs(fdeltaHeadway))
+                float fVsRate = m_cfVSpdRate;
+                float fVsAcceleration = fVsRate;
+                if (Math.Abs(fdVs) < Math.Abs(fVsAcceleration))
                 {
-                    fdeltaHeadway = fdVs;
+                    fVsAcceleration = fdVs;
                 }
                 else
                 {
-                    fdeltaHeadway = (fdVs > 0) ? (fdeltaHeadway) : (fdeltaHeadway * -1);
+                    fVsAcceleration = (fdVs > 0) ? (fVsAcceleration) : (fVsAcceleration * -1);
                 }
-                m_fActualVSpeed += fdeltaHeadway;
+                m_fActualVSpeed += fVsAcceleration;
 
                 float fdAltitude = TargetAlt - m_fActualAltitude;
                 // Within 0.5 the altitude snaps to the target and both vertical speeds are zeroed.
@@ -251,7 +251,7 @@ namespace LorneRen
                     float fDir = (fdAltitude > 0) ? (1) : (-1);
                     if (Math.Abs(m_fActualVSpeed) < 0.1f)
                     {
-                        m_fActualVSpeed = fDir * fVsEHeadway;
+                        m_fActualVSpeed = fDir * fVsRate;
                     }
                     float fVs = m_fActualVSpeed;
                     // The step is clamped to the remaining difference, e.g. 1.2 left at vertical
