@@ -29,8 +29,8 @@ namespace LorneRen
         protected IPEndPoint m_endPointServerRemote = new IPEndPoint(0, 0);
 
         public MessageDispatcher Dispatcher { get { return (m_msgDispatcher); } }
-        public delegate void NewFeedHandler(FlightData.SingleFeederRecord feederRecord, string strFormSource);
-        protected UdpClient                 m_serverUdbResponder;
+        public delegate void NewFeedHandler(FlightData.SingleFeederRecord feederRecord, string strFromSource);
+        protected UdpClient                 m_serverUdpResponder;
         protected MessageDispatcher         m_msgDispatcher = new MessageDispatcher();
         protected int                       m_nTxRunningReference;
         /// <summary>
@@ -42,9 +42,9 @@ namespace LorneRen
         protected String                    m_strExternalPort = "";
         protected MessageHub                m_msgHub;
 
-        public ConnectionTerminator(UdpClient serverUdbResponder, MainFrame mainFrame, MessageHub msgHub)
+        public ConnectionTerminator(UdpClient serverUdpResponder, MainFrame mainFrame, MessageHub msgHub)
         {
-            m_serverUdbResponder      = serverUdbResponder;
+            m_serverUdpResponder      = serverUdpResponder;
             m_mainFrame                 = mainFrame;
             // This sets invariant culture only on the thread that runs the constructor, not on
             // threads that later call ProcessMsg.
@@ -115,10 +115,10 @@ namespace LorneRen
         }
 
         public event NewFeedHandler UpdateObtainedFeedDataOnGUI;
-        protected void OnUpdateObtainedFeedDataOnGUI(FlightData.SingleFeederRecord feederRecord, string strFormSource)
+        protected void OnUpdateObtainedFeedDataOnGUI(FlightData.SingleFeederRecord feederRecord, string strFromSource)
         {
             // With no subscribers, nothing is invoked.
-            UpdateObtainedFeedDataOnGUI?.Invoke(feederRecord, strFormSource);
+            UpdateObtainedFeedDataOnGUI?.Invoke(feederRecord, strFromSource);
         }
 
         protected void SendRespondingMessage(int nResponseToRunningReference)
@@ -155,13 +155,13 @@ namespace LorneRen
                 byte[] responseMsgBytes = responseMsg.SerializeToByteStream("00000000", m_nTxRunningReference, nResponseToRunningReference, 0, out nNumBytesTotalToSend);
                 try
                 {
-                    m_serverUdbResponder.Send(responseMsgBytes, responseMsgBytes.Length, m_endPointServerRemote);
+                    m_serverUdpResponder.Send(responseMsgBytes, responseMsgBytes.Length, m_endPointServerRemote);
                 }
                 catch (SocketException e)
                 {
                     // Winsock error 10040 means the datagram was larger than the socket can send;
                     // every other socket error ends the loop without resending.
-                    if (e.ErrorCode == 10040)
+                    if (e.ErrorCode == (int)SocketError.MessageSize)
                     {
                         // Packet of electronic Maps (Thunderstorms or NAVAIDS) is too big
                         string strOutput = "";

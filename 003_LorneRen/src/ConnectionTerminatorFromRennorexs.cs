@@ -25,7 +25,7 @@ namespace LorneRen
             FlightStats,
         }
 
-        public ConnectionTerminatorFromRennorexs(UdpClient serverUdbResponder, MainFrame mainFrame, MessageHub msgHub) : base(serverUdbResponder, mainFrame, msgHub)
+        public ConnectionTerminatorFromRennorexs(UdpClient serverUdpResponder, MainFrame mainFrame, MessageHub msgHub) : base(serverUdpResponder, mainFrame, msgHub)
         {
             CommonLogWriter.WriteLogEntry(true, () => "ConnectionTerminatorFromRennorexs constructor\n");
             m_msgDispatcher.RxFileTransferReceived += HandleFileTransfer;
@@ -61,8 +61,8 @@ namespace LorneRen
             ConnectionTerminatorProcessingArguments pcState = (ConnectionTerminatorProcessingArguments)state;
 
             Message rxMsg = pcState.m_rxMsg;
-            bool timeJump;
-            if (ExtractRemoteEndPoint(pcState.m_remoteServerEndpoint, out timeJump) && m_mainFrame != null)
+            bool bHasEndPointChanged;
+            if (ExtractRemoteEndPoint(pcState.m_remoteServerEndpoint, out bHasEndPointChanged) && m_mainFrame != null)
             {
                 //update main frame here
                 ThreadHelperClass.SetText(m_mainFrame, m_mainFrame.textBoxEXIP1, m_strExternalIP);
@@ -75,7 +75,7 @@ namespace LorneRen
             bool bSendingResponderRequired = true;
 
             Message obtainedMessage = pcState.m_rxMsg;
-            SubMessageHeader pxMsgH = obtainedMessage.GetHeader().SimpleSubMsg.SubMsgHeader;
+            SubMessageHeader rxMsgHeader = obtainedMessage.GetHeader().SimpleSubMsg.SubMsgHeader;
             SubMessage rxSubMsgCmd = obtainedMessage.GetFirstSubMessage(ESubMsgType.Command);
             SubMessage rxSubMsgData = obtainedMessage.GetFirstSubMessage(ESubMsgType.SensorFeed);
             SubMessage rxSubAPState = obtainedMessage.GetFirstSubMessage(ESubMsgType.AutopilotState);
@@ -88,7 +88,7 @@ namespace LorneRen
 
             // This is Part I: Handle the flight locking / excel-log opening - without regarding the specific rx-data content
             m_nObtainedSystemState = pcState.m_rxMsg.GetHeader().SimpleSubMsg.SubMsgHeader.SystemState;
-            int runningReference = pxMsgH.RunningReference;
+            int runningReference = rxMsgHeader.RunningReference;
             if (((m_nObtainedSystemState & 0x1) > 0) && (m_bIsLocked == false) && (m_bMarkToLockedTranstion == false))
             {
                 //this is the flight lock case!!
@@ -97,7 +97,7 @@ namespace LorneRen
                 this.m_nTimeStampOfLastCapacityUpdate = 0;
                 this.m_fBatteryCapacity = 0.0;
 
-                m_timeLockedPhaseStarted = new DateTime(pxMsgH.CurrentPhaseStartTime);
+                m_timeLockedPhaseStarted = new DateTime(rxMsgHeader.CurrentPhaseStartTime);
                 m_strFlightLogFileName = m_strLogFilePath + m_timeLockedPhaseStarted.ToString("s").Replace(":", "-") + ".BelriNor.csv";
 
                 //extend the log file entry format here...
@@ -272,7 +272,7 @@ namespace LorneRen
                         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
                         DateTime dTTS = new DateTime(rxSensorFeed.TimeStampGeoLocation);
-                        String strLogEntry = pxMsgH.SystemState.ToString() + ";"
+                        String strLogEntry = rxMsgHeader.SystemState.ToString() + ";"
                                                 + DateTime.Now.ToString("u") + ";" + DateTime.Now.Ticks.ToString("d") + ";"
                                                 + dTTS.ToString("u") + ";" + rxSensorFeed.TimeStampGeoLocation.ToString("d") + ";"
                                                 + rxSensorFeed.Long.ToString() + ";" + rxSensorFeed.Lat.ToString() + ";"
@@ -304,7 +304,7 @@ namespace LorneRen
                                     strPropulsionCommands += ";" + commandedPropulsionPower.ToString();
                                     nSumCommandedPropulsion += commandedPropulsionPower;
                                 }
-                                strLogEntry += (";" + ((int)(nSumCommandedPropulsion / rxSensorFeed.PropulsionCommandedPowerArray.Count)).ToString()) + strPropulsionCommands;
+                                strLogEntry += (";" + (nSumCommandedPropulsion / rxSensorFeed.PropulsionCommandedPowerArray.Count).ToString()) + strPropulsionCommands;
                             }
                         }
                         strLogEntry += "\n";
@@ -459,7 +459,7 @@ namespace LorneRen
                 m_nExcelAPStateCurrentRow = 1;
                 m_nExcelAPCmdsCurrentRow = 1;
                 //the next workbook starts without a last row to compare with
-                m_strAPStateCmd = "";
+                m_strLastAPState = "";
                 m_strLastAPCmd = "";
 
                 m_excelWorksheetFlightStats = null;
@@ -566,14 +566,14 @@ namespace LorneRen
                             nDataRowOut = m_nExcelFlightDataCurrentRow++;
                             break;
                         case EExcelWorksheet.APState:
-                            if (!m_strAPStateCmd.Equals(strLineOut))
+                            if (!m_strLastAPState.Equals(strLineOut))
                             {
                                 workSheetOut = m_excelWorksheetAPState;
                                 nDataRowOut = m_nExcelAPStateCurrentRow;
                                 m_nExcelAPStateCurrentRow++;
                                 strLineStarter = m_nExcelFlightDataCurrentRow.ToString();
                             }
-                            m_strAPStateCmd = strLineOut;
+                            m_strLastAPState = strLineOut;
                             break;
                         case EExcelWorksheet.APCmds:
                             if (!m_strLastAPCmd.Equals(strLineOut))
@@ -761,7 +761,7 @@ namespace LorneRen
         ExcelWorksheet m_excelWorksheetAPState;
         ExcelWorksheet m_excelWorksheetAPCmds;
 
-        String m_strAPStateCmd = "";
+        String m_strLastAPState = "";
         String m_strLastAPCmd = "";
 
         long m_nTimeStampOfLastCapacityUpdate;

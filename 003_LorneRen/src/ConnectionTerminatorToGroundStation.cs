@@ -72,11 +72,11 @@ namespace LorneRen
         List<SubMessage> m_aTxSubMsgStoredNavigationData = new List<SubMessage>();
 
         public ConnectionTerminatorToGroundStation(
-            UdpClient serverUdbResponder,
+            UdpClient serverUdpResponder,
             MainFrame mainFrame,
             MessageHub msgHub,
             List<SubMessage> aTxSubMsgNewNavigationData)
-            : base(serverUdbResponder, mainFrame, msgHub)
+            : base(serverUdpResponder, mainFrame, msgHub)
         {
             // Only the list reference is kept, so later changes made by the caller are seen by
             // DispatchUpdatedNavigationData.
@@ -125,9 +125,9 @@ namespace LorneRen
             ConnectionTerminatorProcessingArguments tPA = (ConnectionTerminatorProcessingArguments)threadArg;
 
             EarthConnectorPortableLib.Message rxMsg = tPA.m_rxMsg;
-            bool bIsRemoteEP2 = false;
+            bool bHasEndPointChanged = false;
 
-            if(ExtractRemoteEndPoint(tPA.m_remoteServerEndpoint, out bIsRemoteEP2))
+            if(ExtractRemoteEndPoint(tPA.m_remoteServerEndpoint, out bHasEndPointChanged))
             {
                 if (m_mainFrame != null)
                 {

@@ -45,7 +45,7 @@ namespace LorneRen
         Random m_random = new Random();
 
         /// <summary>
-        /// One step per 1000 ms together with MoveByFlightParameters(1) means the per-step rates
+        /// One step per 1000 ms together with MoveByFlightParameters(m_cfDuration) means the per-step rates
         /// below act as per-second rates.
         /// </summary>
         const double m_cfTimerCycle = 1000;
@@ -230,17 +230,17 @@ namespace LorneRen
                 }
 
                 float fdVs = TargetVs - m_fActualVSpeed;
-                float fVsEHeadway = m_cfVSpdRate;
-                float fdeltaHeadway = fVsEHeadway;
-                if (Math.Abs(fdVs) < Math.Abs(fdeltaHeadway))
+                float fVsRate = m_cfVSpdRate;
+                float fVsAcceleration = fVsRate;
+                if (Math.Abs(fdVs) < Math.Abs(fVsAcceleration))
                 {
-                    fdeltaHeadway = fdVs;
+                    fVsAcceleration = fdVs;
                 }
                 else
                 {
-                    fdeltaHeadway = (fdVs > 0) ? (fdeltaHeadway) : (fdeltaHeadway * -1);
+                    fVsAcceleration = (fdVs > 0) ? (fVsAcceleration) : (fVsAcceleration * -1);
                 }
-                m_fActualVSpeed += fdeltaHeadway;
+                m_fActualVSpeed += fVsAcceleration;
 
                 float fdAltitude = TargetAlt - m_fActualAltitude;
                 // Within 0.5 the altitude snaps to the target and both vertical speeds are zeroed.
@@ -251,7 +251,7 @@ namespace LorneRen
                     float fDir = (fdAltitude > 0) ? (1) : (-1);
                     if (Math.Abs(m_fActualVSpeed) < 0.1f)
                     {
-                        m_fActualVSpeed = fDir * fVsEHeadway;
+                        m_fActualVSpeed = fDir * fVsRate;
                     }
                     float fVs = m_fActualVSpeed;
                     // The step is clamped to the remaining difference, e.g. 1.2 left at vertical
@@ -275,7 +275,7 @@ namespace LorneRen
                 // gives 22.5 to 37.5, made negative for positive speed.
                 fPitch = Math.Min(Math.Abs(m_fActualSpeed * 1.5f), m_cfBankingMax * 1.8f) * (0.75f + (float)m_random.NextDouble() / 2);
                 fPitch = (m_fActualSpeed > 0) ? (fPitch * -1) : (fPitch);
-                m_fActualHeading = (float)m_fActualTrack;
+                m_fActualHeading = m_fActualTrack;
                 // Scales bank by 0.75 and adds noise in [-3, 3.5), e.g. bank 25 gives 18.75 plus
                 // noise.
                 fBank = fBank * 0.75f + (float)(m_random.NextDouble() / 2) - 3 + (float)(m_random.NextDouble() * 6);
@@ -284,7 +284,7 @@ namespace LorneRen
             // MoveByFlightParameters also changes altitude, but the next line overwrites it, so
             // altitude comes only from fNewAltitude.
             UpdateActualVector();
-            MoveByFlightParameters(1);
+            MoveByFlightParameters(m_cfDuration);
             m_fActualAltitude = fNewAltitude;
 
             // Cleared before the single value is added below, so the array does not grow every

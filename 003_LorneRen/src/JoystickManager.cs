@@ -58,7 +58,7 @@ namespace LorneRen
         /// Counts calibrated pitch, bank and yaw axes. Reaching 3 marks the joystick available.
         /// Throttle is not counted.
         /// </summary>
-        private int m_nJoystickstate;
+        private int m_nCalibratedAxes;
 
         private JoystickManager()
         {
@@ -74,8 +74,8 @@ namespace LorneRen
 
         internal void ShowJoystickSettings()
         {
-            JoystickManagementForm joystickManager = new JoystickManagementForm();
-            joystickManager.ShowDialog();
+            JoystickManagementForm joystickForm = new JoystickManagementForm();
+            joystickForm.ShowDialog();
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace LorneRen
                 m_axisBank.m_eJoystickAxis = EJoystickAxes.Unassigned;
                 m_axisThrottle.m_eJoystickAxis = EJoystickAxes.Unassigned;
                 m_axisYaw.m_eJoystickAxis = EJoystickAxes.Unassigned;
-                m_nJoystickstate = 0;
+                m_nCalibratedAxes = 0;
                 m_bAvailable = false;
             }
             catch (Exception exc)
@@ -116,8 +116,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if(EvaluateAxis(state, m_axisPitch))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
@@ -130,8 +130,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if (EvaluateAxis(state, m_axisBank))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
@@ -154,8 +154,8 @@ namespace LorneRen
             m_joystick.GetCurrentState(ref state);
             if (EvaluateAxis(state, m_axisYaw))
             {
-                m_nJoystickstate++;
-                if (m_nJoystickstate == 3)
+                m_nCalibratedAxes++;
+                if (m_nCalibratedAxes == 3)
                     m_bAvailable = true;
                 return true;
             }
@@ -244,26 +244,22 @@ namespace LorneRen
 
         internal float GetPitchStickPosition()
         {
-            AxisSetting axis = m_axisPitch;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisPitch);
         }
 
         internal float GetBankStickPosition()
         {
-            AxisSetting axis = m_axisBank;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisBank);
         }
 
         internal float GetThrottleStickPosition()
         {
-            AxisSetting axis = m_axisThrottle;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisThrottle);
         }
 
         internal float GetYawStickPosition()
         {
-            AxisSetting axis = m_axisYaw;
-            return ReadAxisValue(axis);
+            return ReadAxisValue(m_axisYaw);
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace LorneRen
     /// <summary>
     /// Starts with an empty handler so the event can be raised without a null check.
     /// </summary>
-    public event NewDataReadyHandler NewReplayDataReady = delegate (FlightData.SingleFeederRecord b, ReplayFlightData.EEvent e) { };
+    public event NewDataReadyHandler NewReplayDataReady = delegate (FlightData.SingleFeederRecord feederRecord, ReplayFlightData.EEvent eEvent) { };
 
     EEvent m_eEventToBeNotified = EEvent.None;
 
@@ -547,10 +547,10 @@ namespace LorneRen
         {
           bool bTransmit = false;
 
-          int nNextWindRecord = m_nCurrentMAVLinkStatusRecord + 1;
-          if(nNextWindRecord < m_aMavlinkStatusMessages.Count)
+          int nNextStatusRecord = m_nCurrentMAVLinkStatusRecord + 1;
+          if(nNextStatusRecord < m_aMavlinkStatusMessages.Count)
           {
-            if(m_nCurrentRecord < m_aMavlinkStatusMessages[nNextWindRecord].Index)
+            if(m_nCurrentRecord < m_aMavlinkStatusMessages[nNextStatusRecord].Index)
             {
               bTransmit = true;
             }
@@ -612,10 +612,10 @@ namespace LorneRen
         // the first state's Index.
         for(int nActRecord = nFrom; nActRecord != nTo; nActRecord += nDirection)
         {
-          int nNextWindRecord = nActRecord + 1;
-          if(nNextWindRecord < m_aAPStateMessages.Count)
+          int nNextAPStateRecord = nActRecord + 1;
+          if(nNextAPStateRecord < m_aAPStateMessages.Count)
           {
-            if(m_aAPStateMessages[nActRecord].Index <= m_nCurrentRecord && m_nCurrentRecord < m_aAPStateMessages[nNextWindRecord].Index)
+            if(m_aAPStateMessages[nActRecord].Index <= m_nCurrentRecord && m_nCurrentRecord < m_aAPStateMessages[nNextAPStateRecord].Index)
             {
               m_nCurrentAPStateRecord = nActRecord;
               retSubMessage = m_aAPStateMessages[nActRecord].APStateMessage;
