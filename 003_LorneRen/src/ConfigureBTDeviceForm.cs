@@ -77,7 +77,7 @@ namespace LorneRen
 
             // Both timers raise their events on the dialog's thread, so a probe and the handling of
             // a reply never run at the same time.
-            m_timerBaudDetection.Elapsed += m_timerUpdateLivePosition_Elapsed;
+            m_timerBaudDetection.Elapsed += m_timerBaudDetection_Elapsed;
             m_timerBaudDetection.AutoReset = true;
             m_timerBaudDetection.Interval = 1000;
             m_timerBaudDetection.SynchronizingObject = this;
@@ -104,7 +104,7 @@ namespace LorneRen
             }
         }
 
-        private void m_timerUpdateLivePosition_Elapsed(object sender, ElapsedEventArgs e)
+        private void m_timerBaudDetection_Elapsed(object sender, ElapsedEventArgs e)
         {
             if (m_bBaudDetectionIsRunning)
             {
