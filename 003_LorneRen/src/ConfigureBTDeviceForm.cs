@@ -34,7 +34,7 @@ namespace LorneRen
         private System.Timers.Timer m_timerBaudDetection = new System.Timers.Timer();
         private System.Timers.Timer m_timerResponseAwaiting = new System.Timers.Timer();
 
-        private int m_nCurrentBaudRate;
+        private int m_nCurrentBaudRateIndex;
         private bool m_bBaudDetectionIsRunning;
 
         private bool m_bConnectionValid;
@@ -108,9 +108,9 @@ namespace LorneRen
         {
             if (m_bBaudDetectionIsRunning)
             {
-                m_nCurrentBaudRate++;
+                m_nCurrentBaudRateIndex++;
 
-                if (m_nCurrentBaudRate < m_aSupportedBaudRates.Length)
+                if (m_nCurrentBaudRateIndex < m_aSupportedBaudRates.Length)
                 {
                     CheckNextBaudRate();
                 }
@@ -220,7 +220,7 @@ namespace LorneRen
                     }
                     else if (m_strResponse.StartsWith("OK"))
                     {
-                        // Stopping the detection timer here freezes m_nCurrentBaudRate on the rate
+                        // Stopping the detection timer here freezes m_nCurrentBaudRateIndex on the rate
                         // that answered. The status text and the open port both rely on that
                         // index.
                         m_bBaudDetectionIsRunning = false;
@@ -228,7 +228,7 @@ namespace LorneRen
 
                         labelCOMStatus.BeginInvoke(new Action(() =>
                         {
-                            labelCOMStatus.Text = "Baud rate determined: " + m_aSupportedBaudRates[m_nCurrentBaudRate].Item1.ToString();
+                            labelCOMStatus.Text = "Baud rate determined: " + m_aSupportedBaudRates[m_nCurrentBaudRateIndex].Item1.ToString();
                         }));
 
                         m_bConnectionValid = true;
@@ -262,7 +262,7 @@ namespace LorneRen
         {
             m_bBaudDetectionIsRunning = true;
             // Every detection starts again at the first entry of the table.
-            m_nCurrentBaudRate = 0;
+            m_nCurrentBaudRateIndex = 0;
             // The 1 s timer advances to the next rate. The first rate is probed right away instead
             // of after the first tick.
             m_timerBaudDetection.Start();
@@ -283,7 +283,7 @@ namespace LorneRen
 
                 // The port stays open while the rate changes, so each probe reuses the same
                 // handle.
-                m_port.BaudRate = m_aSupportedBaudRates[m_nCurrentBaudRate].Item1;
+                m_port.BaudRate = m_aSupportedBaudRates[m_nCurrentBaudRateIndex].Item1;
 
                 WriteAndPrepareResponse("AT", 2);
             }
