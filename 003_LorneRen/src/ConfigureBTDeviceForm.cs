@@ -165,9 +165,9 @@ namespace LorneRen
 
                     if (m_strResponse.StartsWith("OKsetname"))
                     {
-                        labelLabelAppendix.BeginInvoke(new Action(() =>
+                        labelStateName.BeginInvoke(new Action(() =>
                         {
-                            labelLabelAppendix.Text = "done! (" + m_strName + ")";
+                            labelStateName.Text = "done! (" + m_strName + ")";
                         }));
 
                         string strNewPin = "1234";
@@ -308,7 +308,7 @@ namespace LorneRen
                 {
                     buttonProgram.Enabled = false;
 
-                    labelLabelAppendix.Text = "";
+                    labelStateName.Text = "";
                     labelStatePIN.Text = "";
                     labelStateBaudrate.Text = "";
                     labelCOMStatus.Text = "Programming started...";
@@ -322,9 +322,9 @@ namespace LorneRen
                         m_strName += "_" + textBoxAppendix.Text;
                     }
 
-                    labelLabelAppendix.BeginInvoke(new Action(() =>
+                    labelStateName.BeginInvoke(new Action(() =>
                     {
-                        labelLabelAppendix.Text = "...";
+                        labelStateName.Text = "...";
                     }));
 
                     // The expected length 9 matches "OKsetname". Its reply starts the PIN step in
@@ -387,7 +387,7 @@ namespace LorneRen
             this.textBoxPassword = new System.Windows.Forms.TextBox();
             this.textBoxAppendix = new System.Windows.Forms.TextBox();
             this.labelStateBaudrate = new System.Windows.Forms.Label();
-            this.labelLabelAppendix = new System.Windows.Forms.Label();
+            this.labelStateName = new System.Windows.Forms.Label();
             this.labelStatePIN = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -498,14 +498,14 @@ namespace LorneRen
             this.labelStateBaudrate.TabIndex = 10;
             this.labelStateBaudrate.Text = "-";
             // 
-            // labelLabelAppendix
+            // labelStateName
             // 
-            this.labelLabelAppendix.AutoSize = true;
-            this.labelLabelAppendix.Location = new System.Drawing.Point(371, 270);
-            this.labelLabelAppendix.Name = "labelLabelAppendix";
-            this.labelLabelAppendix.Size = new System.Drawing.Size(10, 13);
-            this.labelLabelAppendix.TabIndex = 10;
-            this.labelLabelAppendix.Text = "-";
+            this.labelStateName.AutoSize = true;
+            this.labelStateName.Location = new System.Drawing.Point(371, 270);
+            this.labelStateName.Name = "labelStateName";
+            this.labelStateName.Size = new System.Drawing.Size(10, 13);
+            this.labelStateName.TabIndex = 10;
+            this.labelStateName.Text = "-";
             // 
             // labelStatePIN
             // 
@@ -522,7 +522,7 @@ namespace LorneRen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(527, 370);
             this.Controls.Add(this.labelStatePIN);
-            this.Controls.Add(this.labelLabelAppendix);
+            this.Controls.Add(this.labelStateName);
             this.Controls.Add(this.labelStateBaudrate);
             this.Controls.Add(this.textBoxAppendix);
             this.Controls.Add(this.textBoxPassword);
@@ -556,7 +556,7 @@ namespace LorneRen
         private System.Windows.Forms.TextBox textBoxPassword;
         private System.Windows.Forms.TextBox textBoxAppendix;
         private System.Windows.Forms.Label labelStateBaudrate;
-        private System.Windows.Forms.Label labelLabelAppendix;
+        private System.Windows.Forms.Label labelStateName;
         private System.Windows.Forms.Label labelStatePIN;
     }
 }

@@ -68,7 +68,7 @@ namespace LorneRen.Tests
                 buttonProgram.PerformClick();
                 Assert.True(WaitFor(() => Text(form, "labelCOMStatus") == "Programming finished!", 8000),
                     "status: " + Text(form, "labelCOMStatus") + "; stand-in: " + standinLog);
-                Assert.Matches(@"^done! \(MAVLINK\d{4}_T\)$", Text(form, "labelLabelAppendix"));
+                Assert.Matches(@"^done! \(MAVLINK\d{4}_T\)$", Text(form, "labelStateName"));
                 Assert.Equal("done!", Text(form, "labelStatePIN"));
                 Assert.Equal("done!", Text(form, "labelStateBaudrate"));
                 Assert.Contains("'AT+PIN4321' -> 'OKsetPIN'", standinLog.ToString());
