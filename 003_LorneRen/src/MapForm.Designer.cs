@@ -25,7 +25,7 @@ namespace LorneRen
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MapForm));
-            this.checkBoxLifePosition = new System.Windows.Forms.CheckBox();
+            this.checkBoxLivePosition = new System.Windows.Forms.CheckBox();
             this.buttonShowDuplicatedFrequencies = new System.Windows.Forms.Button();
             this.buttonZoomMinus = new System.Windows.Forms.Button();
             this.buttonZoomPlus = new System.Windows.Forms.Button();
@@ -64,17 +64,17 @@ namespace LorneRen
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxTopo)).BeginInit();
             this.SuspendLayout();
             // 
-            // checkBoxLifePosition
+            // checkBoxLivePosition
             // 
-            this.checkBoxLifePosition.AutoSize = true;
-            this.checkBoxLifePosition.Location = new System.Drawing.Point(629, 9);
-            this.checkBoxLifePosition.Margin = new System.Windows.Forms.Padding(3, 9, 10, 3);
-            this.checkBoxLifePosition.Name = "checkBoxLifePosition";
-            this.checkBoxLifePosition.Size = new System.Drawing.Size(86, 17);
-            this.checkBoxLifePosition.TabIndex = 8;
-            this.checkBoxLifePosition.Text = "Live Position";
-            this.checkBoxLifePosition.UseVisualStyleBackColor = true;
-            this.checkBoxLifePosition.CheckedChanged += new System.EventHandler(this.checkBoxLifePosition_CheckedChanged);
+            this.checkBoxLivePosition.AutoSize = true;
+            this.checkBoxLivePosition.Location = new System.Drawing.Point(629, 9);
+            this.checkBoxLivePosition.Margin = new System.Windows.Forms.Padding(3, 9, 10, 3);
+            this.checkBoxLivePosition.Name = "checkBoxLivePosition";
+            this.checkBoxLivePosition.Size = new System.Drawing.Size(86, 17);
+            this.checkBoxLivePosition.TabIndex = 8;
+            this.checkBoxLivePosition.Text = "Live Position";
+            this.checkBoxLivePosition.UseVisualStyleBackColor = true;
+            this.checkBoxLivePosition.CheckedChanged += new System.EventHandler(this.checkBoxLivePosition_CheckedChanged);
             // 
             // buttonShowDuplicatedFrequencies
             // 
@@ -330,7 +330,7 @@ namespace LorneRen
             this.flowLayoutPanel2.Controls.Add(this.buttonAddRunway);
             this.flowLayoutPanel2.Controls.Add(this.buttonZoomPlus);
             this.flowLayoutPanel2.Controls.Add(this.buttonZoomMinus);
-            this.flowLayoutPanel2.Controls.Add(this.checkBoxLifePosition);
+            this.flowLayoutPanel2.Controls.Add(this.checkBoxLivePosition);
             this.flowLayoutPanel2.Controls.Add(this.buttonShowDuplicatedFrequencies);
             this.flowLayoutPanel2.Controls.Add(this.buttonPrintNavigationData);
             this.flowLayoutPanel2.Controls.Add(this.buttonEditNavaids);
@@ -443,7 +443,7 @@ namespace LorneRen
         private System.Windows.Forms.Label labelSelectedObjectType;
         private System.Windows.Forms.Button buttonRelocate;
         private System.Windows.Forms.Button buttonShowDuplicatedFrequencies;
-        private System.Windows.Forms.CheckBox checkBoxLifePosition;
+        private System.Windows.Forms.CheckBox checkBoxLivePosition;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
         private System.Windows.Forms.Button buttonPrintNavigationData;
         private System.Windows.Forms.Button buttonEditNavaids;

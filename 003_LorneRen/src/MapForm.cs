@@ -580,9 +580,9 @@ namespace LorneRen
             this.ActiveControl = propertyGrid;
         }
         //...............................
-        private void checkBoxLifePosition_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxLivePosition_CheckedChanged(object sender, EventArgs e)
         {
-            if (checkBoxLifePosition.Checked)
+            if (checkBoxLivePosition.Checked)
             {
                 m_timerUpdateLivePosition.Start();
             }

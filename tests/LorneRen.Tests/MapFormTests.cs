@@ -424,7 +424,7 @@ namespace LorneRen.Tests
                 Relay.Exchange(device, Relay.NewMessage(true, 0, Relay.Feed(46.5, 7.5)), 1);
                 OnStaThread(form =>
                 {
-                    CheckBox live = Get<CheckBox>(form, "checkBoxLifePosition");
+                    CheckBox live = Get<CheckBox>(form, "checkBoxLivePosition");
                     live.Checked = true;
                     for (int i = 0; i < 40 && Map(form).Position.Lat != 46.5; i++)
                         ConfigureBTDeviceFormTests.Pump(100);
