@@ -65,86 +65,86 @@ namespace LorneRen
         public void UpdateUniqueFrequencyList()
         {
             DuplicatedFrequencies.Clear();
-            List<FrequencyRecord> l = new List<FrequencyRecord>();
-            List<string> m = new List<string>();
+            List<FrequencyRecord> aRecords = new List<FrequencyRecord>();
+            List<string> aUsedFrequencies = new List<string>();
             foreach (PropertyGridNavAid e in AllNavAids)
             {
                 // Empty frequencies are left out, so several entries without a radio beacon are
                 // never reported as a clash.
                 if (e.Freq.Length > 0)
                 {
-                    l.Add(new FrequencyRecord { Freq = e.Freq, Description = "Navaid=" + e.ID + "; Freq=" + e.Freq }); 
+                    aRecords.Add(new FrequencyRecord { Freq = e.Freq, Description = "Navaid=" + e.ID + "; Freq=" + e.Freq }); 
                 }
             }
             foreach (PropertyGridAirport f in AllAirports)
             {
                 if (f.Freq.Length > 0)
                 {
-                    l.Add(new FrequencyRecord { Freq = f.Freq, Description = "Airport=" + f.Code + "; Freq=" + f.Freq });
+                    aRecords.Add(new FrequencyRecord { Freq = f.Freq, Description = "Airport=" + f.Code + "; Freq=" + f.Freq });
                 }
             }
             foreach (PropertyGridRunway g in AllRunways)
             {
                 if (g.PrimaryFreq.Length > 0)
                 {
-                    l.Add(new FrequencyRecord { Freq = g.PrimaryFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.PrimaryID + "; Freq=" + g.PrimaryFreq });
+                    aRecords.Add(new FrequencyRecord { Freq = g.PrimaryFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.PrimaryID + "; Freq=" + g.PrimaryFreq });
                 }
                 if (g.ReverseFreq.Length > 0)
                 {
-                    l.Add(new FrequencyRecord { Freq = g.ReverseFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.ReverseID + "; Freq=" + g.ReverseFreq });
+                    aRecords.Add(new FrequencyRecord { Freq = g.ReverseFreq, Description = "Airport=" + g.LinkedToAirport + "; Runway=" + g.ReverseID + "; Freq=" + g.ReverseFreq });
                 }
             }
-            m.AddRange(l.Select(f => f.Freq));
+            aUsedFrequencies.AddRange(aRecords.Select(f => f.Freq));
                         
             // Each record is projected twice, keyed once by its frequency and once by its
             // description, then grouped by key. Any group with two or more entries marks all its
             // records. For example, navaid A on 113.10 and airport B on 113.10 share the key
             // "113.10", so both descriptions are reported. The last Distinct drops a record marked
             // through both keys.
-            List<FrequencyRecord> d = l.SelectMany(f => new [] { new { Foo = f , Str = f.Freq }, new { Foo = f, Str = f.Description } })
+            List<FrequencyRecord> aDuplicates = aRecords.SelectMany(f => new [] { new { Record = f , Key = f.Freq }, new { Record = f, Key = f.Description } })
                                         .Distinct()
-                                        .GroupBy(x => x.Str)
+                                        .GroupBy(x => x.Key)
                                         .Where(g => g.Count() > 1)
-                                        .SelectMany(g => g.Select(x => x.Foo))
+                                        .SelectMany(g => g.Select(x => x.Record))
                                         .Distinct()
                                         .ToList();
 
             // This assigns a new list rather than filling the old one, so a reference to
             // DuplicatedFrequencies taken before this call still points at the cleared list.
-            m_aDuplicatesOrErrors = d.Select(e => e.Description).ToList();
+            m_aDuplicatesOrErrors = aDuplicates.Select(e => e.Description).ToList();
 
             UniqueFrequencyListConverter.UniqueFrequencies.Clear();
             UniqueILSFrequencyListConverter.UniqueILSFrequencies.Clear();
             // Counting in whole hundredths avoids drift from adding 0.05 repeatedly. 10800 to
             // 11795 in steps of 5 gives 200 entries, 108.00 to 117.95. 11800 fits easily in a
             // short.
-            for (short is0 = 10800; is0 < 11800; is0 += 5)
+            for (short nHundredths = 10800; nHundredths < 11800; nHundredths += 5)
             {
-                double fr = (double)is0 / 100.0;
+                double dFreq = nHundredths / 100.0;
                 // Formatting uses the invariant culture, so the decimal separator is the "."
                 // written in the files.
-                string std = fr.ToString("000.00", CultureInfo.InvariantCulture);
-                if (!m.Contains(std))
+                string strFreq = dFreq.ToString("000.00", CultureInfo.InvariantCulture);
+                if (!aUsedFrequencies.Contains(strFreq))
                 {
-                    UniqueFrequencyListConverter.UniqueFrequencies.Add(std);
+                    UniqueFrequencyListConverter.UniqueFrequencies.Add(strFreq);
                 }
             }
-            // Each pass adds is0 and is0 + 5. Starting at 10810 in steps of 20 gives 108.10,
+            // Each pass adds nHundredths and nHundredths + 5. Starting at 10810 in steps of 20 gives 108.10,
             // 108.15, 108.30, 108.35 and so on up to 111.90, 111.95. That is 40 entries, all with
             // an odd tenths digit.
-            for (short is0 = 10810; is0 < 11200; is0 += 20)
+            for (short nHundredths = 10810; nHundredths < 11200; nHundredths += 20)
             {
-                double fr = (double)is0 / 100.0;
-                string std = fr.ToString("000.00", CultureInfo.InvariantCulture);
-                if (!m.Contains(std))
+                double dFreq = nHundredths / 100.0;
+                string strFreq = dFreq.ToString("000.00", CultureInfo.InvariantCulture);
+                if (!aUsedFrequencies.Contains(strFreq))
                 {
-                    UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(std);
+                    UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(strFreq);
                 }
-                fr = (double)(is0 + 5) / 100.0;
-                std = fr.ToString("000.00", CultureInfo.InvariantCulture);
-                if (!m.Contains(std))
+                dFreq = (nHundredths + 5) / 100.0;
+                strFreq = dFreq.ToString("000.00", CultureInfo.InvariantCulture);
+                if (!aUsedFrequencies.Contains(strFreq))
                 {
-                    UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(std);
+                    UniqueILSFrequencyListConverter.UniqueILSFrequencies.Add(strFreq);
                 }
             }
         }
