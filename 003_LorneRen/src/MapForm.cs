@@ -128,30 +128,30 @@ namespace LorneRen
             // reflects the saved coordinates.
             mapGMapControl.Overlays.Clear();
             // Navaids
-            GMapOverlay navaidsOverlay = new GMapOverlay();
+            GMapOverlay overlay = new GMapOverlay();
             GMarkerGoogle marker;
             foreach (var navaid in m_editableNavigationData.AllNavAids)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(navaid.LocationLat, CultureInfo.InvariantCulture), double.Parse(navaid.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.pink);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
             // Airports
-            navaidsOverlay = new GMapOverlay();
+            overlay = new GMapOverlay();
             foreach (var airport in m_editableNavigationData.AllAirports)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(airport.LocationLat, CultureInfo.InvariantCulture), double.Parse(airport.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
             // Runways
-            navaidsOverlay = new GMapOverlay();
+            overlay = new GMapOverlay();
             foreach (var runway in m_editableNavigationData.AllRunways)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(runway.LocationLat, CultureInfo.InvariantCulture), double.Parse(runway.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue_dot);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
 
             double newZoomToForceRepaint = mapGMapControl.Zoom;
             // The zoom must change for the map to repaint the new overlays, so it is nudged by a
