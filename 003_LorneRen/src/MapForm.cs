@@ -399,9 +399,9 @@ namespace LorneRen
                                 // The airport's runways are removed from the flat runway list
                                 // before the airport itself, so no runway marker is left without
                                 // its airport.
-                                foreach (var selectedRunway in m_selectedAirport.AllRunways)
+                                foreach (var runway in m_selectedAirport.AllRunways)
                                 {
-                                    m_editableNavigationData.AllRunways.Remove(selectedRunway);
+                                    m_editableNavigationData.AllRunways.Remove(runway);
                                 }
                                 m_editableNavigationData.AllAirports.Remove(m_selectedAirport);
                                 m_editableNavigationData.ExportAirportsToFile(m_selectedAirport.Filename);
