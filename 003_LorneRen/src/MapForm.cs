@@ -87,12 +87,12 @@ namespace LorneRen
         //.................................
         private void OnUpdateLivePosition(System.Object source, System.Timers.ElapsedEventArgs e)
         {
-            uint id;
+            uint nSystemState;
             SubMessage sub = null;
-            string strRxLatLong;
+            string strFeedSource;
             if (null != m_handlerCollectTxFeed)
             {
-                m_handlerCollectTxFeed(out sub, out id, out strRxLatLong);
+                m_handlerCollectTxFeed(out sub, out nSystemState, out strFeedSource);
                 // Only sensor-feed sub-messages carry a position used here; other types leave the
                 // map where it is.
                 if (sub.Type == ESubMsgType.SensorFeed)
