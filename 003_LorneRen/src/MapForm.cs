@@ -637,7 +637,7 @@ namespace LorneRen
             int linesPerPage = 0;
 
             // Sets the value of charactersOnPage to the number of characters 
-            // of stringToPrint that will fit within the bounds of the page.
+            // of m_strToPrint that will fit within the bounds of the page.
             System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Regular);
             e.Graphics.MeasureString(m_strToPrint, font, e.MarginBounds.Size,
                 System.Drawing.StringFormat.GenericTypographic,
