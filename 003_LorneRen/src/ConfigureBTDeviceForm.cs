@@ -34,7 +34,7 @@ namespace LorneRen
         private System.Timers.Timer m_timerBaudDetection = new System.Timers.Timer();
         private System.Timers.Timer m_timerResponseAwaiting = new System.Timers.Timer();
 
-        private int m_nCurrentBaudRate;
+        private int m_nCurrentBaudRateIndex;
         private bool m_bBaudDetectionIsRunning;
 
         private bool m_bConnectionValid;
@@ -77,7 +77,7 @@ namespace LorneRen
 
             // Both timers raise their events on the dialog's thread, so a probe and the handling of
             // a reply never run at the same time.
-            m_timerBaudDetection.Elapsed += m_timerUpdateLivePosition_Elapsed;
+            m_timerBaudDetection.Elapsed += m_timerBaudDetection_Elapsed;
             m_timerBaudDetection.AutoReset = true;
             m_timerBaudDetection.Interval = 1000;
             m_timerBaudDetection.SynchronizingObject = this;
@@ -104,13 +104,13 @@ namespace LorneRen
             }
         }
 
-        private void m_timerUpdateLivePosition_Elapsed(object sender, ElapsedEventArgs e)
+        private void m_timerBaudDetection_Elapsed(object sender, ElapsedEventArgs e)
         {
             if (m_bBaudDetectionIsRunning)
             {
-                m_nCurrentBaudRate++;
+                m_nCurrentBaudRateIndex++;
 
-                if (m_nCurrentBaudRate < m_aSupportedBaudRates.Length)
+                if (m_nCurrentBaudRateIndex < m_aSupportedBaudRates.Length)
                 {
                     CheckNextBaudRate();
                 }
@@ -165,9 +165,9 @@ namespace LorneRen
 
                     if (m_strResponse.StartsWith("OKsetname"))
                     {
-                        labelLabelAppendix.BeginInvoke(new Action(() =>
+                        labelStateName.BeginInvoke(new Action(() =>
                         {
-                            labelLabelAppendix.Text = "done! (" + m_strName + ")";
+                            labelStateName.Text = "done! (" + m_strName + ")";
                         }));
 
                         string strNewPin = "1234";
@@ -220,7 +220,7 @@ namespace LorneRen
                     }
                     else if (m_strResponse.StartsWith("OK"))
                     {
-                        // Stopping the detection timer here freezes m_nCurrentBaudRate on the rate
+                        // Stopping the detection timer here freezes m_nCurrentBaudRateIndex on the rate
                         // that answered. The status text and the open port both rely on that
                         // index.
                         m_bBaudDetectionIsRunning = false;
@@ -228,7 +228,7 @@ namespace LorneRen
 
                         labelCOMStatus.BeginInvoke(new Action(() =>
                         {
-                            labelCOMStatus.Text = "Baud rate determined: " + m_aSupportedBaudRates[m_nCurrentBaudRate].Item1.ToString();
+                            labelCOMStatus.Text = "Baud rate determined: " + m_aSupportedBaudRates[m_nCurrentBaudRateIndex].Item1.ToString();
                         }));
 
                         m_bConnectionValid = true;
@@ -262,7 +262,7 @@ namespace LorneRen
         {
             m_bBaudDetectionIsRunning = true;
             // Every detection starts again at the first entry of the table.
-            m_nCurrentBaudRate = 0;
+            m_nCurrentBaudRateIndex = 0;
             // The 1 s timer advances to the next rate. The first rate is probed right away instead
             // of after the first tick.
             m_timerBaudDetection.Start();
@@ -283,7 +283,7 @@ namespace LorneRen
 
                 // The port stays open while the rate changes, so each probe reuses the same
                 // handle.
-                m_port.BaudRate = m_aSupportedBaudRates[m_nCurrentBaudRate].Item1;
+                m_port.BaudRate = m_aSupportedBaudRates[m_nCurrentBaudRateIndex].Item1;
 
                 WriteAndPrepareResponse("AT", 2);
             }
@@ -308,7 +308,7 @@ namespace LorneRen
                 {
                     buttonProgram.Enabled = false;
 
-                    labelLabelAppendix.Text = "";
+                    labelStateName.Text = "";
                     labelStatePIN.Text = "";
                     labelStateBaudrate.Text = "";
                     labelCOMStatus.Text = "Programming started...";
@@ -322,9 +322,9 @@ namespace LorneRen
                         m_strName += "_" + textBoxAppendix.Text;
                     }
 
-                    labelLabelAppendix.BeginInvoke(new Action(() =>
+                    labelStateName.BeginInvoke(new Action(() =>
                     {
-                        labelLabelAppendix.Text = "...";
+                        labelStateName.Text = "...";
                     }));
 
                     // The expected length 9 matches "OKsetname". Its reply starts the PIN step in
@@ -387,7 +387,7 @@ namespace LorneRen
             this.textBoxPassword = new System.Windows.Forms.TextBox();
             this.textBoxAppendix = new System.Windows.Forms.TextBox();
             this.labelStateBaudrate = new System.Windows.Forms.Label();
-            this.labelLabelAppendix = new System.Windows.Forms.Label();
+            this.labelStateName = new System.Windows.Forms.Label();
             this.labelStatePIN = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -498,14 +498,14 @@ namespace LorneRen
             this.labelStateBaudrate.TabIndex = 10;
             this.labelStateBaudrate.Text = "-";
             // 
-            // labelLabelAppendix
+            // labelStateName
             // 
-            this.labelLabelAppendix.AutoSize = true;
-            this.labelLabelAppendix.Location = new System.Drawing.Point(371, 270);
-            this.labelLabelAppendix.Name = "labelLabelAppendix";
-            this.labelLabelAppendix.Size = new System.Drawing.Size(10, 13);
-            this.labelLabelAppendix.TabIndex = 10;
-            this.labelLabelAppendix.Text = "-";
+            this.labelStateName.AutoSize = true;
+            this.labelStateName.Location = new System.Drawing.Point(371, 270);
+            this.labelStateName.Name = "labelStateName";
+            this.labelStateName.Size = new System.Drawing.Size(10, 13);
+            this.labelStateName.TabIndex = 10;
+            this.labelStateName.Text = "-";
             // 
             // labelStatePIN
             // 
@@ -522,7 +522,7 @@ namespace LorneRen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(527, 370);
             this.Controls.Add(this.labelStatePIN);
-            this.Controls.Add(this.labelLabelAppendix);
+            this.Controls.Add(this.labelStateName);
             this.Controls.Add(this.labelStateBaudrate);
             this.Controls.Add(this.textBoxAppendix);
             this.Controls.Add(this.textBoxPassword);
@@ -556,7 +556,7 @@ namespace LorneRen
         private System.Windows.Forms.TextBox textBoxPassword;
         private System.Windows.Forms.TextBox textBoxAppendix;
         private System.Windows.Forms.Label labelStateBaudrate;
-        private System.Windows.Forms.Label labelLabelAppendix;
+        private System.Windows.Forms.Label labelStateName;
         private System.Windows.Forms.Label labelStatePIN;
     }
 }

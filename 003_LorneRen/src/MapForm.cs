@@ -87,12 +87,12 @@ namespace LorneRen
         //.................................
         private void OnUpdateLivePosition(System.Object source, System.Timers.ElapsedEventArgs e)
         {
-            uint id;
+            uint nSystemState;
             SubMessage sub = null;
-            string strRxLatLong;
+            string strFeedSource;
             if (null != m_handlerCollectTxFeed)
             {
-                m_handlerCollectTxFeed(out sub, out id, out strRxLatLong);
+                m_handlerCollectTxFeed(out sub, out nSystemState, out strFeedSource);
                 // Only sensor-feed sub-messages carry a position used here; other types leave the
                 // map where it is.
                 if (sub.Type == ESubMsgType.SensorFeed)
@@ -128,30 +128,30 @@ namespace LorneRen
             // reflects the saved coordinates.
             mapGMapControl.Overlays.Clear();
             // Navaids
-            GMapOverlay navaidsOverlay = new GMapOverlay();
+            GMapOverlay overlay = new GMapOverlay();
             GMarkerGoogle marker;
             foreach (var navaid in m_editableNavigationData.AllNavAids)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(navaid.LocationLat, CultureInfo.InvariantCulture), double.Parse(navaid.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.pink);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
             // Airports
-            navaidsOverlay = new GMapOverlay();
+            overlay = new GMapOverlay();
             foreach (var airport in m_editableNavigationData.AllAirports)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(airport.LocationLat, CultureInfo.InvariantCulture), double.Parse(airport.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
             // Runways
-            navaidsOverlay = new GMapOverlay();
+            overlay = new GMapOverlay();
             foreach (var runway in m_editableNavigationData.AllRunways)
             {
                 marker = new GMarkerGoogle(new PointLatLng(double.Parse(runway.LocationLat, CultureInfo.InvariantCulture), double.Parse(runway.LocationLong, CultureInfo.InvariantCulture)), GMarkerGoogleType.lightblue_dot);
-                navaidsOverlay.Markers.Add(marker);
+                overlay.Markers.Add(marker);
             }
-            mapGMapControl.Overlays.Add(navaidsOverlay);
+            mapGMapControl.Overlays.Add(overlay);
 
             double newZoomToForceRepaint = mapGMapControl.Zoom;
             // The zoom must change for the map to repaint the new overlays, so it is nudged by a
@@ -399,9 +399,9 @@ namespace LorneRen
                                 // The airport's runways are removed from the flat runway list
                                 // before the airport itself, so no runway marker is left without
                                 // its airport.
-                                foreach (var selectedRunway in m_selectedAirport.AllRunways)
+                                foreach (var runway in m_selectedAirport.AllRunways)
                                 {
-                                    m_editableNavigationData.AllRunways.Remove(selectedRunway);
+                                    m_editableNavigationData.AllRunways.Remove(runway);
                                 }
                                 m_editableNavigationData.AllAirports.Remove(m_selectedAirport);
                                 m_editableNavigationData.ExportAirportsToFile(m_selectedAirport.Filename);
@@ -580,9 +580,9 @@ namespace LorneRen
             this.ActiveControl = propertyGrid;
         }
         //...............................
-        private void checkBoxLifePosition_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxLivePosition_CheckedChanged(object sender, EventArgs e)
         {
-            if (checkBoxLifePosition.Checked)
+            if (checkBoxLivePosition.Checked)
             {
                 m_timerUpdateLivePosition.Start();
             }
@@ -637,7 +637,7 @@ namespace LorneRen
             int linesPerPage = 0;
 
             // Sets the value of charactersOnPage to the number of characters 
-            // of stringToPrint that will fit within the bounds of the page.
+            // of m_strToPrint that will fit within the bounds of the page.
             System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Regular);
             e.Graphics.MeasureString(m_strToPrint, font, e.MarginBounds.Size,
                 System.Drawing.StringFormat.GenericTypographic,
