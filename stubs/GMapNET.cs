@@ -1,6 +1,6 @@
 // Stand-in for GMap.NET (a WinForms map control that draws map tiles fetched from Bing and ArcGIS
 // servers), which no registry serves for this machine. Written from its callers in
-// 003_LorneRen/src (MapForm.cs, MapForm.Designer.cs; ReplayFlightData.cs only has
+// LorneRen/src (MapForm.cs, MapForm.Designer.cs; ReplayFlightData.cs only has
 // `using GMap.NET;`), with only the members they set or read.
 //
 // GMapControl fetches no tiles. It keeps its settings, Position, Zoom (held within

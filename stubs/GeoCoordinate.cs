@@ -1,5 +1,5 @@
 // Stand-in for System.Device.Location (GeoCoordinate), which Mono does not have. Written from its
-// callers in 003_LorneRen/src: ConnectionTerminatorFromRennorexs only constructs it (the field
+// callers in LorneRen/src: ConnectionTerminatorFromRennorexs only constructs it (the field
 // m_posInitial, and again in ProcessMsg); ThreadHelperClass.cs and ReplayFlightData.cs only have
 // the `using`. Nothing reads its values, so it keeps none.
 

@@ -1,5 +1,5 @@
 // Replacement for the MavLinkNet library (MAVLink message classes and packet encoder), which no
-// package registry serves. Written from its callers in 003_LorneRen/src (ReplayFlightData.cs;
+// package registry serves. Written from its callers in LorneRen/src (ReplayFlightData.cs;
 // ThreadHelperClass.cs only has the `using`), with only what they use: the WIND and STATUSTEXT
 // messages and the encoder that turns one into a MAVLink 1 frame.
 //

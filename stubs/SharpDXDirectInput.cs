@@ -1,5 +1,5 @@
 // Stand-in for SharpDX.DirectInput (a joystick attached to the machine), which neither the
-// registries nor Linux have. Written from its callers in 003_LorneRen/src (JoystickManager.cs;
+// registries nor Linux have. Written from its callers in LorneRen/src (JoystickManager.cs;
 // ReplayFlightData.cs and ThreadHelperClass.cs only have the `using`), with only what they use.
 //
 // DirectInput lists one device, a joystick. Its axes come from a small text file named by the

@@ -1,6 +1,6 @@
 // Replacement for the WinRT logging API (Windows.Storage, Windows.Foundation,
 // Windows.Foundation.Diagnostics), which Mono does not have. Written from its callers in
-// 003_LorneRen/src (LogWriter.cs; ThreadHelperClass.cs only has `using Windows.Foundation;`),
+// LorneRen/src (LogWriter.cs; ThreadHelperClass.cs only has `using Windows.Foundation;`),
 // with only the members they use.
 //
 // It really logs: every message a channel logs after it was added to a session is kept by that
