@@ -89,7 +89,7 @@ namespace LorneRen
             // This is Part I: Handle the flight locking / excel-log opening - without regarding the specific rx-data content
             m_nObtainedSystemState = pcState.m_rxMsg.GetHeader().SimpleSubMsg.SubMsgHeader.SystemState;
             int runningReference = rxMsgHeader.RunningReference;
-            if (((m_nObtainedSystemState & 0x1) > 0) && (m_bIsLocked == false) && (m_bMarkToLockedTranstion == false))
+            if (((m_nObtainedSystemState & (uint)SubMessageHeader.Types.ESystemStates.Locked) > 0) && (m_bIsLocked == false) && (m_bMarkToLockedTranstion == false))
             {
                 //this is the flight lock case!!
                 this.m_bMarkToLockedTranstion = true;
@@ -163,7 +163,7 @@ namespace LorneRen
 
                 m_bIsLocked = true;
             }
-            else if (((m_nObtainedSystemState & 0x1) == 0) && m_bIsLocked)
+            else if (((m_nObtainedSystemState & (uint)SubMessageHeader.Types.ESystemStates.Locked) == 0) && m_bIsLocked)
             {
                 m_bIsLocked = false;
                 m_bMarkToLockedTranstion = false; //a phase without a valid position must not block the next one
