@@ -38,7 +38,7 @@ namespace LorneRen.Connection
         #region Events
         /// <summary>
         /// Takes each received sub-message that no handler below consumed, to relay it to the other
-        /// peer.
+        /// peer; a sensor feed is never relayed.
         /// </summary>
         public Action<SubMessage> MultiplexRxSubMsgHandler;
         public event Func<SubMessageFileTransfer, bool> RxFileTransferReceived;
@@ -166,8 +166,9 @@ namespace LorneRen.Connection
         /// <summary>
         /// Drops the pending reliable sub-messages the peer's header acknowledges, then hands on
         /// each received sub-message: file chunks, dataset queries and flight plans to store go to
-        /// their handlers, everything no handler takes to the multiplexer. A reliable sub-message
-        /// whose UniqueId came before is skipped.
+        /// their handlers, everything else no handler takes to the multiplexer, but a sensor feed,
+        /// which the feed collector hands on. A reliable sub-message whose UniqueId came before is
+        /// skipped.
         /// </summary>
         public void HandleReceivedCellularMessage(Message rxMsg)
         {
@@ -201,6 +202,10 @@ namespace LorneRen.Connection
                 bool bHandled = false;
                 switch (rxSubMsg.Type)
                 {
+                    case ESubMsgType.SensorFeed:
+                        // Not relayed: the ground station gets the feed that the feed collector gives.
+                        bHandled = true;
+                        break;
                     case ESubMsgType.TestContainer:
                         if (rxSubMsg.SimpleSubMsg?.SubMsgTestContainer != null)
                             rxSubMsg.SimpleSubMsg.SubMsgTestContainer.RelayServerRxTS = DateTime.Now.Ticks;

@@ -81,7 +81,7 @@ namespace LorneRen.Tests
             navaids.ReliableSubMsg.SubMsgDataTransfer.DataTransferType = EDataTransferType.NavaidsFromStorage;
             SubMessage test = SubMessage.CreateNewInstance(ESubMsgType.TestContainer);
 
-            dispatcher.HandleReceivedCellularMessage(Received(0, chunk0, chunk1, plan, navaids, test));
+            dispatcher.HandleReceivedCellularMessage(Received(0, chunk0, chunk1, plan, navaids, test, Relay.Feed(47.5, 11.5)));
             dispatcher.HandleReceivedCellularMessage(Received(0, chunk0.Clone(), plan.Clone()));
 
             Assert.Equal(2, nChunks);
